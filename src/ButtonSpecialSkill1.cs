@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class ButtonSpecialSkill1 : ButtonSkillBase
+{
+	/// <summary>
+	/// Same as the base Awake; the distinct type identifies the button.
+	/// </summary>
+	public override void Awake()
+	{
+		base.Awake();
+	}
+}
