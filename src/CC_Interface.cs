@@ -13,6 +13,13 @@ public class CC_Interface : MonoBehaviour
 {
     public static CC_Interface Current;
 
+    // Reward ids of the free-coins videos, as ShowVideoAd(int) and HandlerCloseVideo use them.
+    public static class TypeWatchAds
+    {
+        public const int FreeCoin = 0;
+        public const int FreeGem = 10;
+    }
+
     private int ItemId;
     private int RewardId;
 
@@ -72,6 +79,21 @@ public class CC_Interface : MonoBehaviour
         // Remote values overwrite the inspector values each time settings update. Until then the
         // serialized defaults apply.
         RemoteSettings.Updated += HandleRemoteUpdate;
+        // Static, removed first so a reloaded scene never hands a purchase on twice.
+        UM_InAppPurchaseManager.OnPurchaseFinished -= HandlePurchaseFinished;
+        UM_InAppPurchaseManager.OnPurchaseFinished += HandlePurchaseFinished;
+    }
+
+    static void HandlePurchaseFinished(UM_PurchaseResult result)
+    {
+        if (result.IsSucceeded)
+        {
+            Current.PurchaseSuccsseCallBack();
+        }
+        else
+        {
+            Current.PurchaseErrorCallBack();
+        }
     }
 
     void HandleRemoteUpdate()

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Core.Model;
 using UnityEngine.SceneManagement;
-using I2.Loc;
 using LitJson;
 /// <summary>
 /// Single persistent store for player progress and currency. Most property setters write the new
@@ -495,8 +494,9 @@ public class ConfigManager : MonoBehaviour
     /// </summary>
     public void PurchaseSuccessBeans(int id)
     {
-        Beans += uiManager.formcoins.lstBeansAdd[id - 8];
-        Gold += uiManager.formcoins.lstGoldAddbeans[id - 8];
+        FormCoins shop = uiManager != null ? uiManager.formcoins : GameManager.instance.formShops;
+        Beans += shop.lstBeansAdd[id - 8];
+        Gold += shop.lstGoldAddbeans[id - 8];
         if (uiManager != null)
         {
             uiManager.formcoins.popInfor.isSuccess = true;

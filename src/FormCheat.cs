@@ -1,6 +1,4 @@
 using UnityEngine;
-using Core.Rate;
-using Core;
 using Core.Util;
 using Core.Model;
 using UnityEngine.UI;

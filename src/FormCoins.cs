@@ -3,9 +3,7 @@ using System.Collections;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using Core.Analysis;
 using Core.Util;
-using Core;
 
 public class FormCoins : FormBase
 {

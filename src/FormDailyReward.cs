@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Core.Model;
-using Core.Utilities;
-using ShadowWarriors2.Data;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Core.Utilities;
-using StarBoy;
 using UnityEngine;
 using UnityEngine.UI;
 

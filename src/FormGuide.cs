@@ -1,5 +1,3 @@
-using Core.Utilities;
-using StarBoy;
 using UnityEngine;
 using UnityEngine.UI;
 

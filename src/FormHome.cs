@@ -1,6 +1,5 @@
 using System.Collections;
 using Core.Model;
-using Core.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
 

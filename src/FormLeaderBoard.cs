@@ -1,4 +1,3 @@
-using Core.View.Base;
 using UnityEngine;
 using UnityEngine.UI;
 

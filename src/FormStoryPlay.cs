@@ -1,15 +1,12 @@
 using UnityEngine;
 using System.Collections;
-using Code.CrossPromotion;
 using Core.Model;
 using DG.Tweening;
 using LitJson;
 using UnityEngine.UI.Extensions;
 using UnityEngine.UI;
-using Mad.Localization;
 using DragonWarrior2.LevelManager;
 using System.Collections.Generic;
-using Mad.UI;
 
 public class FormStoryPlay : FormBase
 {

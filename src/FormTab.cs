@@ -3,11 +3,6 @@ using Core.Model;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
-using Code.CrossPromotion;
-using Mad.Debug;
-using Mad.Localization;
-using Mad.UI;
-using Code.Notification;
 
 public class FormTab : FormBase
 {

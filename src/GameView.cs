@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using DragonWarrior2.DataObject;
 using Core.Model;
 using LitJson;
 using System.Collections.Generic;
@@ -246,7 +245,7 @@ public class GameView : cfxNotificationIntegratedReceiver
                 // The collider is turned on two seconds after the boss is enabled, so it cannot be
                 // hit while it moves in.
                 StartCoroutine(DelayActiveCollider(ene));
-                gameManager.MoveObjectTodir(this.gameObject, lstPosEnemy[ene.indexPosFirst], 2, 1);
+                StartCoroutine(gameManager.MoveObjectTodir(ene.gameObject, lstPosEnemy[ene.indexPosFirst], 2, 1));
                 if (ene.ID == 19)
                 {
                     ene.pet.GetComponent<PetAction>().StartAttack(ene);

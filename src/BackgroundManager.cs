@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; GameView only holds it.
+/// </summary>
+public class BackgroundManager : MonoBehaviour
+{
+	
+
+}

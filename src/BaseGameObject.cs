@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Common base of the game's buttons, popups and forms.
+/// </summary>
+public class BaseGameObject : MonoBehaviour
+{
+}

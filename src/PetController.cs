@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; GameManager only holds it.
+/// </summary>
+public class PetController : MonoBehaviour
+{
+	
+
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Starts the daily tasks again when the day has changed since the last saved day.
+/// </summary>
+public class TimeDaily : MonoBehaviour
+{
+    public DailyrewardData dailyData;
+
+    private void Start()
+    {
+        // The kept-across-scenes task list, not a copy that this scene's load removed.
+        dailyData = DailyrewardData.instance;
+        string today = UnbiasedTime.Instance.Now().ToString("yyyy-MM-dd");
+        if (PlayerPrefs.GetString("timedaily", string.Empty) != today)
+        {
+            UIManager.instance.formDailyReward.ResetDaily();
+            PlayerPrefs.SetString("timedaily", today);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for Spine's Event (not the real plug-in): one fired animation event.
+namespace Spine
+{
+    public class Event
+    {
+        public EventData Data { get; private set; }
+        public float Time { get; private set; }
+
+        public Event(EventData data, float time)
+        {
+            Data = data;
+            Time = time;
+        }
+    }
+}
