@@ -55,6 +55,9 @@ public static class GamePlayScene
         SceneKit.Add<RandomByWeight>(main);
         view.typesSkill = SceneKit.Add<TypeSkill>(main);
         view.actionSkill = ActionSkill(main);
+        // The HUD's Start empties the bars that GameManager.Start then fills, so it comes first.
+        Transform canvas = SceneKit.Obj("Canvas").transform;
+        FormInfor hud = Hud(canvas, view);
         GameManager gm = SceneKit.Add<GameManager>(main);
         view.cam = cam;
         view.camShake = camShake;
@@ -89,8 +92,9 @@ public static class GamePlayScene
         gm.lstMusic = new AudioClip[0];
 
         // The canvas: HUD, buttons, then the forms (closed) in the order they stack.
-        Transform canvas = SceneKit.Obj("Canvas").transform;
-        gm.formInfor = Hud(canvas, view, gm);
+        gm.formInfor = hud;
+        gm.txt_Gold = SceneKit.Child<Text>(hud.transform, "txt_Gold");
+        gm.txt_Beans = SceneKit.Child<Text>(hud.transform, "txt_Beans");
         gm.btnManager = Buttons(canvas, view, gm);
         gm.btn_SaleHeroes = SceneKit.Child<Button>(canvas, "btn_SaleHeroes", false);
         gm.popupInfor = Popup(canvas);
@@ -125,7 +129,10 @@ public static class GamePlayScene
         coin.pos = SceneKit.Obj("pos", coin.transform);
         coin.pos.transform.position = new Vector3(12f, 0f, 0f);
         coin.obj_Coin = Load("Pre_Effect/Coin");
-        SceneFields.Ui(SceneKit.Add<GameStateManager>(SceneKit.Obj("GameStateManager", canvas)));
+        // The clear-stage image waits hidden and transparent for its fade-in.
+        GameStateManager state = SceneKit.Add<GameStateManager>(SceneKit.Obj("GameStateManager", canvas));
+        state.imageLoading = SceneKit.Child<Image>(state.transform, "imageLoading", false);
+        state.imageLoading.color = new Color(0f, 0f, 0f, 0f);
     }
 
     static ActionSkill ActionSkill(GameObject main)
@@ -169,12 +176,13 @@ public static class GamePlayScene
     }
 
     // The HUD: bars, avatar, boss count, combo, not-enough-mana note, VIP badges, gold and beans.
-    static FormInfor Hud(Transform canvas, GameView view, GameManager gm)
+    static FormInfor Hud(Transform canvas, GameView view)
     {
         FormInfor hud = SceneKit.Child<FormInfor>(canvas, "FormInfor");
         hud._gameView = view;
         hud.obj_hitCombo = SceneKit.Obj("obj_hitCombo", hud.transform, false);
         hud.animHitCombo = SceneKit.Add<Animator>(hud.obj_hitCombo);
+        hud.animHitCombo.DefineState("hitcomboanim", ("EndScaleHitCombo", 0.3f));
         SceneKit.Add<AnimEvent>(hud.obj_hitCombo);
         hud.txt_countHitCombo = SceneKit.Child<Text>(hud.obj_hitCombo.transform, "txt_countHitCombo");
         hud.ObjNotMana = SceneKit.Obj("ObjNotMana", hud.transform, false);
@@ -187,8 +195,6 @@ public static class GamePlayScene
             hud.lstImgVips[i] = SceneKit.Obj("vip_" + (i + 1), hud.transform, false);
         }
         SceneFields.Ui(hud);
-        gm.txt_Gold = SceneKit.Child<Text>(hud.transform, "txt_Gold");
-        gm.txt_Beans = SceneKit.Child<Text>(hud.transform, "txt_Beans");
         return hud;
     }
 
@@ -208,7 +214,9 @@ public static class GamePlayScene
         bm.btn_Transform = SkillButton<ButtonTransform>(bm.transform, "btn_Transform", view, 6);
         Button beans = SceneKit.Child<Button>(bm.transform, "btn_Beans");
         beans.onClick.AddListener(bm.OnClickUseBeans);
+        // The gold-loss note hides itself at the end of its clip.
         bm.animDecGold = SceneKit.Child<Animator>(bm.transform, "animDecGold", false);
+        bm.animDecGold.DefineState("DecGoldAni", ("EndDecGold", 1f));
         SceneKit.Add<AnimEvent>(bm.animDecGold.gameObject);
         return bm;
     }
@@ -242,6 +250,9 @@ public static class GamePlayScene
         FormTitle title = Form<FormTitle>(canvas, "FormTitle");
         title._gameView = view;
         title._gameManager = gm;
+        // The game never shows or plays the start banner: FormTitle.StartInit starts the fight
+        // 2 s after the title opens, the job of AnimEvent.EndStartAnim, so the banner's clip
+        // (EndStartAnim, VoiceStart) is not defined and the fight never starts twice.
         title.m_TitleStart = SceneKit.Child<Animator>(title.transform, "m_TitleStart", false);
         SceneKit.Add<AnimEvent>(title.m_TitleStart.gameObject);
         title.m_TitleWin = SceneKit.Child<Animator>(title.transform, "m_TitleWin", false);

@@ -76,7 +76,8 @@ public static class Prefabs
         }
     }
 
-    // Boss 19's dragon: attacks three times, two seconds apart, with boss skill 0.
+    // Boss 19's dragon: attacks three times, two seconds apart, with boss skill 0; its
+    // attack clip calls StartSkill half-way, then BackIdle at its end.
     static void Pet()
     {
         GameObject pet = new GameObject("Pet_Dragon");
@@ -86,7 +87,9 @@ public static class Prefabs
         SceneFields.Set(action, "_timeDestroySkill", 3f);
         SceneFields.Set(action, "idSkill", 0);
         SceneFields.Set(action, "posStart_Skill", Point(pet.transform, "posStart_Skill", -1f, 0f));
-        SceneFields.Set(action, "anim", SceneKit.Add<Animator>(pet));
+        Animator anim = SceneKit.Add<Animator>(pet);
+        anim.DefineState("attack", ("StartSkill", 0.5f), ("BackIdle", 1f));
+        SceneFields.Set(action, "anim", anim);
         SceneFields.Set(action, "audioSource", SceneKit.Add<AudioSource>(pet));
         action.str_Idle = "idle";
         action.str_Attack = "attack";

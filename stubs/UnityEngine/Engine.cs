@@ -30,7 +30,7 @@ namespace UnityEngine
         }
 
         // One frame: time, scene loads, Start, FixedUpdate (per fixed step of scaled time), Update,
-        // coroutines, Invoke timers, 2D collisions, then the frame's Destroy calls.
+        // coroutines, Invoke timers, animator events, 2D collisions, then the frame's Destroy calls.
         public static void Frame(float dt)
         {
             frame++;
@@ -61,6 +61,7 @@ namespace UnityEngine
             CallStarted("Update");
             Coroutine.StepAll();
             RunInvokes();
+            Animator.StepAll();
             Collider2D.Step();
             RunDestroys();
             Input.EndFrame();

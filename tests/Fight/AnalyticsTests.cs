@@ -1,0 +1,22 @@
+using Xunit;
+
+namespace Fight
+{
+    // Job 31: CC_Interface's loggers send to Firebase, and stay silent while IsHack is set.
+    public class AnalyticsTests : FightTest
+    {
+        [Fact]
+        public void UsingABean_IsLogged_NothingWhileHacked()
+        {
+            FightAt(5, ("beans", 1));
+            Do("ButtonManager.OnClickUseBeans");
+            Assert.Contains("UseBeans_Ingame", FirebaseAnalytics.Logged);
+
+            Config.IsHack = 1;
+            int logged = FirebaseAnalytics.Logged.Count;
+            Do("ButtonManager.OnClickUseBeans");
+            Assert.Equal(0, Config.Gold);
+            Assert.Equal(logged, FirebaseAnalytics.Logged.Count);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using Xunit;
+
+namespace Menu
+{
+    public class CapsuleTests : MenuTest
+    {
+        // Job 19: the third tap opens the capsule; the drawn reward is paid when it has opened.
+        [Fact]
+        public void ThreeTapsOpenTheCapsuleAndPayTheReward()
+        {
+            LootBoxPlugin box = Find<LootBoxPlugin>();
+            FormCapsules form = box.formCapsule;
+            Do("LootBoxPlugin.OnMouseDown", "LootBoxPlugin.OnMouseDown");
+            Assert.False(form.isPlaying);
+            Assert.True(box.Fx_wiggle.activeSelf);
+            Do("LootBoxPlugin.OnMouseDown");
+            Assert.True(form.isPlaying);
+            int id = Array.IndexOf(box.reward, box.rewardText.text.Replace("You got : ", ""));
+            Assert.InRange(id, 0, 4);
+            Assert.Equal((500, 10, 0), (Config.Gold, Config.Gem, Config.Beans));
+            Wait(3);
+            Assert.False(form.isPlaying);
+            Assert.Equal((500 + form.lstGold[id], 10 + form.lstGems[id], form.lstBeans[id]), (Config.Gold, Config.Gem, Config.Beans));
+        }
+    }
+}

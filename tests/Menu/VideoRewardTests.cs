@@ -1,0 +1,57 @@
+using UnityEngine;
+using Xunit;
+
+namespace Menu
+{
+    public class VideoRewardTests : MenuTest
+    {
+        // Job 9: the menu's other reward ids (5 shop coins, 8 level popup coins, 9 shop gem): a
+        // watched video pays and starts its cooldown. Ids 0, 10 (free coins), 1 (wheel) and 3
+        // (level back) have their own jobs; 2, 4, 6, 7 are paid in a fight.
+        [Theory]
+        [InlineData("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnCoins", "Watchedvideo_Shop", 700, 10, 1)]
+        [InlineData("UIManager.OpenStorySingle 1;wait 4", "PopupLevel.WatchVideo", "Watchedvideo_Level", 700, 10, 2)]
+        [InlineData("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnGem", null, 500, 11, 1)]
+        public void WatchedVideoPaysItsReward(string open, string watch, string cooldown, int gold, int gems, int videos)
+        {
+            GoHome();
+            Do(open.Split(';'));
+            Do(watch);
+            Assert.Equal((gold, gems), (Config.Gold, Config.Gem));
+            Assert.Equal(videos, MissionVIP.instance.TimeWatchVideo);
+            Assert.True(Ui.formcoins.popInfor.isOpened);
+            Assert.StartsWith("Congratulations!", Ui.formcoins.popInfor.strInfor);
+            Assert.Equal(cooldown != null, PlayerPrefs.GetString(cooldown ?? "none") != "");
+        }
+
+        [Fact]
+        public void VideoClosedEarlyPaysNothing()
+        {
+            GoHome();
+            GoogleMobileAd.CloseEarly = true;
+            Do("UIManager.OpenFreeCoins", "FormFreeCoins.WatchVideo", "FormFreeCoins.WatchVideoToEarnGem");
+            Assert.Equal(2, GoogleMobileAd.Shown.Count);
+            Assert.Equal((500, 10), (Config.Gold, Config.Gem));
+            Assert.Equal("", PlayerPrefs.GetString("Watchedvideo_Free"));
+            Assert.False(Ui.formcoins.popInfor.isOpened);
+        }
+
+        // The coin videos refuse a second watch until their cooldown (remote settings) runs out.
+        [Theory]
+        [InlineData("UIManager.OpenFreeCoins", "FormFreeCoins.WatchVideo", "Watchedvideo_Free", 300)]
+        [InlineData("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnCoins", "Watchedvideo_Shop", 300)]
+        [InlineData("UIManager.OpenStorySingle 1;wait 4", "PopupLevel.WatchVideo", "Watchedvideo_Level", 60)]
+        public void CoinVideoWaitsForItsCooldown(string open, string watch, string cooldown, int seconds)
+        {
+            GoHome();
+            Do(open.Split(';'));
+            Do(watch, "wait 1.5", watch);
+            Assert.Equal(700, Config.Gold);
+            Assert.Single(GoogleMobileAd.Shown);
+            Wait(seconds);
+            Assert.Equal("", PlayerPrefs.GetString(cooldown));
+            Do(watch);
+            Assert.Equal(900, Config.Gold);
+        }
+    }
+}
