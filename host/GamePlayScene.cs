@@ -103,7 +103,7 @@ public static class GamePlayScene
         gm.formEndGame = EndGame(canvas);
         gm.formBean = Form<FormBean>(canvas, "FormBean");
         gm.formUnlockVegeta = Form<FormUnlockVegeta>(canvas, "FormUnlockVegeta");
-        gm.formDownload = SceneFields.Ui(Form<FormDownload>(canvas, "FormDownload"));
+        gm.formDownload = SceneKit.Wire(Form<FormDownload>(canvas, "FormDownload"), false);
         gm.formRate = Form<FormRate>(canvas, "FormRate");
         gm.formGuide = Guide(canvas);
         gm.formBuyHeroes = BuySales(canvas, gm.formGuide);
@@ -194,7 +194,7 @@ public static class GamePlayScene
         {
             hud.lstImgVips[i] = SceneKit.Obj("vip_" + (i + 1), hud.transform, false);
         }
-        SceneFields.Ui(hud);
+        SceneKit.Wire(hud, false);
         return hud;
     }
 
@@ -237,7 +237,7 @@ public static class GamePlayScene
     // The info popup: messages with an OK button.
     static PopupInfor Popup(Transform canvas)
     {
-        PopupInfor popup = SceneFields.Ui(SceneKit.Child<PopupInfor>(canvas, "PopupInfor", false));
+        PopupInfor popup = SceneKit.Wire(SceneKit.Child<PopupInfor>(canvas, "PopupInfor", false), false);
         popup.obj_Success.SetActive(false);
         popup.btnYes.gameObject.SetActive(false);
         popup.btnNo.gameObject.SetActive(false);
@@ -257,7 +257,7 @@ public static class GamePlayScene
         SceneKit.Add<AnimEvent>(title.m_TitleStart.gameObject);
         title.m_TitleWin = SceneKit.Child<Animator>(title.transform, "m_TitleWin", false);
         title.m_TitleLose = SceneKit.Child<Animator>(title.transform, "m_TitleLose", false);
-        return SceneFields.Ui(title);
+        return SceneKit.Wire(title, false);
     }
 
     static FormSaveMe SaveMe(Transform canvas)
@@ -267,7 +267,7 @@ public static class GamePlayScene
         save.gold_Add = 5;
         save.txt_NotEnoughCoins = SceneKit.Obj("txt_NotEnoughCoins", save.transform, false);
         SceneKit.Add<Animator>(save.txt_NotEnoughCoins);
-        return SceneFields.Ui(save);
+        return SceneKit.Wire(save, false);
     }
 
     static FormEndGame EndGame(Transform canvas)
@@ -281,14 +281,14 @@ public static class GamePlayScene
         end.img_chugnnhan = SceneKit.Child<Image>(end.transform, "img_chugnnhan", false);
         SceneKit.Add<Animator>(end.img_chugnnhan.gameObject);
         end.img_Notify = SceneKit.Child<Image>(end.transform, "img_Notify", false);
-        return SceneFields.Ui(end);
+        return SceneKit.Wire(end, false);
     }
 
     static FormGuide Guide(Transform canvas)
     {
         FormGuide guide = Form<FormGuide>(canvas, "FormGuide");
         guide.lst_Btn = new[] { SceneKit.Child<Button>(guide.transform, "btn_FreeCoins"), SceneKit.Child<Button>(guide.transform, "btn_Shop"), SceneKit.Child<Button>(guide.transform, "btn_ShopIngame", false) };
-        return SceneFields.Ui(guide);
+        return SceneKit.Wire(guide, false);
     }
 
     static FormBuySales BuySales(Transform canvas, FormGuide guide)
@@ -296,7 +296,7 @@ public static class GamePlayScene
         FormBuySales sales = Form<FormBuySales>(canvas, "FormBuySales");
         sales.lstCostGoku = MenuScene.CostGoku;
         sales.formGuide = guide;
-        return SceneFields.Ui(sales);
+        return SceneKit.Wire(sales, false);
     }
 
     // The coin shop in a match: gold, gem and bean packs (store ids 0-7, 14-21, 8-13), remove ads.
@@ -342,11 +342,11 @@ public static class GamePlayScene
         shop.obj_DoubleCoin = SceneKit.Child<Button>(ads, "obj_DoubleCoin").gameObject;
         shop.obj_remove = SceneKit.Obj("obj_remove", ads, false);
         shop.obj_BeanVideo = SceneKit.Child<Button>(shop.lstScrolls[2].transform, "obj_BeanVideo", false).gameObject;
-        shop.animCoins = SceneFields.Ui(SceneKit.Child<GEAnimCoins>(shop.transform, "animCoins"));
+        shop.animCoins = SceneKit.Wire(SceneKit.Child<GEAnimCoins>(shop.transform, "animCoins"), false);
         shop.btnCloseIngame = SceneKit.Child<Button>(shop.transform, "btnCloseIngame", false);
         shop.obj_timeWatchVideo_coin = SceneKit.Obj("obj_timeWatchVideo_coin", shop.transform, false);
         shop.obj_timewatchVideo_bean = SceneKit.Obj("obj_timewatchVideo_bean", shop.transform, false);
-        return SceneFields.Ui(shop);
+        return SceneKit.Wire(shop, false);
     }
 
     static Text[] Texts(Transform parent, string prefix, int count)
@@ -374,14 +374,14 @@ public static class GamePlayScene
     {
         FormTab tab = Form<FormTab>(canvas, "FormTab");
         tab.spr_Back = Spr("btn_back");
-        return SceneFields.Ui(tab);
+        return SceneKit.Wire(tab, false);
     }
 
     static FormTutorial Tutorial(Transform canvas)
     {
         FormTutorial tut = Form<FormTutorial>(canvas, "FormTutorial");
         tut.btnSkip = SceneKit.Child<Button>(tut.transform, "btnSkip", false);
-        return SceneFields.Ui(tut);
+        return SceneKit.Wire(tut, false);
     }
 
     // Daily tasks: one row per DailyrewardData entry, children as RenderItemAll reads them.
@@ -392,7 +392,7 @@ public static class GamePlayScene
         daily.lstSprType = new[] { Spr("icon_gold"), Spr("icon_gem") };
         daily.txt_Time = SceneKit.Child<Text>(daily.transform, "txt_Time", false);
         daily.geanimBottom = SceneKit.Child<GeAnimBottom>(daily.transform, "geanimBottom");
-        SceneFields.Set(daily.geanimBottom, "lstAnim", new[] { SceneKit.Child<GEAnim>(daily.geanimBottom.transform, "bottom") });
+        SceneKit.Set(daily.geanimBottom, "lstAnim", new[] { SceneKit.Child<GEAnim>(daily.geanimBottom.transform, "bottom") });
         daily.lstItems = SceneKit.Obj("lstItems", daily.transform);
         for (int i = 0; i < 9; i++)
         {

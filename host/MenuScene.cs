@@ -182,19 +182,19 @@ public static class MenuScene
     {
         FormShopHeroes shop = Form<FormShopHeroes>("FormShopHeroes");
         Transform t = shop.transform;
-        SceneFields.Set(shop, "popupGUide", ui.formGuide);
-        SceneFields.Set(shop, "popUpInfor", Popup<PopupInfor>(t, "PopupInfor", ""));
-        SceneFields.Set(shop, "formNotifiAchie", Notifier());
+        SceneKit.Set(shop, "popupGUide", ui.formGuide);
+        SceneKit.Set(shop, "popUpInfor", Popup<PopupInfor>(t, "PopupInfor", ""));
+        SceneKit.Set(shop, "formNotifiAchie", Notifier());
         Button sale = Tap(t, "btnSale", "SALE");
         sale.gameObject.SetActive(false);
-        SceneFields.Set(shop, "btnSale", sale);
-        SceneFields.Set(shop, "txt_sale", Label(sale.transform, "txt_sale", ""));
+        SceneKit.Set(shop, "btnSale", sale);
+        SceneKit.Set(shop, "txt_sale", Label(sale.transform, "txt_sale", ""));
         Button unlock = Tap(t, "btnUnlock", "UNLOCK");
-        SceneFields.Set(shop, "btnUnlock", unlock);
-        SceneFields.Set(shop, "imgBtnBuy", unlock.GetComponent<Image>());
-        SceneFields.Set(shop, "txt_Unlock", unlock.transform.GetChild(0).GetComponent<Text>());
-        SceneFields.Set(shop, "btnHome", Tap(t, "btnHome", "HOME"));
-        SceneFields.Set(shop, "lstSprBtnBuy", Sprites("btn_unlock", "btn_actived"));
+        SceneKit.Set(shop, "btnUnlock", unlock);
+        SceneKit.Set(shop, "imgBtnBuy", unlock.GetComponent<Image>());
+        SceneKit.Set(shop, "txt_Unlock", unlock.transform.GetChild(0).GetComponent<Text>());
+        SceneKit.Set(shop, "btnHome", Tap(t, "btnHome", "HOME"));
+        SceneKit.Set(shop, "lstSprBtnBuy", Sprites("btn_unlock", "btn_actived"));
         shop.lstCostGoku = CostGoku;
         shop.lstCostVegeta = CostVegeta;
         shop.scroll = SceneKit.Child<SScrollView>(t, "scroll");
@@ -204,7 +204,7 @@ public static class MenuScene
         SceneKit.Obj("stage", heroes);
         shop.lst_Look = new[] { Look(heroes, "goku"), Look(heroes, "vegeta") };
         PopupBuyHeroes bought = Popup<PopupBuyHeroes>(t, "PopupBuyHeroes", "Transform unlocked!");
-        SceneFields.Set(shop, "popupSucessBuyheroes", bought);
+        SceneKit.Set(shop, "popupSucessBuyheroes", bought);
         bought.formShopheroes = shop;
         bought.cgForm = SceneKit.Add<CanvasGroup>(bought.gameObject);
         bought.lstSprGoku = Enumerable.Range(1, 21).Select(i => Spr("goku_ssj" + i)).ToArray();
@@ -213,7 +213,7 @@ public static class MenuScene
         bought.LstGeAnims = new List<GEAnim>();
         SceneKit.Wire(bought);
         SceneKit.Wire(shop);
-        SceneFields.Set(shop.shopAnim, "lstGE", new GEAnim[0]);
+        SceneKit.Set(shop.shopAnim, "lstGE", new GEAnim[0]);
         SceneKit.Wire(shop.shopAnim);
         return shop;
     }
@@ -377,7 +377,7 @@ public static class MenuScene
         daily.txt_Time = Label(daily.transform, "txt_Time", "");
         daily.txt_Time.gameObject.SetActive(false);
         SceneKit.Wire(daily);
-        SceneFields.Set(daily.geanimBottom, "lstAnim", new GEAnim[0]);
+        SceneKit.Set(daily.geanimBottom, "lstAnim", new GEAnim[0]);
         return daily;
     }
 
@@ -454,7 +454,7 @@ public static class MenuScene
         Label(board.transform, "title", "LEADERBOARD");
         Tap(board.transform, "btnClose", "CLOSE");
         SceneKit.Wire(board);
-        SceneFields.Set(board.animBottom, "lstAnim", new GEAnim[0]);
+        SceneKit.Set(board.animBottom, "lstAnim", new GEAnim[0]);
         return board;
     }
 

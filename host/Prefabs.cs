@@ -82,15 +82,15 @@ public static class Prefabs
     {
         GameObject pet = new GameObject("Pet_Dragon");
         PetAction action = SceneKit.Add<PetAction>(pet);
-        SceneFields.Set(action, "_timesAttack", 3f);
-        SceneFields.Set(action, "_timeRepeatAttack", 2f);
-        SceneFields.Set(action, "_timeDestroySkill", 3f);
-        SceneFields.Set(action, "idSkill", 0);
-        SceneFields.Set(action, "posStart_Skill", Point(pet.transform, "posStart_Skill", -1f, 0f));
+        SceneKit.Set(action, "_timesAttack", 3f);
+        SceneKit.Set(action, "_timeRepeatAttack", 2f);
+        SceneKit.Set(action, "_timeDestroySkill", 3f);
+        SceneKit.Set(action, "idSkill", 0);
+        SceneKit.Set(action, "posStart_Skill", Point(pet.transform, "posStart_Skill", -1f, 0f));
         Animator anim = SceneKit.Add<Animator>(pet);
         anim.DefineState("attack", ("StartSkill", 0.5f), ("BackIdle", 1f));
-        SceneFields.Set(action, "anim", anim);
-        SceneFields.Set(action, "audioSource", SceneKit.Add<AudioSource>(pet));
+        SceneKit.Set(action, "anim", anim);
+        SceneKit.Set(action, "audioSource", SceneKit.Add<AudioSource>(pet));
         action.str_Idle = "idle";
         action.str_Attack = "attack";
         Resources.RegisterPrefab("Pre_Effect/Pet_Dragon", pet);

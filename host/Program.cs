@@ -37,6 +37,7 @@ public static class Program
                 break;
             }
         }
+        Engine.Quit();
         return 0;
     }
 }

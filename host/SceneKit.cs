@@ -38,8 +38,9 @@ public static class SceneKit
         return (T)AddTo(Obj(name, parent, active), typeof(T));
     }
 
-    // Fills every still-null serialized reference field with a new child carrying that component.
-    public static T Wire<T>(T c) where T : Component
+    // Fills every still-null serialized reference field with a new child carrying that component;
+    // without gameScripts only engine and plug-in components, so no game manager is made by accident.
+    public static T Wire<T>(T c, bool gameScripts = true) where T : Component
     {
         for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
         {
@@ -54,13 +55,28 @@ public static class SceneKit
                 {
                     f.SetValue(c, Obj(f.Name, c.transform));
                 }
-                else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
+                else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && (gameScripts || ft.Assembly == typeof(GameObject).Assembly))
                 {
                     f.SetValue(c, AddTo(Obj(f.Name, c.transform), ft));
                 }
             }
         }
         return c;
+    }
+
+    // A private [SerializeField] field, as the inspector sets it.
+    public static void Set(object target, string field, object value)
+    {
+        for (Type t = target.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(field, InstanceFields);
+            if (f != null)
+            {
+                f.SetValue(target, value);
+                return;
+            }
+        }
+        throw new ArgumentException("no field " + field);
     }
 
     // The first live scene component of type T (an active one first).

@@ -141,12 +141,7 @@ namespace UnityEngine
             IOSNativePopUpManager.Reset();
         }
 
-        // The engine's OnApplicationPause(paused) and OnApplicationQuit calls, to every script on an active object.
-        public static void Pause(bool paused)
-        {
-            CallAwake("OnApplicationPause", paused);
-        }
-
+        // The engine's OnApplicationQuit call, to every script on an active object.
         public static void Quit()
         {
             CallAwake("OnApplicationQuit");
