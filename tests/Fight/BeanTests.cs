@@ -37,6 +37,20 @@ namespace Fight
             Assert.False(Manager.btnManager.animDecGold.gameObject.activeSelf);
         }
 
+        // The bean form's video (reward 4) refills the mana and closes the form.
+        [Fact]
+        public void BeanFormVideo_RefillsManaAndCloses()
+        {
+            FightAt(5);
+            Do("GameView.OnClickSkill 4", "wait 3", "FormBean.Open");
+            Assert.True(View.Mana < View.MaxManaPL);
+
+            Do("CC_Interface.ShowVideoAd 4");
+            Assert.Equal(View.MaxManaPL, View.Mana);
+            Assert.False(Manager.formBean.isOpened);
+            Assert.False(View.isChangeMap);
+        }
+
         [Fact]
         public void BeanVideo_InTheShop_GivesFullPower()
         {
