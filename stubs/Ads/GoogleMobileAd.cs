@@ -5,7 +5,8 @@ using UnityEngine;
 
 public static class GoogleMobileAd
 {
-    public static bool IsRewardedVideoReady = true;
+    // A video is always loaded here.
+    public static readonly bool IsRewardedVideoReady = true;
 
     // Only a test sets this: the next videos are closed before their end and reward nothing.
     public static bool CloseEarly;
@@ -15,7 +16,6 @@ public static class GoogleMobileAd
 
     public static event Action OnRewarded;
     public static event Action OnRewardedVideoAdClosed;
-    public static event Action OnInterstitialClosed;
 
     // Rewarded (when watched to the end), then closed.
     public static void ShowRewardedVideo()
@@ -32,24 +32,19 @@ public static class GoogleMobileAd
         }
     }
 
+    // Nothing listens for an interstitial's end.
     public static void ShowInterstitialAd()
     {
         Debug.Log("Ad: interstitial");
         Shown.Add("interstitial");
-        if (OnInterstitialClosed != null)
-        {
-            OnInterstitialClosed();
-        }
     }
 
-    // For Engine.Reset: ready, plays to the end, nothing shown, no subscribers.
+    // For Engine.Reset: plays to the end, nothing shown, no subscribers.
     internal static void Reset()
     {
-        IsRewardedVideoReady = true;
         CloseEarly = false;
         Shown.Clear();
         OnRewarded = null;
         OnRewardedVideoAdClosed = null;
-        OnInterstitialClosed = null;
     }
 }

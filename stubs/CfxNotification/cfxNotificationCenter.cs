@@ -15,10 +15,7 @@ namespace cfxNotification
                 list = new List<cfxNotificationIntegratedReceiver>();
                 subscribers[name] = list;
             }
-            if (!list.Contains(receiver))
-            {
-                list.Add(receiver);
-            }
+            list.Add(receiver);
         }
 
         // Calls OnNotification on every live subscriber; destroyed ones are dropped.
@@ -29,7 +26,7 @@ namespace cfxNotification
                 return;
             }
             list.RemoveAll(r => r == null);
-            foreach (cfxNotificationIntegratedReceiver receiver in list.ToArray())
+            foreach (cfxNotificationIntegratedReceiver receiver in list)
             {
                 receiver.OnNotification(name);
             }

@@ -35,7 +35,7 @@ namespace DG.Tweening
             return new Tweener(target, duration, p => target.volume = Lerp(from, endValue, p));
         }
 
-        // Moves to endValue while hopping numJumps times, each jumpPower high.
+        // Moves to endValue while hopping numJumps times, each jumpPower high (the game never snaps).
         public static Tweener DOJumpAnchorPos(this RectTransform target, Vector2 endValue, float jumpPower, int numJumps, float duration, bool snapping)
         {
             Vector2 from = target.anchoredPosition;
@@ -46,10 +46,6 @@ namespace DG.Tweening
                 {
                     v = from + (endValue - from) * p;
                     v.y += jumpPower * Mathf.Abs(Mathf.Sin(Mathf.PI * p * numJumps));
-                }
-                if (snapping)
-                {
-                    v = new Vector2(Mathf.Round(v.x), Mathf.Round(v.y));
                 }
                 target.anchoredPosition = v;
             });

@@ -2,24 +2,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class GEAnimSystem : MonoBehaviour
+public class GEAnimSystem
 {
-    static GEAnimSystem instance;
-
-    // Made on first use (and again after Engine.Reset), kept across scenes.
-    public static GEAnimSystem Instance
-    {
-        get
-        {
-            if (instance == null)
-            {
-                GameObject go = new GameObject("GEAnimSystem");
-                DontDestroyOnLoad(go);
-                instance = go.AddComponent<GEAnimSystem>();
-            }
-            return instance;
-        }
-    }
+    public static readonly GEAnimSystem Instance = new GEAnimSystem();
 
     // Sets interactable on every Button on trans and below it.
     public void EnableButton(Transform trans, bool enable)

@@ -6,16 +6,15 @@ namespace I2.MiniGames
 {
     public class MiniGame_Controller : MonoBehaviour
     {
-        public int slotCount = 8;
         // The scene wires these to FormLuckyWheel.IsPlaying(true), Reward(slot), IsPlaying(false).
         public UnityEvent onRoundStart = new UnityEvent();
         public UnityEvent<int> onReward = new UnityEvent<int>();
         public UnityEvent onRoundEnd = new UnityEvent();
 
-        // The round is paid for: pick a slot, pay it, end the round.
+        // The round is paid for: pick one of the wheel's eight slots, pay it, end the round.
         public void ValidateRound()
         {
-            int slot = Random.Range(0, slotCount);
+            int slot = Random.Range(0, 8);
             onRoundStart.Invoke();
             onReward.Invoke(slot);
             onRoundEnd.Invoke();

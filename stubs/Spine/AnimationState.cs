@@ -17,23 +17,10 @@ namespace Spine
             this.clips = clips;
         }
 
-        // The entry playing now (the files use track 0 only).
-        public TrackEntry GetCurrent(int trackIndex)
+        // The files use track 0 only: a new animation replaces the playing one at once.
+        public void SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            return current;
-        }
-
-        // The files use track 0 only: a new animation replaces the playing one at once. A name
-        // the skeleton does not define plays as a 1 s animation without events.
-        public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
-        {
-            SpineClip clip = clips.Find(c => c.name == animationName);
-            if (clip == null)
-            {
-                clip = new SpineClip { name = animationName, duration = 1f };
-            }
-            current = new TrackEntry { clip = clip, Loop = loop };
-            return current;
+            current = new TrackEntry { clip = clips.Find(c => c.name == animationName), loop = loop };
         }
 
         // Raises each event once its time is reached; a looping animation starts over at its end
@@ -45,22 +32,22 @@ namespace Spine
             {
                 return;
             }
-            entry.TrackTime += delta;
+            entry.time += delta;
             SpineClip clip = entry.clip;
             while (current == entry)
             {
                 int i = entry.nextEvent;
-                if (i < clip.eventTimes.Length && clip.eventTimes[i] <= entry.TrackTime)
+                if (i < clip.eventTimes.Length && clip.eventTimes[i] <= entry.time)
                 {
                     entry.nextEvent++;
                     if (Event != null)
                     {
-                        Event(entry, new Spine.Event(new EventData(clip.eventNames[i]), clip.eventTimes[i]));
+                        Event(entry, new Spine.Event(new EventData(clip.eventNames[i])));
                     }
                 }
-                else if (entry.Loop && clip.duration > 0f && entry.TrackTime >= clip.duration)
+                else if (entry.loop && entry.time >= clip.duration)
                 {
-                    entry.TrackTime -= clip.duration;
+                    entry.time -= clip.duration;
                     entry.nextEvent = 0;
                 }
                 else

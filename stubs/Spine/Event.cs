@@ -4,12 +4,10 @@ namespace Spine
     public class Event
     {
         public EventData Data { get; private set; }
-        public float Time { get; private set; }
 
-        public Event(EventData data, float time)
+        public Event(EventData data)
         {
             Data = data;
-            Time = time;
         }
     }
 }

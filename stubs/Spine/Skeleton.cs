@@ -1,13 +1,10 @@
-// Stand-in for Spine's Skeleton (not the real plug-in): keeps the name of the skin set on it.
+// Stand-in for Spine's Skeleton (not the real plug-in): skins are only looks, so setting one changes nothing here.
 namespace Spine
 {
     public class Skeleton
     {
-        public string SkinName;
-
         public void SetSkin(string skinName)
         {
-            SkinName = skinName;
         }
     }
 }

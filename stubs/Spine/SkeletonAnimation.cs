@@ -10,9 +10,8 @@ namespace Spine.Unity
         // The skeleton data: public, so Instantiate copies it to every enemy made from a prefab.
         public List<SpineClip> clips = new List<SpineClip>();
 
-        // Per copy, never copied: made on first use.
+        // Per copy, never copied: made on first use, once the prefab's clips are copied in.
         Spine.AnimationState animationState;
-        Skeleton skeleton;
 
         public Spine.AnimationState state
         {
@@ -26,22 +25,11 @@ namespace Spine.Unity
             }
         }
 
-        public Skeleton Skeleton
-        {
-            get
-            {
-                if (skeleton == null)
-                {
-                    skeleton = new Skeleton();
-                }
-                return skeleton;
-            }
-        }
+        public Skeleton Skeleton { get; } = new Skeleton();
 
-        // Not Spine's API: the host gives the prefab an animation, its length and its events.
+        // Not Spine's API: the host gives the prefab an animation, its length and its events in time order.
         public void DefineAnimation(string name, float duration, params (string name, float time)[] events)
         {
-            Array.Sort(events, (a, b) => a.time.CompareTo(b.time));
             clips.Add(new SpineClip
             {
                 name = name,

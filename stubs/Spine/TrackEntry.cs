@@ -3,14 +3,9 @@ namespace Spine
 {
     public class TrackEntry
     {
-        public bool Loop;
-        public float TrackTime;
         internal SpineClip clip;
+        internal bool loop;
+        internal float time;
         internal int nextEvent;
-
-        public string AnimationName
-        {
-            get { return clip.name; }
-        }
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UM_InAppPurchaseManager
 {
-    // A test may set a fresh client to start from an empty store.
+    // Made fresh by Engine.Reset.
     public static UM_InAppPurchaseManager Client = new UM_InAppPurchaseManager();
 
     // The products CC_Interface.PurchaseItem asks for.
@@ -33,7 +33,7 @@ public class UM_InAppPurchaseManager
         }
         if (OnPurchaseFinished != null)
         {
-            OnPurchaseFinished(new UM_PurchaseResult(id, TestPays));
+            OnPurchaseFinished(new UM_PurchaseResult(TestPays));
         }
     }
 

@@ -1,12 +1,10 @@
 // Stand-in for Ultimate Mobile's UM_PurchaseResult (not the real plug-in): how a purchase ended.
 public class UM_PurchaseResult
 {
-    public string ProductId;
     public bool IsSucceeded;
 
-    public UM_PurchaseResult(string productId, bool isSucceeded)
+    public UM_PurchaseResult(bool isSucceeded)
     {
-        ProductId = productId;
         IsSucceeded = isSucceeded;
     }
 }

@@ -1,13 +1,10 @@
-// Stand-in for UI Extensions' ScrollPositionController (not the real plug-in): scrolling to an item lands on it at once.
+// Stand-in for UI Extensions' ScrollPositionController (not the real plug-in): the scroll is only looks; nothing reads where it is.
 namespace UnityEngine.UI.Extensions
 {
     public class ScrollPositionController : MonoBehaviour
     {
-        public int currentIndex;
-
         public void ScrollTo(int index, float duration)
         {
-            currentIndex = index;
         }
     }
 }
