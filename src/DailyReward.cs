@@ -7,17 +7,17 @@ using UnityEngine;
 /// </summary>
 public class DailyReward
 {
-    public int Index;
     public string StrInfor;
     public int Type;
     public int ValueMax;
     public int GiftReward;
+    private int index;
     private int isReveal;
     private int isClaim;
 
     public DailyReward(int index, string strInfor, int type, int valueMax, int giftReward)
     {
-        Index = index;
+        this.index = index;
         StrInfor = strInfor;
         Type = type;
         ValueMax = valueMax;
@@ -32,7 +32,7 @@ public class DailyReward
         set
         {
             isReveal = value;
-            PlayerPrefs.SetInt("daily_reveal" + Index, isReveal);
+            PlayerPrefs.SetInt("daily_reveal" + index, isReveal);
         }
     }
 
@@ -42,7 +42,7 @@ public class DailyReward
         set
         {
             isClaim = value;
-            PlayerPrefs.SetInt("daily_claim" + Index, isClaim);
+            PlayerPrefs.SetInt("daily_claim" + index, isClaim);
         }
     }
 }

@@ -13,9 +13,10 @@ public class Enemy
 	public int canMove;
 	public int wave;
 	public int posFirstStart;
-	// Skill percents "a-b-c".
+	// Skill damage "a-b-c", percent of the boss's max mana.
 	public string Dame;
 	public int health;
 	public int mana;
+	// Skill weights "a-b-c".
 	public string PercentSkill;
 }

@@ -22,7 +22,7 @@ public class FormAchievement : FormBase
     /// <summary>
     /// Row children: 0 description, 1 reward, 2 claim button, 3 claimed mark.
     /// </summary>
-    public void RenderItemAll()
+    void RenderItemAll()
     {
         List<Achievement> lst = AchievementData.instance.lst;
         for (int i = 0; i < lst.Count; i++)

@@ -41,9 +41,4 @@ public class FormBuySales : FormBase
             formGuide.txt_des.text = UIConstant.GlobalData.notEnoughCoin;
         }
     }
-
-    public void OnClickClose()
-    {
-        Close();
-    }
 }

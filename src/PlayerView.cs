@@ -14,7 +14,6 @@ public class PlayerView : cfxNotificationIntegratedReceiver
 	public HandlerPlayer handlerPlayer;
 	public GameObject posCenterHand;
 	public GameObject eff_khienbaove;
-	[System.NonSerialized]
 	public ActionSkill actionSkill;
 
 	public bool isShield;

@@ -18,9 +18,9 @@ public class PopupLevel : PopupBase
     public Sprite[] lstSprBoss;
     public GameObject obj_timeWatchVideo;
     public Text txt_TimeVideo;
-    public int countdownTime;
 
     const string keyTime = "Watchedvideo_Level";
+    int countdownTime;
     Coroutine countdown;
 
     public override void Open()

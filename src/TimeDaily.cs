@@ -5,12 +5,11 @@ using UnityEngine;
 /// </summary>
 public class TimeDaily : MonoBehaviour
 {
+    // The task list CC_Interface marks the video-spin tasks in.
     public DailyrewardData dailyData;
 
     private void Start()
     {
-        // The kept-across-scenes task list, not a copy that this scene's load removed.
-        dailyData = DailyrewardData.instance;
         string today = UnbiasedTime.Instance.Now().ToString("yyyy-MM-dd");
         if (PlayerPrefs.GetString("timedaily", string.Empty) != today)
         {

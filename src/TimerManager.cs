@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The sale offer's countdown: ResetTime starts it again and saves when it ends
+/// The sale offer's countdown: ResetTime starts it again and saves its end time
 /// (DateTime.ToBinary under "time_sale").
 /// </summary>
 public class TimerManager : MonoBehaviour

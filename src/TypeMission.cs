@@ -25,9 +25,8 @@ public class TypeMission : MonoBehaviour
             case "CoinEarn": return missionVIP.CoinEarn;
             case "SpentDollar": return missionVIP.SpentDollar;
             case "OpenSSJGoku": return missionVIP.OpenSSJGoku;
-            case "MatchWin": return missionVIP.MatchWin;
-            case "VipCurrent":
-            default: return missionVIP.VipCurrent;
+            // "MatchWin"
+            default: return missionVIP.MatchWin;
         }
     }
 }

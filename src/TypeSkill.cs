@@ -16,26 +16,32 @@ public class TypeSkill : MonoBehaviour
 		jsonvale = JsonMapper.ToObject(txt.ToString());
 	}
 
+	// A hero skill also has its mana cost.
 	public Skill CreateSkill(int idCharacter, int idSkill)
 	{
-		return NewSkill(jsonvale["skillCharacter"][idSkill]);
+		JsonData val = jsonvale["skillCharacter"][idSkill];
+		Skill skill = NewSkill(val);
+		skill.coreSkill.Mana = Utils.GetFloat(val["mana"].ToString());
+		return skill;
 	}
 
+	// A boss skill also has its group, shot count and delay between falling shots.
 	public Skill SkillEnemy(int idEnemy, int idSkill)
 	{
-		return NewSkill(jsonvale["skillEnemy"][idSkill]);
+		JsonData val = jsonvale["skillEnemy"][idSkill];
+		Skill skill = NewSkill(val);
+		skill.coreSkill.idGroup = Utils.GetInt(val["idGroup"].ToString());
+		skill.coreSkill.CountAction = Utils.GetInt(val["countAction"].ToString());
+		skill.coreSkill.TimeDelay = Utils.GetFloat(val["timeDelay"].ToString());
+		return skill;
 	}
 
 	Skill NewSkill(JsonData val)
 	{
 		Skill skill = new Skill();
 		skill.coreSkill.IndexSkill = Utils.GetInt(val["indexSkill"].ToString());
-		skill.coreSkill.idGroup = Utils.GetInt(val["idGroup"].ToString());
-		skill.coreSkill.CountAction = Utils.GetInt(val["countAction"].ToString());
 		skill.coreSkill.TimeDir = Utils.GetFloat(val["timeDir"].ToString());
-		skill.coreSkill.TimeDelay = Utils.GetFloat(val["timeDelay"].ToString());
 		skill.coreSkill.Dame = Utils.GetFloat(val["dame"].ToString());
-		skill.coreSkill.Mana = Utils.GetFloat(val["mana"].ToString());
 		return skill;
 	}
 }
