@@ -10,8 +10,8 @@ namespace UnityEngine
         // Animators with a state whose events are not all raised yet; stepped by Engine.Frame.
         static readonly List<Animator> playing = new List<Animator>();
 
-        // The controller's states: public, so Instantiate copies them.
-        public List<AnimatorState> states = new List<AnimatorState>();
+        // The controller's states: serialized, so Instantiate copies them.
+        [SerializeField] List<AnimatorState> states = new List<AnimatorState>();
 
         // Per copy, never copied.
         AnimatorState current;

@@ -1,7 +1,7 @@
 // Stand-in for the engine's AsyncOperation (not the real engine): a scene load that finishes over a few frames.
 namespace UnityEngine
 {
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         public bool isDone { get; internal set; }
 

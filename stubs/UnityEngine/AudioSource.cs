@@ -1,4 +1,4 @@
-// Stand-in for the engine's AudioSource (not the real engine): makes no sound; it plays (isPlaying) from Play until Pause or Stop when it has a clip.
+// Stand-in for the engine's AudioSource (not the real engine): makes no sound; it plays (isPlaying) from Play until Pause when it has a clip.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
@@ -20,11 +20,6 @@ namespace UnityEngine
         }
 
         public void Pause()
-        {
-            playing = false;
-        }
-
-        public void Stop()
         {
             playing = false;
         }

@@ -10,10 +10,9 @@ namespace UnityEngine
             get { return Engine.objects.Where(go => go.activeInHierarchy && go.tag == "MainCamera").SelectMany(go => go.components).OfType<Camera>().FirstOrDefault(c => c.enabled); }
         }
 
-        // Straight into the screen from the pointer.
         public Ray ScreenPointToRay(Vector3 pos)
         {
-            return new Ray(new Vector3(pos.x, pos.y, 0f), new Vector3(0f, 0f, 1f));
+            return new Ray();
         }
     }
 }

@@ -6,7 +6,5 @@ namespace UnityEngine
         [field: SerializeField] public float alpha { get; set; } = 1f;
 
         [field: SerializeField] public bool blocksRaycasts { get; set; } = true;
-
-        [field: SerializeField] public bool interactable { get; set; } = true;
     }
 }

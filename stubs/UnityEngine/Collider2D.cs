@@ -1,4 +1,4 @@
-// Stand-in for the engine's Collider2D (not the real engine): an axis-aligned box at transform.position + offset; pairs that start to overlap get OnCollisionEnter2D.
+// Stand-in for the engine's Collider2D (not the real engine): an axis-aligned box at transform.position; pairs that start to overlap get OnCollisionEnter2D.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -9,10 +9,6 @@ namespace UnityEngine
         // Pairs (lower instance id first) that overlapped in the last frame.
         internal static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-        [field: SerializeField] public Vector2 offset { get; set; }
-
-        [field: SerializeField] public bool isTrigger { get; set; }
-
         // Unscaled width and height of the box around the shape.
         internal abstract Vector2 Extent { get; }
 
@@ -21,21 +17,20 @@ namespace UnityEngine
         {
             Vector3 s = transform.lossyScale;
             float sx = System.Math.Abs(s.x), sy = System.Math.Abs(s.y);
-            Vector3 p = transform.position;
-            Vector2 center = new Vector2(p.x + offset.x * sx, p.y + offset.y * sy);
+            Vector2 center = transform.position;
             Vector2 half = new Vector2(Extent.x * sx / 2f, Extent.y * sy / 2f);
             min = center - half;
             max = center + half;
         }
 
-        // Once a frame: enabled, non-trigger colliders on active scene objects. A pair of different
-        // objects that overlaps now but did not last frame sends OnCollisionEnter2D to every script on
-        // each side (disabled ones too, as in the engine), describing the other side, with the contact
-        // point in the middle of the overlap.
+        // Once a frame: enabled colliders on active scene objects. A pair of different objects that
+        // overlaps now but did not last frame sends OnCollisionEnter2D to every script on each side
+        // (disabled ones too, as in the engine), describing the other side, with the contact point in
+        // the middle of the overlap.
         internal static void Step()
         {
             List<Collider2D> all = Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<Collider2D>()
-                .Where(c => c.enabled && !c.isTrigger).ToList();
+                .Where(c => c.enabled).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
             var enters = new List<(Collider2D, Collider2D, Vector2)>();
             for (int i = 0; i < all.Count; i++)

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal static List<Coroutine> all = new List<Coroutine>();
 
@@ -67,7 +67,7 @@ namespace UnityEngine
             }
             switch (waitingFor)
             {
-                case WaitForSeconds _: return Time.timeAsDouble >= resumeTime - Engine.Epsilon;
+                case WaitForSeconds _: return Time.now >= resumeTime - Engine.Epsilon;
                 case Coroutine c: return c.done;
                 case AsyncOperation op: return op.isDone;
                 case WWW www: return www.isDone;
@@ -115,7 +115,7 @@ namespace UnityEngine
                 waitingFor = top.Current;
                 if (waitingFor is WaitForSeconds wait)
                 {
-                    resumeTime = Time.timeAsDouble + Engine.Seconds(wait.seconds);
+                    resumeTime = Time.now + Engine.Seconds(wait.seconds);
                 }
                 return;
             }

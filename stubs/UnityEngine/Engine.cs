@@ -64,16 +64,15 @@ namespace UnityEngine
             Animator.StepAll();
             Collider2D.Step();
             RunDestroys();
-            Input.EndFrame();
         }
 
-        // Frames of dt until that much unscaled time has passed (the last one shorter if need be).
-        public static void Run(float seconds, float dt = 0.02f)
+        // Frames of 0.02 s until that much unscaled time has passed (the last one shorter if need be).
+        public static void Run(float seconds)
         {
             double end = Time.unscaledNow + seconds;
             while (Time.unscaledNow < end - Epsilon)
             {
-                Frame((float)Math.Min(dt, end - Time.unscaledNow));
+                Frame((float)Math.Min(0.02f, end - Time.unscaledNow));
             }
         }
 
@@ -105,8 +104,7 @@ namespace UnityEngine
         }
 
         // Destroys every object at once (kept ones and prefabs too) and puts the engine's state back
-        // to its start: time 0, timeScale 1, Random seed 0, no input, default screen, no remote settings,
-        // no opened addresses.
+        // to its start: time 0, timeScale 1, Random seed 0, no remote settings, no opened addresses.
         public static void Reset()
         {
             foreach (GameObject go in objects.Where(g => g.transform.parent is null).ToList())
@@ -129,9 +127,6 @@ namespace UnityEngine
             Time.deltaTime = Time.unscaledDeltaTime = 0f;
             Time.timeScale = 1f;
             Random.InitState(0);
-            Input.Reset();
-            Screen.width = 1920;
-            Screen.height = 1080;
             RemoteSettings.Reset();
             Application.OpenedUrls.Clear();
             // The plug-in stand-ins' switches, records and subscribers.
@@ -141,10 +136,16 @@ namespace UnityEngine
             IOSNativePopUpManager.Reset();
         }
 
-        // The engine's OnApplicationQuit call, to every script on an active object.
+        // The engine's OnApplicationQuit call, to every woken script on an active object.
         public static void Quit()
         {
-            CallAwake("OnApplicationQuit");
+            foreach (MonoBehaviour mb in scripts.ToArray())
+            {
+                if (mb.awoken && !mb.destroyed && mb.gameObject.activeInHierarchy)
+                {
+                    Call(mb, "OnApplicationQuit");
+                }
+            }
         }
 
         // A float as the decimal number it was written as (0.02f is 0.02), so sums of steps meet their targets.
@@ -165,17 +166,6 @@ namespace UnityEngine
                 if (mb.started && Live(mb))
                 {
                     Call(mb, method);
-                }
-            }
-        }
-
-        static void CallAwake(string method, params object[] args)
-        {
-            foreach (MonoBehaviour mb in scripts.ToArray())
-            {
-                if (mb.awoken && !mb.destroyed && mb.gameObject.activeInHierarchy)
-                {
-                    Call(mb, method, args);
                 }
             }
         }

@@ -13,10 +13,6 @@ namespace UnityEngine
         internal bool dontDestroyOnLoad;
         bool active = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -65,11 +61,6 @@ namespace UnityEngine
         internal void SetActiveRaw(bool value)
         {
             active = value;
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
         }
 
         public T GetComponent<T>()

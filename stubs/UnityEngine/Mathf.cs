@@ -25,24 +25,14 @@ namespace UnityEngine
             return (float)Math.Round(f);
         }
 
-        public static float Min(float a, float b)
-        {
-            return a < b ? a : b;
-        }
-
         public static float Max(float a, float b)
         {
             return a > b ? a : b;
         }
 
-        public static float Clamp(float value, float min, float max)
-        {
-            return value < min ? min : value > max ? max : value;
-        }
-
         public static float Clamp01(float value)
         {
-            return Clamp(value, 0f, 1f);
+            return value < 0f ? 0f : value > 1f ? 1f : value;
         }
     }
 }

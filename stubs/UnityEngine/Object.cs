@@ -96,11 +96,6 @@ namespace UnityEngine
             return Cloner.Instantiate(original, null, null);
         }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return Cloner.Instantiate(original, parent, null);
-        }
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             return Cloner.Instantiate(original, null, position);

@@ -12,8 +12,8 @@ namespace UnityEngine
         static string filePath;
 
         // Not in the engine: the file the values live in (null: memory only). Setting it loads that
-        // file; every Set, DeleteKey, DeleteAll and Save writes it. One line a value:
-        // type (i, f or s), tab, key, tab, value, with \ , tab and line breaks escaped.
+        // file; every Set and DeleteAll writes it. One line a value:
+        // type (i or s), tab, key, tab, value, with \ , tab and line breaks escaped.
         public static string FilePath
         {
             get { return filePath; }
@@ -29,8 +29,7 @@ namespace UnityEngine
                 {
                     string[] parts = line.Split('\t');
                     string text = Unescape(parts[2]);
-                    values[Unescape(parts[1])] = parts[0] == "i" ? int.Parse(text, CultureInfo.InvariantCulture)
-                        : parts[0] == "f" ? float.Parse(text, CultureInfo.InvariantCulture) : (object)text;
+                    values[Unescape(parts[1])] = parts[0] == "i" ? int.Parse(text, CultureInfo.InvariantCulture) : (object)text;
                 }
             }
         }
@@ -41,23 +40,12 @@ namespace UnityEngine
             return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        }
-
         public static string GetString(string key, string defaultValue = "")
         {
             return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
         }
 
         public static void SetInt(string key, int value)
-        {
-            values[key] = value;
-            Save();
-        }
-
-        public static void SetFloat(string key, float value)
         {
             values[key] = value;
             Save();
@@ -74,25 +62,19 @@ namespace UnityEngine
             return values.ContainsKey(key);
         }
 
-        public static void DeleteKey(string key)
-        {
-            values.Remove(key);
-            Save();
-        }
-
         public static void DeleteAll()
         {
             values.Clear();
             Save();
         }
 
-        public static void Save()
+        static void Save()
         {
             if (filePath == null)
             {
                 return;
             }
-            File.WriteAllLines(filePath, values.Select(p => (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t"
+            File.WriteAllLines(filePath, values.Select(p => (p.Value is int ? "i" : "s") + "\t"
                 + Escape(p.Key) + "\t" + Escape(System.Convert.ToString(p.Value, CultureInfo.InvariantCulture))));
         }
 

@@ -1,16 +1,7 @@
-// Stand-in for the engine's Ray (not the real engine): an origin and a direction.
+// Stand-in for the engine's Ray (not the real engine): a ray into the scene; nothing reads it, as there is no 3D world.
 namespace UnityEngine
 {
     public struct Ray
     {
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction;
-        }
-
-        public Vector3 origin { get; set; }
-
-        public Vector3 direction { get; set; }
     }
 }

@@ -1,22 +1,10 @@
-// Stand-in for the engine's Rect (not the real engine): a rectangle by corner and size.
-using System;
-
+// Stand-in for the engine's Rect (not the real engine): a rectangle given to Sprite.Create, which keeps nothing of it.
 namespace UnityEngine
 {
-    [Serializable]
     public struct Rect
     {
-        public float x;
-        public float y;
-        public float width;
-        public float height;
-
         public Rect(float x, float y, float width, float height)
         {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
         }
     }
 }

@@ -12,10 +12,10 @@ namespace UnityEngine
 
         public static event Action Updated;
 
-        // 0 (or the default given) for a key that is not there.
-        public static float GetFloat(string key, float defaultValue = 0f)
+        // 0 for a key that is not there.
+        public static float GetFloat(string key)
         {
-            return values.TryGetValue(key, out float v) ? v : defaultValue;
+            return values.TryGetValue(key, out float v) ? v : 0f;
         }
 
         // Not in the engine: reads a JSON object of key -> number, then raises Updated.

@@ -1,4 +1,4 @@
-// Stand-in for the engine's Resources (not the real engine): text files under Root, and prefabs the host registers.
+// Stand-in for the engine's Resources (not the real engine): text files under the program's Resources folder, and prefabs the host registers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,8 +9,8 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
-        // Not in the engine: where Load finds <path>.json or <path>.txt.
-        public static string Root { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
+        // Where Load finds <path>.json or <path>.txt.
+        static readonly string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         // Not in the engine: makes prefab (with its children) an asset under path: out of the scene, with
         // no life cycle, Update or collisions, not found by GameObject.Find, kept across scene loads.
@@ -34,7 +34,7 @@ namespace UnityEngine
             }
             foreach (string extension in new[] { ".json", ".txt" })
             {
-                string file = Path.Combine(Root, path + extension);
+                string file = Path.Combine(root, path + extension);
                 if (File.Exists(file))
                 {
                     return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };

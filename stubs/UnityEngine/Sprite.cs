@@ -1,15 +1,11 @@
-// Stand-in for the engine's Sprite (not the real engine): a part of a texture, drawn nowhere.
+// Stand-in for the engine's Sprite (not the real engine): an image asset with only a name, drawn nowhere.
 namespace UnityEngine
 {
     public class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-
-        public Rect rect { get; private set; }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect };
+            return new Sprite();
         }
     }
 }

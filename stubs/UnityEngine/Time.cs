@@ -12,16 +12,6 @@ namespace UnityEngine
             get { return (float)now; }
         }
 
-        internal static double timeAsDouble
-        {
-            get { return now; }
-        }
-
-        public static float unscaledTime
-        {
-            get { return (float)unscaledNow; }
-        }
-
         public static float deltaTime { get; internal set; }
 
         public static float unscaledDeltaTime { get; internal set; }
@@ -29,6 +19,6 @@ namespace UnityEngine
         // Scales time, deltaTime, FixedUpdate and WaitForSeconds.
         public static float timeScale { get; set; } = 1f;
 
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime { get; } = 0.02f;
     }
 }

@@ -46,10 +46,25 @@ namespace UnityEngine
             }
         }
 
+        // Keeps the world place and the world scale. Moving under an inactive parent (or out of one)
+        // enables or disables the object's scripts, as in the engine.
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value, true); }
+            set
+            {
+                bool was = gameObject.activeInHierarchy;
+                Vector3 worldPosition = position;
+                Vector3 worldScale = lossyScale;
+                Link(value);
+                position = worldPosition;
+                Vector3 s = value is null ? Vector3.one : value.lossyScale;
+                m_LocalScale = new Vector3(worldScale.x / s.x, worldScale.y / s.y, worldScale.z / s.z);
+                if (was != gameObject.activeInHierarchy)
+                {
+                    Engine.ActivationChanged(gameObject, !was);
+                }
+            }
         }
 
         public Transform root
@@ -76,31 +91,6 @@ namespace UnityEngine
                 t = t?.children.FirstOrDefault(c => c.name == part);
             }
             return t;
-        }
-
-        public void SetParent(Transform parent)
-        {
-            SetParent(parent, true);
-        }
-
-        // Keeping the world place also keeps the world scale. Moving under an inactive parent (or out
-        // of one) enables or disables the object's scripts, as in the engine.
-        public void SetParent(Transform parent, bool worldPositionStays)
-        {
-            bool was = gameObject.activeInHierarchy;
-            Vector3 worldPosition = position;
-            Vector3 worldScale = lossyScale;
-            Link(parent);
-            if (worldPositionStays)
-            {
-                position = worldPosition;
-                Vector3 s = parent is null ? Vector3.one : parent.lossyScale;
-                m_LocalScale = new Vector3(worldScale.x / s.x, worldScale.y / s.y, worldScale.z / s.z);
-            }
-            if (was != gameObject.activeInHierarchy)
-            {
-                Engine.ActivationChanged(gameObject, !was);
-            }
         }
 
         // Moves this transform to the end of parent's children, with no other effect.
