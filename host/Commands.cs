@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -70,19 +71,9 @@ public static class Commands
         Component c = Component(words[0].Substring(0, dot));
         string name = words[0].Substring(dot + 1);
         string[] args = words.Skip(1).ToArray();
-        // The most derived one wins over a method it hides.
-        MethodInfo method = c.GetType().GetMethods(Members)
-            .Where(m => m.Name == name && Fits(m.GetParameters(), args.Length))
-            .OrderByDescending(m => Depth(m.DeclaringType)).FirstOrDefault()
+        MethodInfo method = c.GetType().GetMethods(Members).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length)
             ?? throw new Exception("no method " + name + " with " + args.Length + " argument(s) on " + c.GetType().Name);
-        ParameterInfo[] ps = method.GetParameters();
-        object[] values = new object[ps.Length];
-        for (int i = 0; i < ps.Length; i++)
-        {
-            values[i] = i >= args.Length ? ps[i].DefaultValue
-                : i == ps.Length - 1 && ps[i].ParameterType == typeof(string) ? string.Join(" ", args.Skip(i))
-                : Convert(args[i], ps[i].ParameterType);
-        }
+        object[] values = method.GetParameters().Select((p, i) => System.Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
         object result;
         try
         {
@@ -116,7 +107,7 @@ public static class Commands
 
     static bool IsForm(Component c)
     {
-        return c is FormBase || c is PopupBase || c.GetType().Name.StartsWith("Form");
+        return c is FormBase || c is PopupBase || c is FormInfor;
     }
 
     // The active texts, images and buttons under a form, not those of forms inside it.
@@ -158,7 +149,7 @@ public static class Commands
     // What an object shows: its text, sprite, typed text, and whether its button can be pressed.
     static string Describe(GameObject go)
     {
-        var parts = new System.Collections.Generic.List<string>();
+        var parts = new List<string>();
         if (go.GetComponent<Text>() is Text text && text.text.Length > 0)
         {
             parts.Add("\"" + text.text.Replace("\n", "\\n") + "\"");
@@ -176,32 +167,6 @@ public static class Commands
             parts.Add(button.interactable ? "button" : "button (off)");
         }
         return parts.Count > 0 ? string.Join(", ", parts) : null;
-    }
-
-    static bool Fits(ParameterInfo[] ps, int count)
-    {
-        int required = ps.Count(p => !p.IsOptional);
-        bool joinsText = ps.Length > 0 && ps[ps.Length - 1].ParameterType == typeof(string);
-        return count >= required && (count <= ps.Length || joinsText);
-    }
-
-    static int Depth(Type t)
-    {
-        int depth = 0;
-        for (; t != null; t = t.BaseType)
-        {
-            depth++;
-        }
-        return depth;
-    }
-
-    static object Convert(string arg, Type type)
-    {
-        if (type.IsEnum)
-        {
-            return Enum.Parse(type, arg, true);
-        }
-        return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
     }
 
     // The first live component of the named type (the game's types first, then the engine's).

@@ -4,141 +4,142 @@ using I2.MiniGames;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
+using static SceneKit;
 
-// The Menu scene as the scene file has it: objects, references, values and child order.
+// The Menu scene as the scene file has it: objects, references, values and child order; and the
+// forms the GamePlay scene has as well (guide, sale offer, coin shop, tab bar, daily tasks, tutorials).
 public static class MenuScene
 {
     // Transform costs by level index (level 1 is free); the fight's sale offer reads the same table.
     public static readonly int[] CostGoku = { 0, 1000, 2000, 3500, 5000, 7000, 9000, 12000, 15000, 18000, 22000, 26000, 30000, 35000, 40000, 46000, 52000, 60000, 70000, 80000 };
-    public static readonly int[] CostVegeta = { 0, 1500, 3000, 5000, 7000, 9500, 12000, 15000, 19000, 23000, 27000, 32000, 37000, 43000, 50000, 57000, 65000, 74000, 84000, 95000 };
+    static readonly int[] CostVegeta = { 0, 1500, 3000, 5000, 7000, 9500, 12000, 15000, 19000, 23000, 27000, 32000, 37000, 43000, 50000, 57000, 65000, 74000, 84000, 95000 };
     // Store prices in dollars by purchase id: gold 0-7, beans 8-13, gems 14-21, remove ads 22-25, double coins 26.
-    public static readonly int[] PriceIAP = { 1, 2, 3, 5, 10, 20, 50, 100, 1, 2, 3, 5, 10, 20, 1, 2, 3, 5, 10, 20, 50, 100, 1, 2, 5, 10, 3 };
-    public static readonly int[] PackGold = { 1000, 2500, 4000, 7000, 15000, 32000, 85000, 180000 };
-    public static readonly int[] PackGem = { 10, 25, 40, 70, 150, 320, 850, 1800 };
-    public static readonly int[] PackBeans = { 5, 12, 20, 35, 75, 160 };
-    public static readonly int[] PackBeansGold = { 500, 1000, 2000, 3500, 7500, 16000 };
+    static readonly int[] PriceIAP = { 1, 2, 3, 5, 10, 20, 50, 100, 1, 2, 3, 5, 10, 20, 1, 2, 3, 5, 10, 20, 50, 100, 1, 2, 5, 10, 3 };
+    static readonly int[] PackBeans = { 5, 12, 20, 35, 75, 160 };
 
     static UIManager ui;
-    static ConfigManager config;
 
     public static void Build()
     {
         Persistent.Build();
-        config = SceneKit.Find<ConfigManager>();
-        TimeDaily timeDaily = SceneKit.Add<TimeDaily>(SceneKit.Obj("TimeDaily"));
-        timeDaily.dailyData = SceneKit.Find<DailyrewardData>();
-        SceneKit.Add<SetAspectRatio>(SceneKit.Obj("SetAspectRatio"));
-        ui = SceneKit.Add<UIManager>(SceneKit.Obj("UIManager"));
+        TimeDaily timeDaily = Add<TimeDaily>(Obj("TimeDaily"));
+        Add<SetAspectRatio>(Obj("SetAspectRatio"));
+        ui = Add<UIManager>(Obj("UIManager"));
+        Transform t = ui.transform;
         ui.timeDailyGift = timeDaily;
-        ui.audioClick = Sound(ui.transform, "audioClick", "click");
-        ui.audioMusic = Sound(ui.transform, "audioMusic", "menu_theme");
+        ui.audioClick = Sound(t, "audioClick", "click");
+        ui.audioMusic = Sound(t, "audioMusic", "menu_theme");
         ui.spriMusic = Sprites("music_off", "music_on");
         ui.spriSound = Sprites("sound_off", "sound_on");
-        ui.obj_PageNews = Label(ui.transform, "obj_PageNews", "What's new in 2.7: Vegeta's story, VIP rewards and the lucky wheel!").gameObject;
-        ui.obj_PageNews.SetActive(false);
-        ui.obj_panelIAP = Label(ui.transform, "obj_panelIAP", "Connecting to the store...").gameObject;
-        ui.obj_panelIAP.SetActive(false);
-        ui.img_light = SceneKit.Obj("img_light", ui.transform, false);
-        ui.img_HideTabs = SceneKit.Child<Image>(ui.transform, "img_HideTabs");
+        ui.obj_PageNews = Label(t, "obj_PageNews", "What's new in 2.7: Vegeta's story, VIP rewards and the lucky wheel!", false).gameObject;
+        ui.obj_panelIAP = Label(t, "obj_panelIAP", "Connecting to the store...", false).gameObject;
+        ui.img_light = Obj("img_light", t, false);
+        ui.img_HideTabs = Child<Image>(t, "img_HideTabs");
 
         // Shared by the forms that name them.
-        ui.formGuide = Guide();
-        ui.formDailyReward = Daily();
+        ui.formGuide = Guide(t);
+        ui.formDailyReward = Daily(t, null);
+        ui.formDailyReward.popupInfor = Popup<PopupInfor>(ui.formDailyReward.transform, "PopupInfor", "Congratulations!\n You have received your reward");
         ui.formVip = Vip();
-        ui.formTab = Tab();
+        ui.formTab = Tab(t, ui);
         ui.formHome = Home();
         ui.formMenu = Menu();
         ui.formStoryPlay = Story();
         ui.popupRemoveDown = ui.formStoryPlay.popupRemoveDown;
-        ui.formcoins = Coins();
+        // The purchase and video results show over any form.
+        ui.formcoins = Coins(t, Popup<PopupInfor>(t, "PopupInforCoins", "Your Purchase was successful"));
         ui.formShop = Shop();
         ui.formFreeCoins = FreeCoins();
         ui.formluckyWheel = Wheel();
         ui.formAchievement = Achievements();
-        ui.formBuySales = Sales();
+        ui.formBuySales = Sales(t, ui.formGuide);
         ui.formLeaderBoard = LeaderBoard();
         ui.formLoading = Loading();
-        ui.formLoadingGame = Form<FormLoadingGame>("FormLoadingGame", true);
+        ui.formLoadingGame = Form<FormLoadingGame>(t, "FormLoadingGame", true);
         Label(ui.formLoadingGame.transform, "txt_loading", "Loading...");
-        ui.formCheat = Cheat();
-        ui.formTut = Tut();
+        ui.formCheat = Form<FormCheat>(t, "FormCheat");
+        ui.formCheat.configManager = Find<ConfigManager>();
+        Wire(ui.formCheat);
+        ui.formTut = Tut(t);
         ui.miniController = MiniGame(ui.formluckyWheel);
-        SceneKit.Wire(ui);
-        Capsule(Form<FormCapsules>("FormCapsules"));
+        Wire(ui);
+        Capsule(Form<FormCapsules>(t, "FormCapsules"));
     }
 
     // The start menu: logo and play button.
     static FormMenu Menu()
     {
-        FormMenu menu = Form<FormMenu>("FormMenu");
+        FormMenu menu = Form<FormMenu>(ui.transform, "FormMenu");
         menu.uiManager = ui;
-        menu.m_btnPlay = SceneKit.Add<GEAnim>(Tap(menu.transform, "m_btnPlay", "PLAY").gameObject);
-        menu.m_imgLogo = SceneKit.Add<GEAnim>(Pic(menu.transform, "m_imgLogo", "logo").gameObject);
-        return SceneKit.Wire(menu);
+        menu.m_btnPlay = Add<GEAnim>(Tap(menu.transform, "m_btnPlay", "PLAY").gameObject);
+        menu.m_imgLogo = Add<GEAnim>(Pic(menu.transform, "m_imgLogo", "logo").gameObject);
+        return Wire(menu);
     }
 
     // Home: hero buttons (children by index: 0 picture, 1 selected, 2 name, 3 glow, 4 level, 5 shadow, 6 lock),
     // notice dots, sale banner and the settings panel with the sound and music buttons.
     static FormHome Home()
     {
-        FormHome home = Form<FormHome>("FormHome", true);
+        FormHome home = Form<FormHome>(ui.transform, "FormHome", true);
         home.UiManager = ui;
         home.img_hero = Pic(home.transform, "img_hero", "hero_goku");
         home.img_FakeBack = Pic(home.transform, "img_FakeBack", null, false);
         home.img_SaleShop = Pic(home.transform, "img_SaleShop", "sale_banner", false);
         home.txt_Sale = Label(home.img_SaleShop.transform, "txt_Sale", "");
-        home.btnSaleHeroes = Tap(home.transform, "btnSaleHeroes", "SALE");
-        home.btnSaleHeroes.gameObject.SetActive(false);
-        home.notifi_Vip = SceneKit.Obj("notifi_Vip", home.transform, false);
-        home.notifi_daily = SceneKit.Obj("notifi_daily", home.transform, false);
-        home.notifi_archivement = SceneKit.Obj("notifi_archivement", home.transform, false);
+        home.btnSaleHeroes = Tap(home.transform, "btnSaleHeroes", "SALE", false);
+        home.notifi_Vip = Obj("notifi_Vip", home.transform, false);
+        home.notifi_daily = Obj("notifi_daily", home.transform, false);
+        home.notifi_archivement = Obj("notifi_archivement", home.transform, false);
         home.btn_Goku = HeroButton(home.transform, "btn_Goku", "Goku");
         home.btn_Vegeta = HeroButton(home.transform, "btn_Vegeta", "Vegeta");
         home.lst_ImgSelectGoku = Sprites("goku_idle", "goku_selected");
         home.lst_ImgSelectVegeta = Sprites("vegeta_idle", "vegeta_selected");
         home.popup_NotUnlock = Label(home.transform, "popup_NotUnlock", UIConstant.GlobalData.NotifiKillVegetaFirst).gameObject;
-        home.pn_runSetting = SceneKit.Obj("pn_runSetting", home.transform, false);
-        ui.animPnSetting = SceneKit.Add<Animator>(home.pn_runSetting);
+        home.pn_runSetting = Obj("pn_runSetting", home.transform, false);
+        ui.animPnSetting = Add<Animator>(home.pn_runSetting);
         ui.btnSound = Tap(home.pn_runSetting.transform, "btnSound", "SOUND");
         ui.btnMusic = Tap(home.pn_runSetting.transform, "btnMusic", "MUSIC");
-        SceneKit.Wire(SceneKit.Wire(home).animHome);
+        Wire(Wire(home).animHome);
         return home;
     }
 
     static Image HeroButton(Transform parent, string name, string hero)
     {
         Image button = Pic(parent, name, null);
-        SceneKit.Add<Button>(button.gameObject);
+        Add<Button>(button.gameObject);
         Pic(button.transform, "img", null);
         string[] parts = { "selected", "name", "glow", "level", "shadow", "lock" };
         foreach (string part in parts)
         {
-            GameObject child = SceneKit.Obj(part, button.transform, part == "name" || part == "shadow");
+            GameObject child = Obj(part, button.transform, part == "name" || part == "shadow");
             if (part == "name")
             {
-                SceneKit.Add<Text>(child).text = hero;
+                Add<Text>(child).text = hero;
             }
         }
         return button;
     }
 
-    // The tab bar: gold, gems, beans, back and free-coins buttons.
-    static FormTab Tab()
+    // The tab bar: gold, gems, beans, back and free-coins buttons (in a match, with no UIManager,
+    // it hides back and free coins).
+    public static FormTab Tab(Transform parent, UIManager uiManager)
     {
-        FormTab tab = Form<FormTab>("FormTab");
-        tab.uimanager = ui;
-        tab.configManager = config;
+        FormTab tab = Form<FormTab>(parent, "FormTab");
+        tab.uimanager = uiManager;
         tab.btnBack = Tap(tab.transform, "btnBack", "BACK");
         tab.btnFree = Tap(tab.transform, "btnFree", "FREE");
+        tab.txt_coins = Label(tab.transform, "txt_coins", "");
+        tab.txt_beans = Label(tab.transform, "txt_beans", "");
+        tab.txt_Gems = Label(tab.transform, "txt_Gems", "");
         tab.spr_Back = Spr("btn_back_wide");
-        return SceneKit.Wire(tab);
+        return tab;
     }
 
     // The story map: one page of 11 level buttons after another, per hero; the marker, the level popup
     // and the popup that offers the lost level back.
     static FormStoryPlay Story()
     {
-        FormStoryPlay story = Form<FormStoryPlay>("FormStoryPlay");
+        FormStoryPlay story = Form<FormStoryPlay>(ui.transform, "FormStoryPlay");
         story.lstSpr = Sprites("level_locked", "level_open");
         story.scroll_Goku = LevelMap(story.transform, "scroll_Goku", 100, out story.lstBtnLevel);
         story.scroll_vegeta = LevelMap(story.transform, "scroll_vegeta", 83, out story.lstBtnLevelVegeta);
@@ -149,28 +150,27 @@ public static class MenuScene
         level.txt_Level = Label(level.transform, "txt_Level", "");
         level.lstImgBoss = Enumerable.Range(0, 5).Select(i => Pic(level.transform, "boss" + i, null)).ToArray();
         level.lstSprBoss = Enumerable.Range(0, 29).Select(i => Spr("boss_" + i)).ToArray();
-        level.obj_timeWatchVideo = SceneKit.Obj("obj_timeWatchVideo", level.transform, false);
+        level.obj_timeWatchVideo = Obj("obj_timeWatchVideo", level.transform, false);
         level.txt_TimeVideo = Label(level.obj_timeWatchVideo.transform, "txt_TimeVideo", "");
         Tap(level.transform, "btnPlay", "PLAY");
         Tap(level.transform, "btnWatchVideo", "+200");
-        SceneKit.Wire(level);
+        Wire(level);
         story.popupRemoveDown = Popup<PopupRemoveDown>(story.transform, "PopupRemoveDown", "You lost 2 levels!\nWatch a video to get them back?", "YES NO");
-        return SceneKit.Wire(story);
+        return Wire(story);
     }
 
     static HorizontalScrollSnap LevelMap(Transform parent, string name, int levels, out ButtonLevel[] buttons)
     {
-        HorizontalScrollSnap scroll = SceneKit.Child<HorizontalScrollSnap>(parent, name, false);
-        scroll.content = SceneKit.Child<Transform>(scroll.transform, "content");
+        HorizontalScrollSnap scroll = Child<HorizontalScrollSnap>(parent, name, false);
+        scroll.content = Child<Transform>(scroll.transform, "content");
         buttons = new ButtonLevel[levels];
         for (int i = 0; i < levels; i++)
         {
-            Transform page = i % 11 == 0 ? SceneKit.Child<Transform>(scroll.content, "page" + i / 11) : scroll.content.GetChild(i / 11);
+            Transform page = i % 11 == 0 ? Child<Transform>(scroll.content, "page" + i / 11) : scroll.content.GetChild(i / 11);
             Image image = Pic(page, "level" + (i + 1), null);
             ((RectTransform)image.transform).anchoredPosition = new Vector2(-800 + i % 11 * 160, i % 2 == 0 ? -100 : 100);
-            buttons[i] = SceneKit.Add<ButtonLevel>(image.gameObject);
+            buttons[i] = Add<ButtonLevel>(image.gameObject);
             buttons[i].imgBtn = image;
-            buttons[i].idbtn = i;
             buttons[i].imgCount = new Image[0];
         }
         return scroll;
@@ -180,95 +180,94 @@ public static class MenuScene
     // the heroes: 1 Goku, 2 Vegeta).
     static FormShopHeroes Shop()
     {
-        FormShopHeroes shop = Form<FormShopHeroes>("FormShopHeroes");
+        FormShopHeroes shop = Form<FormShopHeroes>(ui.transform, "FormShopHeroes");
         Transform t = shop.transform;
-        SceneKit.Set(shop, "popupGUide", ui.formGuide);
-        SceneKit.Set(shop, "popUpInfor", Popup<PopupInfor>(t, "PopupInfor", ""));
-        SceneKit.Set(shop, "formNotifiAchie", Notifier());
-        Button sale = Tap(t, "btnSale", "SALE");
-        sale.gameObject.SetActive(false);
-        SceneKit.Set(shop, "btnSale", sale);
-        SceneKit.Set(shop, "txt_sale", Label(sale.transform, "txt_sale", ""));
+        Set(shop, "popupGUide", ui.formGuide);
+        Set(shop, "popUpInfor", Popup<PopupInfor>(t, "PopupInfor", ""));
+        Set(shop, "formNotifiAchie", Notifier());
+        Button sale = Tap(t, "btnSale", "SALE", false);
+        Set(shop, "btnSale", sale);
+        Set(shop, "txt_sale", Label(sale.transform, "txt_sale", ""));
         Button unlock = Tap(t, "btnUnlock", "UNLOCK");
-        SceneKit.Set(shop, "btnUnlock", unlock);
-        SceneKit.Set(shop, "imgBtnBuy", unlock.GetComponent<Image>());
-        SceneKit.Set(shop, "txt_Unlock", unlock.transform.GetChild(0).GetComponent<Text>());
-        SceneKit.Set(shop, "btnHome", Tap(t, "btnHome", "HOME"));
-        SceneKit.Set(shop, "lstSprBtnBuy", Sprites("btn_unlock", "btn_actived"));
+        Set(shop, "btnUnlock", unlock);
+        Set(shop, "imgBtnBuy", unlock.GetComponent<Image>());
+        Set(shop, "txt_Unlock", unlock.transform.GetChild(0).GetComponent<Text>());
+        Set(shop, "btnHome", Tap(t, "btnHome", "HOME"));
+        Set(shop, "lstSprBtnBuy", Sprites("btn_unlock", "btn_actived"));
         shop.lstCostGoku = CostGoku;
         shop.lstCostVegeta = CostVegeta;
-        shop.scroll = SceneKit.Child<SScrollView>(t, "scroll");
-        shop.scroll.scrollPosition = shop.scrollpos = SceneKit.Add<ScrollPositionController>(shop.scroll.gameObject);
-        shop.obj_Charpanel = SceneKit.Obj("obj_Charpanel", t, false);
-        Transform heroes = SceneKit.Child<Transform>(shop.obj_Charpanel.transform, "heroes");
-        SceneKit.Obj("stage", heroes);
+        shop.scroll = Child<SScrollView>(t, "scroll");
+        shop.scroll.scrollPosition = shop.scrollpos = Add<ScrollPositionController>(shop.scroll.gameObject);
+        shop.obj_Charpanel = Obj("obj_Charpanel", t, false);
+        Transform heroes = Child<Transform>(shop.obj_Charpanel.transform, "heroes");
+        Obj("stage", heroes);
         shop.lst_Look = new[] { Look(heroes, "goku"), Look(heroes, "vegeta") };
         PopupBuyHeroes bought = Popup<PopupBuyHeroes>(t, "PopupBuyHeroes", "Transform unlocked!");
-        SceneKit.Set(shop, "popupSucessBuyheroes", bought);
+        Set(shop, "popupSucessBuyheroes", bought);
         bought.formShopheroes = shop;
-        bought.cgForm = SceneKit.Add<CanvasGroup>(bought.gameObject);
+        bought.cgForm = Add<CanvasGroup>(bought.gameObject);
         bought.lstSprGoku = Enumerable.Range(1, 21).Select(i => Spr("goku_ssj" + i)).ToArray();
-        bought.ssCell = SceneKit.Child<SScrollViewCell>(shop.scroll.transform, "cell");
+        bought.ssCell = Child<SScrollViewCell>(shop.scroll.transform, "cell");
         bought.ssCell.lstSpriVegeta = Enumerable.Range(1, 21).Select(i => Spr("vegeta_ssj" + i)).ToArray();
         bought.LstGeAnims = new List<GEAnim>();
-        SceneKit.Wire(bought);
-        SceneKit.Wire(shop);
-        SceneKit.Set(shop.shopAnim, "lstGE", new GEAnim[0]);
-        SceneKit.Wire(shop.shopAnim);
+        Wire(bought);
+        Wire(shop);
+        Set(shop.shopAnim, "lstGE", new GEAnim[0]);
+        Wire(shop.shopAnim);
         return shop;
     }
 
     static lookattest Look(Transform parent, string hero)
     {
-        lookattest look = SceneKit.Child<lookattest>(parent, hero);
+        lookattest look = Child<lookattest>(parent, hero);
         look.avt = Pic(look.transform, "avt", "avt_" + hero);
-        look.Effect = SceneKit.Obj("Effect", look.transform, false);
-        look.effect2 = SceneKit.Obj("effect2", look.transform, false);
-        return SceneKit.Wire(look);
+        look.Effect = Obj("Effect", look.transform, false);
+        look.effect2 = Obj("effect2", look.transform, false);
+        return Wire(look);
     }
 
     // The achievement notice that closes itself.
     static FormNotifiAchie Notifier()
     {
-        FormNotifiAchie notifier = Form<FormNotifiAchie>("FormNotifiAchie");
-        notifier.obj_Effect = SceneKit.Obj("obj_Effect", notifier.transform, false);
-        notifier.achieData = SceneKit.Find<AchievementData>();
+        FormNotifiAchie notifier = Form<FormNotifiAchie>(ui.transform, "FormNotifiAchie");
+        notifier.obj_Effect = Obj("obj_Effect", notifier.transform, false);
+        notifier.achieData = Find<AchievementData>();
         Label(notifier.transform, "title", "ACHIEVEMENT UNLOCKED");
-        return SceneKit.Wire(notifier);
+        return Wire(notifier);
     }
 
     // The coin shop: four tabs (0 gold, 1 gems, 2 beans, 3 remove ads) of packs, each pack with its
-    // plain price, the sale's old and new price and a sale badge.
-    static FormCoins Coins()
+    // plain price, the sale's old and new price and a sale badge; the results show on the popup.
+    public static FormCoins Coins(Transform parent, PopupInfor popup)
     {
-        FormCoins coins = Form<FormCoins>("FormCoins");
+        FormCoins coins = Form<FormCoins>(parent, "FormCoins");
         Transform t = coins.transform;
+        coins.popInfor = popup;
         coins.lstIAP = PriceIAP;
-        coins.lstGold = PackGold;
-        coins.lstGem = PackGem;
+        coins.lstGold = new[] { 1000, 2500, 4000, 7000, 15000, 32000, 85000, 180000 };
+        coins.lstGem = new[] { 10, 25, 40, 70, 150, 320, 850, 1800 };
         coins.lstBeansAdd = PackBeans;
-        coins.lstGoldAddbeans = PackBeansGold;
+        coins.lstGoldAddbeans = new[] { 500, 1000, 2000, 3500, 7500, 16000 };
         string[] tabs = { "gold", "gems", "beans", "removeads" };
         coins.tabs = tabs.Select(n => Pic(t, "tab_" + n, null)).ToArray();
         coins.sprTabs_NotSelect = tabs.Select(n => Spr("tab_" + n)).ToArray();
         coins.sprTabs_Select = tabs.Select(n => Spr("tab_" + n + "_selected")).ToArray();
-        coins.lstScrolls = tabs.Select(n => SceneKit.Obj("scroll_" + n, t, false)).ToArray();
+        coins.lstScrolls = tabs.Select(n => Obj("scroll_" + n, t, false)).ToArray();
         Transform[] gold = Packs(coins.lstScrolls[0].transform, "gold", 8, 0);
-        coins.lstTextOnce = gold.Select(p => p.Find("txt_once").GetComponent<Text>()).ToArray();
-        coins.lstTextDefault = gold.Select(p => p.Find("txt_default").GetComponent<Text>()).ToArray();
-        coins.lstTextEarning = gold.Select(p => p.Find("txt_earning").GetComponent<Text>()).ToArray();
-        coins.lstImg_Locks = gold.Select(p => p.Find("img_lock").GetComponent<Image>()).ToArray();
+        coins.lstTextOnce = Parts<Text>(gold, "txt_once");
+        coins.lstTextDefault = Parts<Text>(gold, "txt_default");
+        coins.lstTextEarning = Parts<Text>(gold, "txt_earning");
+        coins.lstImg_Locks = Parts<Image>(gold, "img_lock");
         Transform[] gems = Packs(coins.lstScrolls[1].transform, "gems", 8, 14);
-        coins.LsTextGemOnce = gems.Select(p => p.Find("txt_once").GetComponent<Text>()).ToArray();
-        coins.lstTextDefault_gem = gems.Select(p => p.Find("txt_default").GetComponent<Text>()).ToArray();
-        coins.lstTextEarn_Gem = gems.Select(p => p.Find("txt_earning").GetComponent<Text>()).ToArray();
-        coins.lstImg_LockGem = gems.Select(p => p.Find("img_lock").GetComponent<Image>()).ToArray();
+        coins.LsTextGemOnce = Parts<Text>(gems, "txt_once");
+        coins.lstTextDefault_gem = Parts<Text>(gems, "txt_default");
+        coins.lstTextEarn_Gem = Parts<Text>(gems, "txt_earning");
+        coins.lstImg_LockGem = Parts<Image>(gems, "img_lock");
         Transform beans = coins.lstScrolls[2].transform;
         coins.txtCoinAddbean = Enumerable.Range(0, 6).Select(i => Label(Pack(beans, "beans" + i, 8 + i, PackBeans[i] + " beans"), "txtCoinAddbean", "")).ToArray();
         // The bean video is offered in a fight only.
-        coins.obj_BeanVideo = Tap(beans, "obj_BeanVideo", "+1 bean").gameObject;
-        coins.obj_BeanVideo.SetActive(false);
-        coins.obj_timewatchVideo_bean = SceneKit.Obj("obj_timewatchVideo_bean", t, false);
+        coins.obj_BeanVideo = Tap(beans, "obj_BeanVideo", "+1 bean", false).gameObject;
+        coins.obj_timewatchVideo_bean = Obj("obj_timewatchVideo_bean", t, false);
         coins.txt_TimeBean = Label(coins.obj_timewatchVideo_bean.transform, "txt_TimeBean", "");
         Transform ads = coins.lstScrolls[3].transform;
         coins.pack_removeadsDay = Pack(ads, "pack_removeadsDay", 22, "No ads for 1 day").gameObject;
@@ -277,17 +276,14 @@ public static class MenuScene
         coins.obj_removeForever = Pack(ads, "obj_removeForever", 25, "No ads forever").gameObject;
         coins.obj_DoubleCoin = Pack(ads, "obj_DoubleCoin", 26, "Double coins forever").gameObject;
         // The timers sit on the form itself, shown whichever tab is open.
-        coins.obj_remove = SceneKit.Obj("obj_remove", t, false);
+        coins.obj_remove = Obj("obj_remove", t, false);
         coins.txt_time = Label(coins.obj_remove.transform, "txt_time", "");
-        coins.obj_timeWatchVideo_coin = SceneKit.Obj("obj_timeWatchVideo_coin", t, false);
+        coins.obj_timeWatchVideo_coin = Obj("obj_timeWatchVideo_coin", t, false);
         coins.txt_TimeCoin = Label(coins.obj_timeWatchVideo_coin.transform, "txt_TimeCoin", "");
         coins.btnRestore = Tap(t, "btnRestore", "RESTORE").gameObject;
         coins.btnHero = Tap(t, "btnHero", "HEROES");
-        coins.btnCloseIngame = Tap(t, "btnCloseIngame", "CLOSE");
-        coins.btnCloseIngame.gameObject.SetActive(false);
-        // The purchase and video results show here, over any form.
-        coins.popInfor = Popup<PopupInfor>(ui.transform, "PopupInforCoins", "Your Purchase was successful");
-        SceneKit.Wire(SceneKit.Wire(coins).animCoins);
+        coins.btnCloseIngame = Tap(t, "btnCloseIngame", "CLOSE", false);
+        Wire(Wire(coins).animCoins);
         return coins;
     }
 
@@ -305,10 +301,16 @@ public static class MenuScene
         }).ToArray();
     }
 
+    // The named part of each pack.
+    static T[] Parts<T>(Transform[] packs, string name) where T : Component
+    {
+        return packs.Select(p => p.Find(name).GetComponent<T>()).ToArray();
+    }
+
     // A pack and its buy button, which shows the price.
     static Transform Pack(Transform scroll, string name, int id, string title)
     {
-        Transform pack = SceneKit.Child<Transform>(scroll, name);
+        Transform pack = Child<Transform>(scroll, name);
         if (title != null)
         {
             Label(pack, "title", title);
@@ -319,7 +321,7 @@ public static class MenuScene
 
     static FormFreeCoins FreeCoins()
     {
-        FormFreeCoins free = Form<FormFreeCoins>("FormFreeCoins");
+        FormFreeCoins free = Form<FormFreeCoins>(ui.transform, "FormFreeCoins");
         free.popupInfor = ui.formcoins.popInfor;
         Button like = Tap(free.transform, "btnLike", "LIKE");
         free.txt_LikePage = Label(like.transform, "txt_LikePage", "+200");
@@ -327,25 +329,25 @@ public static class MenuScene
         Tap(free.transform, "btnRate", "RATE");
         Tap(free.transform, "btnWatch", "+200");
         Tap(free.transform, "btnWatchGem", "+1 gem");
-        free.obj_timeWatchVideo_coin = SceneKit.Obj("obj_timeWatchVideo_coin", free.transform, false);
+        free.obj_timeWatchVideo_coin = Obj("obj_timeWatchVideo_coin", free.transform, false);
         free.txt_TimeCoin = Label(free.obj_timeWatchVideo_coin.transform, "txt_TimeCoin", "");
         free.btnHome = Tap(free.transform, "btnHome", "HOME");
-        SceneKit.Wire(SceneKit.Wire(free).animFreeCoin);
+        Wire(Wire(free).animFreeCoin);
         return free;
     }
 
     static FormLuckyWheel Wheel()
     {
-        FormLuckyWheel wheel = Form<FormLuckyWheel>("FormLuckyWheel");
+        FormLuckyWheel wheel = Form<FormLuckyWheel>(ui.transform, "FormLuckyWheel");
         Tap(wheel.transform, "btnSpin", "SPIN");
-        SceneKit.Wire(SceneKit.Wire(wheel).animSpin);
+        Wire(Wire(wheel).animSpin);
         return wheel;
     }
 
     // The wheel's round start, reward and round end drive the form.
     static MiniGame_Controller MiniGame(FormLuckyWheel wheel)
     {
-        MiniGame_Controller mini = SceneKit.Add<MiniGame_Controller>(SceneKit.Obj("MiniGame_Controller", wheel.transform));
+        MiniGame_Controller mini = Add<MiniGame_Controller>(Obj("MiniGame_Controller", wheel.transform));
         mini.onRoundStart.AddListener(() => wheel.IsPlaying(true));
         mini.onReward.AddListener(wheel.Reward);
         mini.onRoundEnd.AddListener(() => wheel.IsPlaying(false));
@@ -353,31 +355,29 @@ public static class MenuScene
     }
 
     // Daily tasks: row i shows task i (children: 0 frame, 1 gift icon, 2 task, 3 get (0 progress, 1 button),
-    // 4 gift value, 5 claimed mark, 6 progress bar).
-    static FormDailyReward Daily()
+    // 4 gift value, 5 claimed mark, 6 progress bar); a claim shows the popup.
+    public static FormDailyReward Daily(Transform parent, PopupInfor popup)
     {
-        FormDailyReward daily = Form<FormDailyReward>("FormDailyReward");
-        daily.configManager = config;
-        daily.lstItems = SceneKit.Obj("lstItems", daily.transform);
+        FormDailyReward daily = Form<FormDailyReward>(parent, "FormDailyReward");
+        daily.lstItems = Obj("lstItems", daily.transform);
         for (int i = 0; i < 9; i++)
         {
-            Transform row = SceneKit.Child<Transform>(daily.lstItems.transform, "row" + i);
+            Transform row = Child<Transform>(daily.lstItems.transform, "row" + i);
             Pic(row, "frame", null);
             Pic(row, "icon", null);
             Label(row, "txt_des", "");
-            Transform get = SceneKit.Child<Transform>(row, "get");
+            Transform get = Child<Transform>(row, "get");
             Label(get, "txt_progress", "");
             Tap(get, "btnGet", "GET");
             Label(row, "txt_value", "");
-            Label(row, "img_claimed", "CLAIMED").gameObject.SetActive(false);
+            Label(row, "img_claimed", "CLAIMED", false);
             Pic(row, "progress", "progress_bar");
         }
+        daily.popupInfor = popup;
         daily.lstSprType = Sprites("icon_gold", "icon_gem");
-        daily.popupInfor = Popup<PopupInfor>(daily.transform, "PopupInfor", "Congratulations!\n You have received your reward");
-        daily.txt_Time = Label(daily.transform, "txt_Time", "");
-        daily.txt_Time.gameObject.SetActive(false);
-        SceneKit.Wire(daily);
-        SceneKit.Set(daily.geanimBottom, "lstAnim", new GEAnim[0]);
+        daily.txt_Time = Label(daily.transform, "txt_Time", "", false);
+        daily.geanimBottom = Child<GeAnimBottom>(daily.transform, "geanimBottom");
+        Set(daily.geanimBottom, "lstAnim", new GEAnim[0]);
         return daily;
     }
 
@@ -385,13 +385,13 @@ public static class MenuScene
     // 6-8 missions, 9-11 benefits, 12-14 gifts (0 value, 1 kind)).
     static FormVIP Vip()
     {
-        FormVIP vip = Form<FormVIP>("FormVIP");
-        vip.lstVips = SceneKit.Obj("lstVips", vip.transform);
+        FormVIP vip = Form<FormVIP>(ui.transform, "FormVIP");
+        vip.lstVips = Obj("lstVips", vip.transform);
         vip.lstBtn_Claims = new Button[8];
         string[] gifts = { "gems", "beans", "gold" };
         for (int i = 0; i < 8; i++)
         {
-            Transform page = SceneKit.Child<Transform>(vip.lstVips.transform, "vip" + i);
+            Transform page = Child<Transform>(vip.lstVips.transform, "vip" + i);
             Pic(page, "frame", null);
             Label(page, "title", "VIP " + (i + 1));
             Pic(page, "badge", "vip_badge_" + (i + 1));
@@ -410,68 +410,67 @@ public static class MenuScene
             }
         }
         vip.lstSprnumber = Enumerable.Range(0, 9).Select(i => Spr("vip_" + i)).ToArray();
-        vip.horiscrollSnap = SceneKit.Add<HorizontalScrollSnap>(vip.lstVips);
+        vip.horiscrollSnap = Add<HorizontalScrollSnap>(vip.lstVips);
         vip.horiscrollSnap.content = vip.lstVips.transform;
-        vip.scrollRect = SceneKit.Add<ScrollRect>(vip.lstVips);
+        vip.scrollRect = Add<ScrollRect>(vip.lstVips);
         vip.popupGift = Popup<PopupGift>(vip.transform, "PopupGift", "");
-        vip.popupGift.lstGift_3 = SceneKit.Obj("lstGift_3", vip.popupGift.transform, false);
+        vip.popupGift.lstGift_3 = Obj("lstGift_3", vip.popupGift.transform, false);
         vip.popupGift.lstTextGift = new[] { "gold", "beans", "gems" }.Select(g => Label(vip.popupGift.lstGift_3.transform, "txt_" + g, "")).ToArray();
         vip.popupGift.lstSprTitle = Sprites("title_vip_gift", "title_daily_gift");
-        SceneKit.Wire(vip.popupGift);
-        return SceneKit.Wire(vip);
+        Wire(vip.popupGift);
+        return Wire(vip);
     }
 
     // Achievements: row i shows achievement i (children: 0 text, 1 reward, 2 claim button, 3 claimed mark).
     static FormAchievement Achievements()
     {
-        FormAchievement form = Form<FormAchievement>("FormAchievement");
-        form.lstItems = SceneKit.Obj("lstItems", form.transform);
+        FormAchievement form = Form<FormAchievement>(ui.transform, "FormAchievement");
+        form.lstItems = Obj("lstItems", form.transform);
         for (int i = 0; i < 11; i++)
         {
-            Transform row = SceneKit.Child<Transform>(form.lstItems.transform, "row" + i);
+            Transform row = Child<Transform>(form.lstItems.transform, "row" + i);
             Label(row, "txt_des", "");
             Label(row, "txt_reward", "");
             Tap(row, "btnClaim", "CLAIM");
-            Label(row, "img_claimed", "CLAIMED").gameObject.SetActive(false);
+            Label(row, "img_claimed", "CLAIMED", false);
         }
         form.popupInfor = Popup<PopupInfor>(form.transform, "PopupInfor", "");
-        return SceneKit.Wire(form);
+        return Wire(form);
     }
 
-    static FormBuySales Sales()
+    public static FormBuySales Sales(Transform parent, FormGuide guide)
     {
-        FormBuySales sales = Form<FormBuySales>("FormBuySales");
+        FormBuySales sales = Form<FormBuySales>(parent, "FormBuySales");
         sales.lstCostGoku = CostGoku;
-        sales.formGuide = ui.formGuide;
+        sales.formGuide = guide;
         Tap(sales.transform, "btnBuy", "BUY");
         Tap(sales.transform, "btnClose", "CLOSE");
-        return SceneKit.Wire(sales);
+        return Wire(sales);
     }
 
     static FormLeaderBoard LeaderBoard()
     {
-        FormLeaderBoard board = Form<FormLeaderBoard>("FormLeaderBoard");
+        FormLeaderBoard board = Form<FormLeaderBoard>(ui.transform, "FormLeaderBoard");
         Label(board.transform, "title", "LEADERBOARD");
         Tap(board.transform, "btnClose", "CLOSE");
-        SceneKit.Wire(board);
-        SceneKit.Set(board.animBottom, "lstAnim", new GEAnim[0]);
+        Wire(board);
+        Set(board.animBottom, "lstAnim", new GEAnim[0]);
         return board;
     }
 
     // The guide: 0 free coins (menu only), 1 shop, 2 close (fight only).
-    static FormGuide Guide()
+    public static FormGuide Guide(Transform parent)
     {
-        FormGuide guide = Form<FormGuide>("FormGuide");
+        FormGuide guide = Form<FormGuide>(parent, "FormGuide");
         guide.txt_des = Label(guide.transform, "txt_des", "");
         guide.txt_inButton = Label(guide.transform, "txt_inButton", "GET COINS");
-        guide.lst_Btn = new[] { Tap(guide.transform, "btnFreeCoins", "FREE COINS"), Tap(guide.transform, "btnShop", "SHOP"), Tap(guide.transform, "btnClose", "CLOSE") };
-        guide.lst_Btn[2].gameObject.SetActive(false);
-        return SceneKit.Wire(guide);
+        guide.lst_Btn = new[] { Tap(guide.transform, "btnFreeCoins", "FREE COINS"), Tap(guide.transform, "btnShop", "SHOP"), Tap(guide.transform, "btnClose", "CLOSE", false) };
+        return guide;
     }
 
     static FormLoading Loading()
     {
-        FormLoading loading = Form<FormLoading>("FormLoading");
+        FormLoading loading = Form<FormLoading>(ui.transform, "FormLoading");
         loading.lstString = new[]
         {
             "Tap a boss to hit it without mana.",
@@ -481,29 +480,23 @@ public static class MenuScene
             "Watch a video to keep your level after a loss.",
             "Finish daily tasks for free gold and gems."
         };
-        return SceneKit.Wire(loading);
+        return Wire(loading);
     }
 
-    static FormCheat Cheat()
+    // The tutorials: in a fight the transform button (idTut 0) and the heroes button (1); in the hero
+    // shop the hand over the level list (2).
+    public static FormTut Tut(Transform parent)
     {
-        FormCheat cheat = Form<FormCheat>("FormCheat");
-        cheat.configManager = config;
-        return SceneKit.Wire(cheat);
-    }
-
-    // The hero shop tutorial (idTut 2: the hand over the level list).
-    static FormTut Tut()
-    {
-        FormTut tut = Form<FormTut>("FormTut");
-        tut.btnClick = Tap(tut.transform, "btnClick", "NEXT");
-        tut.btnClick.gameObject.SetActive(false);
-        tut.img_Che = SceneKit.Obj("img_Che", tut.transform, false);
-        tut.hand_Scroll = SceneKit.Obj("hand_Scroll", tut.transform, false);
-        tut.btnUnlock = SceneKit.Obj("btnUnlock", tut.transform, false);
-        tut.btnHeroes = SceneKit.Obj("btnHeroes", tut.transform, false);
-        SceneKit.Wire(tut);
-        tut.btnTransform.imgBtn = SceneKit.Add<Image>(tut.btnTransform.gameObject);
-        tut.btnTransform.gameObject.SetActive(false);
+        FormTut tut = Form<FormTut>(parent, "FormTut");
+        tut.btnTransform = Child<ButtonTransform>(tut.transform, "btnTransform", false);
+        tut.btnTransform.imgBtn = Add<Image>(tut.btnTransform.gameObject);
+        tut.btnTransform.spr_Active = Spr("btn_transform_on");
+        tut.btnTransform.spr_Inactive = Spr("btn_transform_off");
+        tut.btnHeroes = Tap(tut.transform, "btnHeroes", "HEROES", false).gameObject;
+        tut.btnUnlock = Obj("btnUnlock", tut.transform, false);
+        tut.img_Che = Obj("img_Che", tut.transform, false);
+        tut.hand_Scroll = Obj("hand_Scroll", tut.transform, false);
+        tut.btnClick = Tap(tut.transform, "btnClick", "NEXT", false);
         return tut;
     }
 
@@ -513,85 +506,15 @@ public static class MenuScene
         form.lstGold = new[] { 500, 1000, 0, 0, 2000 };
         form.lstBeans = new[] { 0, 0, 2, 0, 0 };
         form.lstGems = new[] { 0, 0, 0, 5, 10 };
-        GameObject capsule = SceneKit.Obj("Capsule");
-        SceneKit.Add<Animation>(capsule);
-        LootBoxPlugin box = SceneKit.Add<LootBoxPlugin>(capsule);
+        GameObject capsule = Obj("Capsule");
+        Add<Animation>(capsule);
+        LootBoxPlugin box = Add<LootBoxPlugin>(capsule);
         box.formCapsule = form;
         box.gemsToIncProb = new[] { 10f, 20f, 30f };
         box.reward = new[] { "500 Gold", "1,000 Gold", "2 Beans", "5 Gems", "10 Gems + 2,000 Gold" };
         box.tapToOpenText = Label(capsule.transform, "tapToOpenText", "Tap to open");
-        box.Fx_wiggle = SceneKit.Obj("Fx_wiggle", capsule.transform, false);
-        SceneKit.Add<ParticleSystem>(box.Fx_wiggle);
-        SceneKit.Wire(box);
-    }
-
-    // A form under the UIManager: closed (inactive, faded out) unless open.
-    static T Form<T>(string name, bool open = false) where T : FormBase
-    {
-        T form = SceneKit.Child<T>(ui.transform, name, open);
-        form.cgForm = SceneKit.Add<CanvasGroup>(form.gameObject);
-        form.cgForm.alpha = open ? 1f : 0f;
-        return form;
-    }
-
-    // A closed popup with its message and the yes, no and ok buttons it shows (the caller wires the rest).
-    static T Popup<T>(Transform parent, string name, string text, string buttons = "OK") where T : PopupBase
-    {
-        T popup = SceneKit.Child<T>(parent, name, false);
-        popup.txtInfor = Label(popup.transform, "txtInfor", text);
-        popup.btnYes = Tap(popup.transform, "btnYes", "YES");
-        popup.btnNo = Tap(popup.transform, "btnNo", "NO");
-        popup.btnOk = Tap(popup.transform, "btnOk", "OK");
-        // Only the buttons this popup shows are active.
-        foreach (Button button in new[] { popup.btnYes, popup.btnNo, popup.btnOk })
-        {
-            button.gameObject.SetActive(buttons.Contains(button.transform.GetChild(0).GetComponent<Text>().text));
-        }
-        if (popup is PopupInfor info)
-        {
-            info.obj_Success = SceneKit.Obj("obj_Success", popup.transform, false);
-        }
-        return popup;
-    }
-
-    // A button with its picture and label (the label is child 0).
-    static Button Tap(Transform parent, string name, string label)
-    {
-        Button button = SceneKit.Add<Button>(Pic(parent, name, "btn").gameObject);
-        Label(button.transform, "label", label);
-        return button;
-    }
-
-    static Text Label(Transform parent, string name, string text)
-    {
-        Text label = SceneKit.Child<Text>(parent, name);
-        label.text = text;
-        return label;
-    }
-
-    static Image Pic(Transform parent, string name, string sprite, bool active = true)
-    {
-        Image image = SceneKit.Child<Image>(parent, name, active);
-        image.sprite = sprite == null ? null : Spr(sprite);
-        return image;
-    }
-
-    static AudioSource Sound(Transform parent, string name, string clip)
-    {
-        AudioSource source = SceneKit.Child<AudioSource>(parent, name);
-        source.clip = new AudioClip { name = clip };
-        return source;
-    }
-
-    static Sprite Spr(string name)
-    {
-        Sprite sprite = Sprite.Create(new Texture2D(64, 64), new Rect(0, 0, 64, 64), Vector2.zero);
-        sprite.name = name;
-        return sprite;
-    }
-
-    static Sprite[] Sprites(params string[] names)
-    {
-        return names.Select(Spr).ToArray();
+        box.Fx_wiggle = Obj("Fx_wiggle", capsule.transform, false);
+        Add<ParticleSystem>(box.Fx_wiggle);
+        Wire(box);
     }
 }

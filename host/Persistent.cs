@@ -1,44 +1,31 @@
+using System.Linq;
 using UnityEngine;
+using static SceneKit;
 
-// The objects both scenes have (or that one keeps across scenes): made only when none is alive.
+// The objects both scenes have; those the game keeps across scenes are made only when none is alive.
 public static class Persistent
 {
     public static void Build()
     {
-        if (SceneKit.Find<ConfigManager>() == null)
-        {
-            SceneKit.Wire(SceneKit.Add<ConfigManager>(SceneKit.Obj("ConfigManager")));
-        }
-        if (SceneKit.Find<CC_Interface>() == null)
-        {
-            Interface();
-        }
-        if (SceneKit.Find<CC_Ad>() == null)
-        {
-            SceneKit.Add<CC_Ad>(SceneKit.Obj("CC_Ad"));
-        }
-        if (SceneKit.Find<MissionVIP>() == null)
-        {
-            SceneKit.Add<MissionVIP>(SceneKit.Obj("MissionVIP"));
-        }
-        if (SceneKit.Find<AchievementData>() == null)
-        {
-            SceneKit.Add<AchievementData>(SceneKit.Obj("AchievementManager"));
-        }
-        if (SceneKit.Find<DailyrewardData>() == null)
-        {
-            SceneKit.Add<DailyrewardData>(SceneKit.Obj("DailyrewardData"));
-        }
-        if (SceneKit.Find<SoundOnMenu>() == null)
-        {
-            Sounds();
-        }
+        Wire(Once<ConfigManager>("ConfigManager"));
+        Interface();
+        Add<CC_Ad>(Obj("CC_Ad"));
+        Once<MissionVIP>("MissionVIP");
+        Once<AchievementData>("AchievementManager");
+        Once<DailyrewardData>("DailyrewardData");
+        Sounds();
     }
 
-    // The tuning values before the remote ones arrive, the cross-promotion links and the push offer.
+    static T Once<T>(string name) where T : Component
+    {
+        return Find<T>() ?? Add<T>(Obj(name));
+    }
+
+    // The tuning values before the remote ones arrive (only the first scene's CC_Interface hears
+    // them), the cross-promotion links and the push offer.
     static void Interface()
     {
-        CC_Interface cc = SceneKit.Add<CC_Interface>(SceneKit.Obj("CC_Interface"));
+        CC_Interface cc = Add<CC_Interface>(Obj("CC_Interface"));
         cc.saleEnable = 1;
         cc.propo_sale = 20;
         cc.timeToWatchSpin = 300;
@@ -59,20 +46,15 @@ public static class Persistent
         cc.nameAppPush = "Dragon Hero Battle 2";
         cc.linkAppPush = "https://play.google.com/store/apps/details?id=com.example.dragonherobattle2";
         cc.linkIconPush = "https://example.com/dragonherobattle2/icon.png";
-        SceneKit.Wire(cc);
+        Wire(cc);
         cc.PushPopup.SetActive(false);
     }
 
     // One source for each UI sound, in the order the game plays them by index.
     static void Sounds()
     {
-        SoundOnMenu sound = SceneKit.Add<SoundOnMenu>(SceneKit.Obj("SoundOnMenu"));
+        SoundOnMenu sound = Add<SoundOnMenu>(Obj("SoundOnMenu"));
         string[] names = { "click", "map_back", "map_forward", "purchase_fail", "reward", "purchase", "locked", "hero_bought", "gift" };
-        sound.lstSoundUI = new AudioSource[names.Length];
-        for (int i = 0; i < names.Length; i++)
-        {
-            sound.lstSoundUI[i] = SceneKit.Child<AudioSource>(sound.transform, "sound_" + names[i]);
-            sound.lstSoundUI[i].clip = new AudioClip { name = names[i] };
-        }
+        sound.lstSoundUI = names.Select(n => Sound(sound.transform, "sound_" + n, n)).ToArray();
     }
 }

@@ -3,6 +3,7 @@ using LitJson;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
+using static SceneKit;
 
 // The prefab files of the fight: heroes, bosses, skills and effects, registered with Resources.
 public static class Prefabs
@@ -21,14 +22,14 @@ public static class Prefabs
             Plain("Pre_Effect/TransformKid");
             Plain("Pre_Effect/Coin");
             GameObject txt = new GameObject("TxtDame");
-            SceneKit.Add<Text>(txt);
+            Add<Text>(txt);
             Resources.RegisterPrefab("Pre_Effect/TxtDame", txt);
             Pet();
             for (int i = 0; i < 3; i++)
             {
                 GameObject skill = new GameObject("BossSkill_" + i);
-                SceneKit.Add<BossSkill>(skill).timeDir = 1f;
-                SceneKit.Add<CircleCollider2D>(skill).radius = 0.5f;
+                Add<BossSkill>(skill);
+                Add<CircleCollider2D>(skill);
                 Resources.RegisterPrefab("Pre_Skill/Boss_" + i, skill);
             }
             PlayerSkills();
@@ -62,35 +63,34 @@ public static class Prefabs
             skill.tag = tags[i];
             if (i < 6)
             {
-                SceneKit.Add<BoxCollider2D>(skill).size = new Vector2(sizes[i], sizes[i]);
+                Add<BoxCollider2D>(skill).size = new Vector2(sizes[i], sizes[i]);
             }
             if (i < 2)
             {
-                SceneKit.Add<InforDameSkill>(skill);
+                Add<InforDameSkill>(skill);
             }
             if (i == 1)
             {
-                SceneKit.Add<SkillCollisioControl>(skill).isPooling = false;
+                Add<SkillCollisioControl>(skill);
             }
             Resources.RegisterPrefab("Pre_Skill/Player_" + i, skill);
         }
     }
 
-    // Boss 19's dragon: attacks three times, two seconds apart, with boss skill 0; its
+    // Boss 19's dragon: attacks three times, two seconds apart, with boss skill 0 (idSkill); its
     // attack clip calls StartSkill half-way, then BackIdle at its end.
     static void Pet()
     {
         GameObject pet = new GameObject("Pet_Dragon");
-        PetAction action = SceneKit.Add<PetAction>(pet);
-        SceneKit.Set(action, "_timesAttack", 3f);
-        SceneKit.Set(action, "_timeRepeatAttack", 2f);
-        SceneKit.Set(action, "_timeDestroySkill", 3f);
-        SceneKit.Set(action, "idSkill", 0);
-        SceneKit.Set(action, "posStart_Skill", Point(pet.transform, "posStart_Skill", -1f, 0f));
-        Animator anim = SceneKit.Add<Animator>(pet);
+        PetAction action = Add<PetAction>(pet);
+        Set(action, "_timesAttack", 3f);
+        Set(action, "_timeRepeatAttack", 2f);
+        Set(action, "_timeDestroySkill", 3f);
+        Set(action, "posStart_Skill", Point(pet.transform, "posStart_Skill", -1f, 0f));
+        Animator anim = Add<Animator>(pet);
         anim.DefineState("attack", ("StartSkill", 0.5f), ("BackIdle", 1f));
-        SceneKit.Set(action, "anim", anim);
-        SceneKit.Set(action, "audioSource", SceneKit.Add<AudioSource>(pet));
+        Set(action, "anim", anim);
+        Set(action, "audioSource", Add<AudioSource>(pet));
         action.str_Idle = "idle";
         action.str_Attack = "attack";
         Resources.RegisterPrefab("Pre_Effect/Pet_Dragon", pet);
@@ -100,11 +100,7 @@ public static class Prefabs
     {
         GameObject hero = new GameObject(name);
         hero.tag = "Player";
-        SkeletonAnimation sk = SceneKit.Add<SkeletonAnimation>(hero);
-        sk.DefineAnimation("idle", 1f);
-        sk.DefineAnimation("block", 0.5f);
-        sk.DefineAnimation("tu_skill_kame", 0.5f);
-        sk.DefineAnimation("tu_skill_4", 0.5f);
+        SkeletonAnimation sk = Add<SkeletonAnimation>(hero);
         sk.DefineAnimation("skill_more", 0.6f, ("attack", 0.2f), ("to_idle", 0.5f));
         sk.DefineAnimation("skill_kame", 0.6f, ("attack", 0.2f), ("to_idle", 0.5f));
         sk.DefineAnimation("skill_2", 0.7f, ("attack", 0.3f), ("to_idle", 0.6f));
@@ -114,11 +110,8 @@ public static class Prefabs
         sk.DefineAnimation("atk_2", 0.4f, ("attack", 0.1f), ("to_idle", 0.3f));
         sk.DefineAnimation("atk_3", 0.4f, ("attack", 0.1f), ("to_idle", 0.3f));
         sk.DefineAnimation("transform", 1.1f, ("to_idle", 1f));
-        SpineController spine = SceneKit.Add<SpineController>(hero);
+        SpineController spine = Add<SpineController>(hero);
         spine.idle = "idle";
-        spine.block = "block";
-        spine.tuSkillKame = "tu_skill_kame";
-        spine.tuSkill4 = "tu_skill_4";
         spine.skillMore = "skill_more";
         spine.skillKame = "skill_kame";
         spine.skill2 = "skill_2";
@@ -128,11 +121,11 @@ public static class Prefabs
         spine.skillMelee_2 = "atk_2";
         spine.skillMelee_3 = "atk_3";
         spine.transform = "transform";
-        CapsuleCollider2D coll = SceneKit.Add<CapsuleCollider2D>(hero);
+        CapsuleCollider2D coll = Add<CapsuleCollider2D>(hero);
         coll.size = new Vector2(1.5f, 3f);
-        PlayerView view = SceneKit.Add<PlayerView>(hero);
+        PlayerView view = Add<PlayerView>(hero);
         view.capsulecoll = coll;
-        view.handlerPlayer = SceneKit.Add<HandlerPlayer>(hero);
+        view.handlerPlayer = Add<HandlerPlayer>(hero);
         // Child 0 is the hand (ButtonManager and FormCoins read GetChild(0)).
         view.posCenterHand = Point(hero.transform, "posCenterHand", 0.8f, 0.5f).gameObject;
         view.eff_khienbaove = Point(hero.transform, "eff_khienbaove", 0f, 0f, false).gameObject;
@@ -144,30 +137,24 @@ public static class Prefabs
     {
         GameObject enemy = new GameObject(name);
         enemy.tag = "Enemy";
-        SkeletonAnimation sk = SceneKit.Add<SkeletonAnimation>(enemy);
-        sk.DefineAnimation("idle", 1f);
-        sk.DefineAnimation("idle_2", 1f);
-        sk.DefineAnimation("move_up", 0.5f);
-        sk.DefineAnimation("move_down", 0.5f);
-        sk.DefineAnimation("tu_skill_3", 0.5f);
-        sk.DefineAnimation("tu_skill_4", 0.5f);
+        SkeletonAnimation sk = Add<SkeletonAnimation>(enemy);
         // skill_2 repeats every 0.6 s, so only its last play reaches to_idle.
         sk.DefineAnimation("skill_1", 1f, ("attack_1", 0.3f), ("to_idle", 0.9f));
         sk.DefineAnimation("skill_2", 1f, ("attack_2", 0.3f), ("to_idle", 0.9f));
         sk.DefineAnimation("skill_3", 1f, ("attack_3", 0.3f), ("to_idle", 0.9f));
         // Switched on by GameView (wave 1) or NextWave.
-        CapsuleCollider2D coll = SceneKit.Add<CapsuleCollider2D>(enemy);
+        CapsuleCollider2D coll = Add<CapsuleCollider2D>(enemy);
         coll.size = new Vector2(2f, 3.5f);
         coll.enabled = false;
-        EnemyView view = SceneKit.Add<EnemyView>(enemy);
+        EnemyView view = Add<EnemyView>(enemy);
         view.skeleton = sk;
-        view.handlerEnemy = SceneKit.Add<HandlerEnemy>(enemy);
-        view.aiStates = SceneKit.Add<AIStates>(enemy);
+        view.handlerEnemy = Add<HandlerEnemy>(enemy);
+        view.aiStates = Add<AIStates>(enemy);
+        // The health bar, full; EnemyView finds it on obj_Health.
         view.obj_Health = Point(enemy.transform, "obj_Health", 0f, 2.2f).gameObject;
-        view.energyBar = SceneKit.Add<EnergyBar>(view.obj_Health);
-        view.energyBar.valueCurrent = 100;
+        Add<EnergyBar>(view.obj_Health).valueCurrent = 100;
         view.pointtxtdameTrans = Point(enemy.transform, "pointtxtdame", 0f, 2.6f);
-        view.txtrenderUGUI = SceneKit.Child<TextRenderUGUI>(enemy.transform, "txtrenderUGUI");
+        view.txtrenderUGUI = Child<TextRenderUGUI>(enemy.transform, "txtrenderUGUI");
         view.txtrenderUGUI.txtPrefab = Resources.Load<GameObject>("Pre_Effect/TxtDame");
         // The hand's children 0 and 1 are the skill effects HandlerEnemy switches.
         Transform hand = Point(enemy.transform, "posCenterHand", -1f, 0.5f);
@@ -184,7 +171,7 @@ public static class Prefabs
 
     static Transform Point(Transform parent, string name, float x, float y, bool active = true)
     {
-        Transform t = SceneKit.Obj(name, parent, active).transform;
+        Transform t = Obj(name, parent, active).transform;
         t.localPosition = new Vector3(x, y, 0f);
         return t;
     }

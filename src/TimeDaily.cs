@@ -10,6 +10,8 @@ public class TimeDaily : MonoBehaviour
 
     private void Start()
     {
+        // The kept-across-scenes task list.
+        dailyData = DailyrewardData.instance;
         string today = UnbiasedTime.Instance.Now().ToString("yyyy-MM-dd");
         if (PlayerPrefs.GetString("timedaily", string.Empty) != today)
         {

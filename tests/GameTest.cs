@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -6,10 +7,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Starts the game as the host does, for a new player, and taps through the host's commands.
-public abstract class GameTest
+// A script's exception or a command the host cannot run fails the test.
+public abstract class GameTest : IDisposable
 {
+    readonly StringWriter log = new StringWriter();
+
     protected GameTest()
     {
+        Console.SetOut(log);
         Game.Start();
         // UIManager opens its first form a second after Start.
         Engine.Run(2f);
@@ -32,5 +37,12 @@ public abstract class GameTest
     protected static T Find<T>() where T : Component
     {
         return SceneKit.Find<T>();
+    }
+
+    public virtual void Dispose()
+    {
+        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+        Assert.DoesNotContain("[Exception]", log.ToString());
+        Assert.DoesNotContain("error: ", log.ToString());
     }
 }

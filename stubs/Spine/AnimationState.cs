@@ -17,10 +17,12 @@ namespace Spine
             this.clips = clips;
         }
 
-        // The files use track 0 only: a new animation replaces the playing one at once.
+        // The files use track 0 only: a new animation replaces the playing one at once. One the
+        // skeleton does not define has no events to raise.
         public void SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            current = new TrackEntry { clip = clips.Find(c => c.name == animationName), loop = loop };
+            SpineClip clip = clips.Find(c => c.name == animationName);
+            current = clip == null ? null : new TrackEntry { clip = clip, loop = loop };
         }
 
         // Raises each event once its time is reached; a looping animation starts over at its end

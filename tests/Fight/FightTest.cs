@@ -5,7 +5,7 @@ using UnityEngine;
 namespace Fight
 {
     // A match reached as a player reaches it: the first Play ever, or the map's Play with progress saved earlier.
-    public abstract class FightTest : GameTest, IDisposable
+    public abstract class FightTest : GameTest
     {
         protected string PrefsFile;
 
@@ -75,13 +75,14 @@ namespace Fight
             WaitUntil(() => Manager.isEndGame, 15f);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             PlayerPrefs.FilePath = null;
             if (PrefsFile != null)
             {
                 File.Delete(PrefsFile);
             }
+            base.Dispose();
         }
     }
 }
