@@ -9,14 +9,11 @@ using UnityEngine.UI;
 public static class SceneKit
 {
     const BindingFlags InstanceFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-    // Every object the builders made, so that inactive ones can be found too.
-    static readonly List<GameObject> made = new List<GameObject>();
 
     // A new object, optionally under a parent and inactive.
     public static GameObject Obj(string name, Transform parent = null, bool active = true)
     {
         GameObject go = new GameObject(name);
-        made.Add(go);
         if (parent != null)
         {
             go.transform.parent = parent;
@@ -156,19 +153,14 @@ public static class SceneKit
 
     public static Component Find(Type type)
     {
-        MethodInfo active = typeof(UnityEngine.Object).GetMethod("FindObjectOfType", Type.EmptyTypes).MakeGenericMethod(type);
-        return (Component)active.Invoke(null, null) ?? All(type).FirstOrDefault();
+        Component[] all = All(type).ToArray();
+        return all.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? all.FirstOrDefault();
     }
 
-    // The live components of that type under the roots of the built objects, depth first (an
-    // active root that is not active in the hierarchy is a prefab asset, not part of the scene).
+    // The live scene components of that type, active or not.
     public static IEnumerable<Component> All(Type type)
     {
-        made.RemoveAll(go => go == null);
-        return made.Select(go => go.transform.root).Distinct()
-            .Where(root => root.gameObject.activeInHierarchy || !root.gameObject.activeSelf)
-            .SelectMany(root => root.GetComponentsInChildren<Component>(true))
-            .Where(type.IsInstanceOfType);
+        return UnityEngine.Object.FindObjectsOfType(type, true).Cast<Component>();
     }
 
     static bool IsSerialized(FieldInfo f)
@@ -186,7 +178,6 @@ public static class SceneKit
         {
             return go.transform;
         }
-        MethodInfo add = typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(t);
-        return (Component)add.Invoke(go, null);
+        return go.AddComponent(t);
     }
 }

@@ -86,9 +86,11 @@ namespace UnityEngine
             }
         }
 
-        public static T FindObjectOfType<T>() where T : Object
+        // The scene's live components of that type, in creation order (assets left out).
+        public static Object[] FindObjectsOfType(System.Type type, bool includeInactive)
         {
-            return Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<T>().FirstOrDefault();
+            return Engine.objects.Where(go => go != null && (includeInactive || go.activeInHierarchy))
+                .SelectMany(go => go.components).Where(type.IsInstanceOfType).ToArray();
         }
 
         public static T Instantiate<T>(T original) where T : Object
