@@ -39,13 +39,13 @@ public static class Persistent
         cc.multiMoreHealth = 1.5f;
         for (int i = 1; i <= 3; i++)
         {
-            cc.linkApp.Add("https://play.google.com/store/apps/details?id=com.example.moregame" + i);
+            cc.linkApp.Add("https://example.com/moregame" + i);
             cc.linkIcon.Add("https://example.com/moregame" + i + "/icon.png");
         }
         cc.PushEnable = 1;
-        cc.nameAppPush = "Dragon Hero Battle 2";
-        cc.linkAppPush = "https://play.google.com/store/apps/details?id=com.example.dragonherobattle2";
-        cc.linkIconPush = "https://example.com/dragonherobattle2/icon.png";
+        cc.nameAppPush = "New Game";
+        cc.linkAppPush = "https://example.com/newgame";
+        cc.linkIconPush = "https://example.com/newgame/icon.png";
         Wire(cc);
         cc.PushPopup.SetActive(false);
     }
