@@ -59,6 +59,7 @@ public class ButtonManager : cfxNotificationIntegratedReceiver
             if (gameManager.CountBeans > 0)
             {
                 gameManager.CountBeans--;
+                ConfigManager.instance.Beans = gameManager.CountBeans;
 
                 GameManager.instance.soundUI.PlayListSoundUi(4);
                 CC_Interface.Current.UseBeans();

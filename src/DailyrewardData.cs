@@ -28,7 +28,7 @@ public class DailyrewardData : MonoBehaviour
         lst.Add(new DailyReward(3, "Win 1 match", 1, 1, 100));
         lst.Add(new DailyReward(4, "Win 3 matches", 1, 3, 200));
         lst.Add(new DailyReward(5, "Win 5 matches", 1, 5, 10));
-        lst.Add(new DailyReward(6, "Spin the lucky wheel for free", 2, 1, 50));
+        lst.Add(new DailyReward(6, "Play 5 matches", 0, 5, 50));
         lst.Add(new DailyReward(7, "Watch a video to spin the lucky wheel", 3, 1, 100));
         lst.Add(new DailyReward(8, "Watch 3 videos to spin the lucky wheel", 3, 3, 5));
     }

@@ -34,6 +34,9 @@ public class FormBuySales : FormBase
             config.LvChar = idTransHero;
             MissionVIP.instance.OpenSSJGoku = config.LvChar;
             Close();
+            // Bought: the SALE button of this scene goes.
+            Button btnSale = UIManager.instance != null ? UIManager.instance.formHome.btnSaleHeroes : GameManager.instance.btn_SaleHeroes;
+            btnSale.gameObject.SetActive(false);
         }
         else
         {

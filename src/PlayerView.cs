@@ -142,7 +142,7 @@ public class PlayerView : cfxNotificationIntegratedReceiver
 				handlerPlayer.dameSkillMelee = dame;
 				break;
 		}
-		actionSkill.ActionSkillPlayer(indexAction, core, posCenterHand.transform.position, dame * 0.01f * gameView.MaxManaPL);
+		actionSkill.ActionSkillPlayer(indexAction, core, posCenterHand.transform.position, dame * gameView.MaxManaPL / 100f);
 	}
 
 	/// <summary>

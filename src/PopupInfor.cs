@@ -24,5 +24,13 @@ public class PopupInfor : PopupBase
     {
         isSuccess = false;
         base.Close();
+        // Closing the respawn message after the save-me video revives the hero.
+        GameManager gm = GameManager.instance;
+        if (gm != null && gm.isCanReborn)
+        {
+            gm.isCanReborn = false;
+            gm.formSaveMe.pauseRun = false;
+            gm.RebornHero();
+        }
     }
 }

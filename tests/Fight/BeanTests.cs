@@ -14,6 +14,7 @@ namespace Fight
             Do("ButtonManager.OnClickUseBeans");
 
             Assert.Equal(0, Manager.CountBeans);
+            Assert.Equal(0, Config.Beans);
             Assert.Equal(0, PlayerPrefs.GetInt("beans"));
             Assert.Equal("0", Manager.txt_Beans.text);
             Assert.Equal(View.MaxManaPL, View.Mana);

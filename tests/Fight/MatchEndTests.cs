@@ -84,6 +84,11 @@ namespace Fight
             Assert.True(Manager.formBuyHeroes.isOpened);
             Assert.Equal(3, Manager.formBuyHeroes.idTransHero);
             Assert.Equal(1, PlayerPrefs.GetInt("sale_trans_goku_id_3"));
+
+            // Bought, the end screen's SALE button goes.
+            Config.Gold = 3000;
+            Do("FormBuySales.BuyHero");
+            Assert.False(Manager.btn_SaleHeroes.gameObject.activeSelf);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Fight
             Assert.True(WaitUntil(() => View.HealthEnemy < 250f));
 
             // datagame: 40 mana, 15 percent.
-            int hit = (int)(15 * 0.01f * 300f);
+            int hit = 15 * 300 / 100;
             Assert.Equal(250f - hit, View.HealthEnemy);
             Assert.InRange(View.Mana, 260f, 265f);
             Assert.Equal(1, View.CountCombo);

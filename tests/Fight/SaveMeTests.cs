@@ -56,6 +56,15 @@ namespace Fight
             Assert.True(Manager.popupInfor.isOpened);
             Assert.Equal("Respawn now! Are you ready?", Manager.popupInfor.strInfor);
             Assert.Equal(count, Manager.formSaveMe.txt_Count.text);
+
+            // Closing the message revives the hero; the next fall counts down to the loss.
+            Do("PopupInfor.OnClickOk", "wait 1");
+            Assert.False(Manager.isCanReborn);
+            Assert.False(Manager.formSaveMe.isOpened);
+            Assert.Equal(View.MaxHealth, View.Health);
+            LoseHero();
+            Wait(13.5f);
+            Assert.True(Manager.formEndGame.isOpened);
         }
 
         [Fact]

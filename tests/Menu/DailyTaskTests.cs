@@ -19,7 +19,7 @@ namespace Menu
             GoHome();
             Do("UIManager.OpenDailyReward");
             Assert.True(Ui.formDailyReward.isOpened);
-            Assert.Equal(("GET", "GET", "2/3"), (Progress(0), Progress(2), Progress(4)));
+            Assert.Equal(("GET", "GET", "2/3", "GET"), (Progress(0), Progress(2), Progress(4), Progress(6)));
             Assert.False(Row(4).GetChild(3).GetChild(1).GetComponent<Button>().interactable);
             Do("FormDailyReward.RewardDaily 0", "FormDailyReward.RewardDaily 2");
             Assert.Equal((550, 15), (Config.Gold, Config.Gem));

@@ -75,6 +75,7 @@ namespace Menu
             Assert.Equal((400, 2), (Config.Gold, Config.LvChar));
             Assert.Equal(2, MissionVIP.instance.OpenSSJGoku);
             Assert.False(sale.isOpened);
+            Assert.False(Ui.formHome.btnSaleHeroes.gameObject.activeSelf);
         }
 
         [Fact]
