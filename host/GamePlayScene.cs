@@ -85,7 +85,7 @@ public static class GamePlayScene
         gm.txt_Beans = Child<Text>(hud.transform, "txt_Beans");
         gm.btnManager = Buttons(canvas, view, gm);
         gm.btn_SaleHeroes = Child<Button>(canvas, "btn_SaleHeroes", false);
-        gm.popupInfor = Popup<PopupInfor>(canvas, "PopupInfor", "");
+        gm.popupInfor = Popup<PopupInfor>(canvas, "PopupInfor", "Your Purchase was successful");
         gm.formTitle = Title(canvas, view, gm);
         gm.formSaveMe = SaveMe(canvas);
         gm.formEndGame = EndGame(canvas);
@@ -100,7 +100,7 @@ public static class GamePlayScene
         gm.formTutorials = Form<FormTutorial>(canvas, "FormTutorial");
         gm.formTutorials.btnSkip = Child<Button>(gm.formTutorials.transform, "btnSkip", false);
         Wire(gm.formTutorials);
-        gm.formDaily = MenuScene.Daily(canvas, gm.popupInfor);
+        gm.formDaily = MenuScene.Daily(canvas);
         gm.formTuts = MenuScene.Tut(canvas);
         gm.formLoadingGame = Form<FormLoadingGame>(canvas, "FormLoadingGame");
         gm.formLoadingGame.isLoadingScene = true;

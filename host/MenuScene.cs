@@ -38,8 +38,8 @@ public static class MenuScene
 
         // Shared by the forms that name them.
         ui.formGuide = Guide(t);
-        ui.formDailyReward = Daily(t, null);
-        ui.formDailyReward.popupInfor = Popup<PopupInfor>(ui.formDailyReward.transform, "PopupInfor", "Congratulations!\n You have received your reward");
+        ui.formDailyReward = Daily(t);
+        ui.formDailyReward.configManager = Find<ConfigManager>();
         ui.formVip = Vip();
         ui.formTab = Tab(t, ui);
         ui.formHome = Home();
@@ -80,7 +80,7 @@ public static class MenuScene
     // notice dots, sale banner and the settings panel with the sound and music buttons.
     static FormHome Home()
     {
-        FormHome home = Form<FormHome>(ui.transform, "FormHome", true);
+        FormHome home = Form<FormHome>(ui.transform, "FormHome");
         home.UiManager = ui;
         home.img_hero = Pic(home.transform, "img_hero", "hero_goku");
         home.img_FakeBack = Pic(home.transform, "img_FakeBack", null, false);
@@ -135,16 +135,19 @@ public static class MenuScene
         return tab;
     }
 
-    // The story map: one page of 11 level buttons after another, per hero; the marker, the level popup
-    // and the popup that offers the lost level back.
+    // The story map: per hero a scroll of pages of 11 level buttons with the hero's marker and selected-level
+    // mark; the level popup and the popup that offers the lost level back.
     static FormStoryPlay Story()
     {
         FormStoryPlay story = Form<FormStoryPlay>(ui.transform, "FormStoryPlay");
+        // The map's tab, back to home (UIManager sets no tab for it).
+        story.currentTabIndex = 5;
+        story._selectedTabIndex = 1;
         story.lstSpr = Sprites("level_locked", "level_open");
         story.scroll_Goku = LevelMap(story.transform, "scroll_Goku", 100, out story.lstBtnLevel);
         story.scroll_vegeta = LevelMap(story.transform, "scroll_vegeta", 83, out story.lstBtnLevelVegeta);
-        story.lstCats = new[] { Pic(story.transform, "cat_goku", "marker_goku", false).gameObject, Pic(story.transform, "cat_vegeta", "marker_vegeta", false).gameObject };
-        story.lstEffected = new[] { Pic(story.transform, "eff_selected_goku", "level_selected", false).gameObject, Pic(story.transform, "eff_selected_vegeta", "level_selected", false).gameObject };
+        story.lstCats = new[] { Pic(story.scroll_Goku.transform, "cat_goku", "marker_goku", false).gameObject, Pic(story.scroll_vegeta.transform, "cat_vegeta", "marker_vegeta", false).gameObject };
+        story.lstEffected = new[] { Pic(story.scroll_Goku.transform, "eff_selected_goku", "level_selected", false).gameObject, Pic(story.scroll_vegeta.transform, "eff_selected_vegeta", "level_selected", false).gameObject };
         story.topObj = Label(story.transform, "topObj", "STORY MODE").gameObject;
         PopupLevel level = story.popupLevel = Popup<PopupLevel>(story.transform, "PopupLevel", "", "");
         level.txt_Level = Label(level.transform, "txt_Level", "");
@@ -246,6 +249,8 @@ public static class MenuScene
         coins.lstIAP = PriceIAP;
         coins.lstGold = new[] { 1000, 2500, 4000, 7000, 15000, 32000, 85000, 180000 };
         coins.lstGem = new[] { 10, 25, 40, 70, 150, 320, 850, 1800 };
+        // The gem packs are on sale, as the gem tab shows.
+        coins.isSaleGem = 1;
         coins.lstBeansAdd = PackBeans;
         coins.lstGoldAddbeans = new[] { 500, 1000, 2000, 3500, 7500, 16000 };
         string[] tabs = { "gold", "gems", "beans", "removeads" };
@@ -322,6 +327,9 @@ public static class MenuScene
     static FormFreeCoins FreeCoins()
     {
         FormFreeCoins free = Form<FormFreeCoins>(ui.transform, "FormFreeCoins");
+        // The free-coins tab, back to home (UIManager.OpenFreeCoins sets no tab).
+        free.currentTabIndex = 4;
+        free._selectedTabIndex = 1;
         free.popupInfor = ui.formcoins.popInfor;
         Button like = Tap(free.transform, "btnLike", "LIKE");
         free.txt_LikePage = Label(like.transform, "txt_LikePage", "+200");
@@ -355,8 +363,8 @@ public static class MenuScene
     }
 
     // Daily tasks: row i shows task i (children: 0 frame, 1 gift icon, 2 task, 3 get (0 progress, 1 button),
-    // 4 gift value, 5 claimed mark, 6 progress bar); a claim shows the popup.
-    public static FormDailyReward Daily(Transform parent, PopupInfor popup)
+    // 4 gift value, 5 claimed mark, 6 progress bar); a claim shows its popup.
+    public static FormDailyReward Daily(Transform parent)
     {
         FormDailyReward daily = Form<FormDailyReward>(parent, "FormDailyReward");
         daily.lstItems = Obj("lstItems", daily.transform);
@@ -373,11 +381,11 @@ public static class MenuScene
             Label(row, "img_claimed", "CLAIMED", false);
             Pic(row, "progress", "progress_bar");
         }
-        daily.popupInfor = popup;
         daily.lstSprType = Sprites("icon_gold", "icon_gem");
         daily.txt_Time = Label(daily.transform, "txt_Time", "", false);
         daily.geanimBottom = Child<GeAnimBottom>(daily.transform, "geanimBottom");
         Set(daily.geanimBottom, "lstAnim", new GEAnim[0]);
+        daily.popupInfor = Popup<PopupInfor>(daily.transform, "PopupInfor", "Congratulations!\n You have received your reward");
         return daily;
     }
 

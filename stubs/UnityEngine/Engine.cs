@@ -104,7 +104,8 @@ namespace UnityEngine
         }
 
         // Destroys every object at once (kept ones and prefabs too) and puts the engine's state back
-        // to its start: time 0, timeScale 1, Random seed 0, no remote settings, no opened addresses.
+        // to its start: time 0 (the unbiased clock at the device clock), timeScale 1, Random seed 0,
+        // no remote settings, no opened addresses.
         public static void Reset()
         {
             foreach (GameObject go in objects.Where(g => g.transform.parent is null).ToList())
@@ -126,6 +127,7 @@ namespace UnityEngine
             Time.now = Time.unscaledNow = fixedTime = 0;
             Time.deltaTime = Time.unscaledDeltaTime = 0f;
             Time.timeScale = 1f;
+            UnbiasedTime.start = DateTime.Now;
             Random.InitState(0);
             RemoteSettings.Reset();
             Application.OpenedUrls.Clear();

@@ -19,12 +19,6 @@ namespace UnityEngine
             return (float)Math.Sin(f);
         }
 
-        // Halves go to the even number, as in the engine.
-        public static float Round(float f)
-        {
-            return (float)Math.Round(f);
-        }
-
         public static float Max(float a, float b)
         {
             return a > b ? a : b;

@@ -1,4 +1,4 @@
-// Stand-in for the engine's WWW (not the real engine): no network; a file:// address or path of an existing file gives a texture (a PNG's own size, else 2 x 2), anything else fails. Done after one frame.
+// Stand-in for the engine's WWW (not the real engine): no network; a file:// address or path of an existing file gives a texture (a PNG's own size, else 2 x 2), anything else gives no texture. Done after one frame.
 using System;
 using System.IO;
 
@@ -22,10 +22,6 @@ namespace UnityEngine
                 bool png = read == 24 && head[1] == 'P' && head[2] == 'N' && head[3] == 'G';
                 texture = png ? new Texture2D(BigEndian(head, 16), BigEndian(head, 20)) : new Texture2D(2, 2);
             }
-            else
-            {
-                error = "Cannot resolve destination host";
-            }
         }
 
         public bool isDone
@@ -34,8 +30,6 @@ namespace UnityEngine
         }
 
         public Texture2D texture { get; }
-
-        public string error { get; }
 
         static int BigEndian(byte[] b, int at)
         {

@@ -30,6 +30,9 @@ namespace Fight
             Assert.Equal("4,000", Manager.formEndGame.txt_GoldTotal.text);
             Assert.True(Manager.formEndGame.img_chugnnhan.gameObject.activeSelf);
             Assert.False(Manager.formEndGame.btn_VideoCoin.gameObject.activeSelf);
+            // The daily task claimed here shows its own message.
+            Do("FormEndGame.OpenDailyTask", "FormDailyReward.RewardDaily 0");
+            Assert.StartsWith("Congratulations!", Manager.formDaily.popupInfor.strInfor);
 
             Do("FormEndGame.BackMap", "wait 6");
             Assert.True(GameManager.instance == null);

@@ -39,6 +39,7 @@ namespace Fight
             Assert.False(Manager.loadingIAP.activeSelf);
             Assert.True(Manager.popupInfor.isOpened);
             Assert.True(Manager.popupInfor.obj_Success.activeSelf);
+            Assert.Equal("Your Purchase was successful", Manager.popupInfor.strInfor);
 
             // Closing the shop resumes the fight.
             Do("FormCoins.ClosePanel");

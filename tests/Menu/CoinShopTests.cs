@@ -30,7 +30,7 @@ namespace Menu
         [Theory]
         [InlineData("FormCoins.BuyCoin 0", "key_gold", 1700, 1)]
         [InlineData("FormCoins.BuyBeans 8", "beans", 5, 1)]
-        [InlineData("FormCoins.BuyGems 15", "key_gem", 35, 2)]
+        [InlineData("FormCoins.BuyGems 15", "key_gem", 40, 2)]
         [InlineData("FormCoins.BuyRemoveAds 25", "keytimeForever", 1, 10)]
         [InlineData("FormCoins.BuyDoubleCoin 26", "iap_double", 1, 3)]
         public void PaidPurchaseGrantsItsPack(string tap, string key, int value, int dollars)

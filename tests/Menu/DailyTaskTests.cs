@@ -44,9 +44,13 @@ namespace Menu
             PlayerPrefs.SetInt("countmatch", 5);
             Game.Start(file);
             Wait(2);
-            File.Delete(file);
             Assert.Equal(claimed, DailyrewardData.instance.lst[0].IsClaim);
             Assert.Equal(matches, Config.CountMatch);
+            // The list shows the day's claims.
+            GoHome();
+            Do("UIManager.OpenDailyReward");
+            File.Delete(file);
+            Assert.Equal(claimed == 1, Row(0).GetChild(5).gameObject.activeSelf);
         }
     }
 }

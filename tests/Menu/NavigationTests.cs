@@ -42,6 +42,8 @@ namespace Menu
         [InlineData("UIManager.OpenVipPanel", "FormVIP", "FormHome")]
         [InlineData("UIManager.OpenFormShopHeroes;FormShopHeroes.OpenShop", "FormCoins", "FormShopHeroes")]
         [InlineData("FormTab.OpenFreeCoin;UIManager.OpenLuckyWheel", "FormLuckyWheel", "FormFreeCoins")]
+        [InlineData("UIManager.OpenStorySingle 1;wait 4", "FormStoryPlay", "FormHome")]
+        [InlineData("UIManager.OpenFreeCoins", "FormFreeCoins", "FormHome")]
         public void BackReturnsWhereTheTabCameFrom(string taps, string closes, string opens)
         {
             GoHome();

@@ -12,6 +12,7 @@ namespace Menu
         {
             PlayerPrefs.SetInt("levelCurrent0", 10);
             PlayerPrefs.SetInt("levelPre0", 9);
+            PlayerPrefs.SetInt("unlocktransform2", 1);
             GoHome();
             Do("UIManager.OpenStorySingle 1", "wait 4");
             FormStoryPlay story = Ui.formStoryPlay;
@@ -26,6 +27,10 @@ namespace Menu
             Assert.Equal("LEVEL 11", popup.txt_Level.text);
             Assert.Same(popup.lstSprBoss[4], popup.lstImgBoss[1].overrideSprite);
             Assert.False(popup.lstImgBoss[2].gameObject.activeSelf);
+            // Hero 2's map shows his marker and mark only.
+            Do("FormStoryPlay.BackHome", "UIManager.OpenStorySingle 2", "wait 4");
+            Assert.True(story.lstCats[1].activeInHierarchy && story.lstEffected[1].activeInHierarchy);
+            Assert.False(story.lstCats[0].activeInHierarchy || story.lstEffected[0].activeInHierarchy);
         }
 
         [Theory]

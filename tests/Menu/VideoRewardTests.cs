@@ -48,7 +48,10 @@ namespace Menu
             Do(watch, "wait 1.5", watch);
             Assert.Equal(700, Config.Gold);
             Assert.Single(GoogleMobileAd.Shown);
-            Wait(seconds);
+            // Away from the form for 30 s, the cooldown goes on by the game's clock.
+            Do("FormTab.OnClickBack", "wait 30");
+            Do(open.Split(';'));
+            Wait(seconds - 30);
             Assert.Equal("", PlayerPrefs.GetString(cooldown));
             Do(watch);
             Assert.Equal(900, Config.Gold);
