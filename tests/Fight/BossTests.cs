@@ -66,8 +66,24 @@ namespace Fight
         {
             FightAt(10);
             View.playerView.isShield = true;
+            BossHits hits = View.playerView.capsulecoll.gameObject.AddComponent<BossHits>();
             Wait(15f);
+            Assert.NotEqual(0, hits.count);
             Assert.Equal(View.MaxHealth, View.Health);
+        }
+
+        // Counts the boss skills that reach the hero's collider.
+        class BossHits : MonoBehaviour
+        {
+            public int count;
+
+            void OnCollisionEnter2D(Collision2D coll)
+            {
+                if (coll.gameObject.GetComponent<BossSkill>() != null)
+                {
+                    count++;
+                }
+            }
         }
     }
 }

@@ -9,21 +9,6 @@ namespace Fight
     public class LevelDataTests : FightTest
     {
         [Fact]
-        public void MapPopup_ShowsTheSavedLevelsBosses()
-        {
-            Launch(10);
-            Do("UIManager.OpenStorySingle 1", "wait 4");
-
-            // leveldata chapter 0 level 10: bosses 1 and 4.
-            PopupLevel popup = UIManager.instance.formStoryPlay.popupLevel;
-            Assert.True(popup.isOpened);
-            Assert.Equal("LEVEL 11", popup.txt_Level.text);
-            Assert.Same(popup.lstSprBoss[1], popup.lstImgBoss[0].overrideSprite);
-            Assert.Same(popup.lstSprBoss[4], popup.lstImgBoss[1].overrideSprite);
-            Assert.False(popup.lstImgBoss[2].gameObject.activeSelf);
-        }
-
-        [Fact]
         public void OpenedLevel_SavedWinsOverOpenAll_SelectionIsSaved()
         {
             JsonData data = JsonMapper.ToObject(Resources.Load("leveldata").ToString());

@@ -1,3 +1,4 @@
+using System.IO;
 using Core.Model;
 using UnityEngine;
 using Xunit;
@@ -10,6 +11,10 @@ namespace Fight
         [Fact]
         public void FirstWin_TitleGoldNextLevelGemsAchievement()
         {
+            // A new player whose progress is kept in a file.
+            PrefsFile = Path.GetTempFileName();
+            Game.Start(PrefsFile);
+            Wait(2f);
             FirstFight();
             Do("GameView.OnClickSkill 3", "wait 1");
             TapBossToTheEnd();
@@ -28,6 +33,11 @@ namespace Fight
             Assert.Equal(10 + 2, Config.Gem);
             Assert.Equal("2", Manager.lstBonus[1].GetComponent<UnityEngine.UI.Text>().text);
             Assert.Equal(1, AchievementData.instance.lst[0].IsRevaled);
+
+            // The next launch reads the results back.
+            Game.Start(PrefsFile);
+            Wait(2f);
+            Assert.Equal((1, 1, 500 + 2000, 10 + 2), (Config.LevelCurrent, Config.CountMatchWin, Config.Gold, Config.Gem));
         }
 
         [Fact]

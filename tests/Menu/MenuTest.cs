@@ -21,17 +21,20 @@ namespace Menu
             Do("FormMenu.OnClickPlay", "wait 1");
         }
 
-        // The first Play starts a fight; the end screen's button (BackHome, BackShop, BackMap) comes back.
+        // The first Play starts a fight; lost: level 4 (index 3) played from the map without a tap, its boss
+        // wins in about 340 s and save-me runs out. The end screen's button (BackHome, BackShop, BackMap) comes back.
         protected static void BackFromMatch(string back, bool lost = false)
         {
-            Do("FormMenu.OnClickPlay", "wait 4");
             if (lost)
             {
-                // As GameManager leaves a lost match: the level went from 3 down to 1.
-                LoadSceneManager.current.isCheckShowRemove = 1;
-                LoadSceneManager.current.idHeroCanShow = 1;
-                PlayerPrefs.SetInt("levelCurrent0", 1);
+                PlayerPrefs.SetInt("levelCurrent0", 3);
                 PlayerPrefs.SetInt("levelPre0", 3);
+                GoHome();
+                Do("UIManager.OpenStorySingle 1", "wait 4", "PopupLevel.OnClickPlay", "wait 400");
+            }
+            else
+            {
+                Do("FormMenu.OnClickPlay", "wait 4");
             }
             Do("FormEndGame." + back, "wait 6");
         }

@@ -24,6 +24,8 @@ namespace Menu
             PopupLevel popup = story.popupLevel;
             Assert.True(popup.isOpened);
             Assert.Equal("LEVEL 11", popup.txt_Level.text);
+            // leveldata chapter 0 level 10: bosses 1 and 4.
+            Assert.Same(popup.lstSprBoss[1], popup.lstImgBoss[0].overrideSprite);
             Assert.Same(popup.lstSprBoss[4], popup.lstImgBoss[1].overrideSprite);
             Assert.False(popup.lstImgBoss[2].gameObject.activeSelf);
         }

@@ -5,23 +5,18 @@ namespace Menu
 {
     public class VideoRewardTests : MenuTest
     {
-        // Job 9: the menu's other reward ids (5 shop coins, 8 level popup coins, 9 shop gem): a
-        // watched video pays and starts its cooldown. Ids 0, 10 (free coins), 1 (wheel) and 3
+        // Job 9: the menu's other reward ids (9 shop gem here; 5 shop coins and 8 level popup coins
+        // with their cooldowns below): a watched video pays. Ids 0, 10 (free coins), 1 (wheel) and 3
         // (level back) have their own jobs; 2, 4, 6, 7 are paid in a fight.
-        [Theory]
-        [InlineData("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnCoins", "Watchedvideo_Shop", 700, 10, 1)]
-        [InlineData("UIManager.OpenStorySingle 1;wait 4", "PopupLevel.WatchVideo", "Watchedvideo_Level", 700, 10, 2)]
-        [InlineData("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnGem", null, 500, 11, 1)]
-        public void WatchedVideoPaysItsReward(string open, string watch, string cooldown, int gold, int gems, int videos)
+        [Fact]
+        public void WatchedVideoPaysItsReward()
         {
             GoHome();
-            Do(open.Split(';'));
-            Do(watch);
-            Assert.Equal((gold, gems), (Config.Gold, Config.Gem));
-            Assert.Equal(videos, MissionVIP.instance.TimeWatchVideo);
+            Do("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnGem");
+            Assert.Equal((500, 11), (Config.Gold, Config.Gem));
+            Assert.Equal(1, MissionVIP.instance.TimeWatchVideo);
             Assert.True(Ui.formcoins.popInfor.isOpened);
             Assert.StartsWith("Congratulations!", Ui.formcoins.popInfor.strInfor);
-            Assert.Equal(cooldown != null, PlayerPrefs.GetString(cooldown ?? "none") != "");
         }
 
         [Fact]
@@ -36,18 +31,21 @@ namespace Menu
             Assert.False(Ui.formcoins.popInfor.isOpened);
         }
 
-        // The coin videos refuse a second watch until their cooldown (remote settings) runs out.
+        // The coin videos pay, then refuse a second watch until their cooldown (remote settings) runs out.
         [Theory]
-        [InlineData("UIManager.OpenFreeCoins", "FormFreeCoins.WatchVideo", "Watchedvideo_Free", 300)]
-        [InlineData("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnCoins", "Watchedvideo_Shop", 300)]
-        [InlineData("UIManager.OpenStorySingle 1;wait 4", "PopupLevel.WatchVideo", "Watchedvideo_Level", 60)]
-        public void CoinVideoWaitsForItsCooldown(string open, string watch, string cooldown, int seconds)
+        [InlineData("UIManager.OpenFreeCoins", "FormFreeCoins.WatchVideo", "Watchedvideo_Free", 300, 1)]
+        [InlineData("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnCoins", "Watchedvideo_Shop", 300, 1)]
+        [InlineData("UIManager.OpenStorySingle 1;wait 4", "PopupLevel.WatchVideo", "Watchedvideo_Level", 60, 2)]
+        public void CoinVideoWaitsForItsCooldown(string open, string watch, string cooldown, int seconds, int videos)
         {
             GoHome();
             Do(open.Split(';'));
             Do(watch, "wait 1.5", watch);
             Assert.Equal(700, Config.Gold);
             Assert.Single(GoogleMobileAd.Shown);
+            Assert.Equal(videos, MissionVIP.instance.TimeWatchVideo);
+            Assert.True(Ui.formcoins.popInfor.isOpened);
+            Assert.StartsWith("Congratulations!", Ui.formcoins.popInfor.strInfor);
             Wait(seconds);
             Assert.Equal("", PlayerPrefs.GetString(cooldown));
             Do(watch);
