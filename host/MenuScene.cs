@@ -97,6 +97,8 @@ public static class MenuScene
         home.popup_NotUnlock = Label(home.transform, "popup_NotUnlock", UIConstant.GlobalData.NotifiKillVegetaFirst).gameObject;
         home.pn_runSetting = Obj("pn_runSetting", home.transform, false);
         ui.animPnSetting = Add<Animator>(home.pn_runSetting);
+        ui.animPnSetting.DefineState("CloseSetting", ("EndCloseSetting", 0.5f));
+        Add<SettingPanelClip>(home.pn_runSetting).fakeBack = home.img_FakeBack.gameObject;
         ui.btnSound = Tap(home.pn_runSetting.transform, "btnSound", "SOUND");
         ui.btnMusic = Tap(home.pn_runSetting.transform, "btnMusic", "MUSIC");
         Wire(Wire(home).animHome);

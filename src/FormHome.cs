@@ -193,6 +193,7 @@ public class FormHome : FormBase
             }
             else
             {
+                isShowSetting = false;
                 UIManager.instance.animPnSetting.Play("CloseSetting");
                 UiManager.img_HideTabs.gameObject.SetActive(false);
               

@@ -25,6 +25,11 @@ namespace Menu
 
             Do("FormHome.OnSetting", "UIManager.OnClickSound", "UIManager.OnClickMusic", "wait 1.5");
             Assert.True(home.pn_runSetting.activeSelf);
+            // Closed, the panel and its fake back hide; opened again, the toggles are kept.
+            Do("FormHome.OnSetting", "wait 1");
+            Assert.False(home.pn_runSetting.activeSelf || home.img_FakeBack.gameObject.activeSelf);
+            Do("FormHome.OnSetting");
+            Assert.True(home.pn_runSetting.activeSelf);
             Assert.Equal((0, 0), (PlayerPrefs.GetInt("sound"), PlayerPrefs.GetInt("music")));
             Assert.False(SoundManager.isSound);
             Assert.Same(Ui.spriSound[0], Ui.btnSound.GetComponent<Image>().overrideSprite);

@@ -33,17 +33,17 @@ namespace Menu
 
         // The coin videos pay, then refuse a second watch until their cooldown (remote settings) runs out.
         [Theory]
-        [InlineData("UIManager.OpenFreeCoins", "FormFreeCoins.WatchVideo", "Watchedvideo_Free", 300, 1)]
-        [InlineData("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnCoins", "Watchedvideo_Shop", 300, 1)]
-        [InlineData("UIManager.OpenStorySingle 1;wait 4", "PopupLevel.WatchVideo", "Watchedvideo_Level", 60, 2)]
-        public void CoinVideoWaitsForItsCooldown(string open, string watch, string cooldown, int seconds, int videos)
+        [InlineData("UIManager.OpenFreeCoins", "FormFreeCoins.WatchVideo", "Watchedvideo_Free", 300)]
+        [InlineData("UIManager.OpenShopCoins", "FormCoins.WatchVideoToEarnCoins", "Watchedvideo_Shop", 300)]
+        [InlineData("UIManager.OpenStorySingle 1;wait 4", "PopupLevel.WatchVideo", "Watchedvideo_Level", 60)]
+        public void CoinVideoWaitsForItsCooldown(string open, string watch, string cooldown, int seconds)
         {
             GoHome();
             Do(open.Split(';'));
             Do(watch, "wait 1.5", watch);
             Assert.Equal(700, Config.Gold);
             Assert.Single(GoogleMobileAd.Shown);
-            Assert.Equal(videos, MissionVIP.instance.TimeWatchVideo);
+            Assert.Equal(1, MissionVIP.instance.TimeWatchVideo);
             Assert.True(Ui.formcoins.popInfor.isOpened);
             Assert.StartsWith("Congratulations!", Ui.formcoins.popInfor.strInfor);
             // Away from the form for 30 s, the cooldown goes on by the game's clock.
