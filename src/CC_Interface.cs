@@ -70,6 +70,7 @@ public class CC_Interface : MonoBehaviour
         if (Current)
         {
             DestroyImmediate(gameObject);
+            return;
         }
         else
         {
@@ -102,8 +103,8 @@ public class CC_Interface : MonoBehaviour
         // the field.
         timeToWatchSpin = RemoteSettings.GetFloat("timeToWatchSpin");
         timeToWatchFree = RemoteSettings.GetFloat("timeToWatchFree");
-        timeShopCoin = RemoteSettings.GetFloat("timeShopBean");
-        timeShopBeans = RemoteSettings.GetFloat("timeShopCoin");
+        timeShopCoin = RemoteSettings.GetFloat("timeShopCoin");
+        timeShopBeans = RemoteSettings.GetFloat("timeShopBean");
         timePlay = RemoteSettings.GetFloat("timePlay");
         multiMoreDame = RemoteSettings.GetFloat("multimoredame");
         levelAddMoreDame = RemoteSettings.GetFloat("levelmoredame");
@@ -418,7 +419,7 @@ public class CC_Interface : MonoBehaviour
         }
         else if (ItemId > 13 && ItemId < 22)// Gems
         {
-            string analysic = "Success_BuyBeans_Id_" + ItemId + string.Empty;
+            string analysic = "Success_BuyGems_Id_" + ItemId + string.Empty;
             LogEventCustom(analysic);
             ConfigManager.instance.PurchaseSuccessGems(ItemId);
         }

@@ -363,12 +363,6 @@ public class ConfigManager : MonoBehaviour
         CountMatchWin = PlayerPrefs.GetInt("countmatchwin", 0);
         CountMatchLose = PlayerPrefs.GetInt("countmatchlose", 0);
 
-        // Flags a balance above 500000 coins when MissionVIP records no money spent.
-        if (MissionVIP.instance.SpentDollar == 0 && Gold > 500000)
-        {
-            IsHack = 1;
-        }
-
         NumberOfCapsule_1 = PlayerPrefs.GetInt("numberOfCapsule_1", 0);
         NumberOfCapsule_2 = PlayerPrefs.GetInt("numberOfCapsule_2", 0);
         NumberOfCapsule_3 = PlayerPrefs.GetInt("numberOfCapsule_3", 0);
@@ -378,6 +372,12 @@ public class ConfigManager : MonoBehaviour
         // A new player starts with 500 coins and 10 gems.
         Gold = PlayerPrefs.GetInt(UIConstant.GlobalData.key_gold, 500);
         Gem = PlayerPrefs.GetInt(UIConstant.GlobalData.key_gem, 10);
+
+        // Flags a balance above 500000 coins when MissionVIP records no money spent.
+        if (MissionVIP.instance.SpentDollar == 0 && Gold > 500000)
+        {
+            IsHack = 1;
+        }
 
         Beans = PlayerPrefs.GetInt("beans", 0);
         Vip = PlayerPrefs.GetInt(UIConstant.GlobalData.key_VipCurrent, 0);

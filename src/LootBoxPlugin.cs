@@ -152,14 +152,14 @@ public class LootBoxPlugin : MonoBehaviour
 		case 0:
 		case 1:
 		case 2:
-			// Each tier keeps the total at 100, e.g. tier one gives {28,25,20,17,10}. The first
+			// Each tier keeps the total at 100, e.g. tier one gives {28,25,20,17,10}. The highest
 			// threshold met wins.
-			if(gemSpent >= gemsToIncProb[0])
-			probItemArray = new float[] {rareProb1-2,rareProb2,rareProb3,rareProb4+2,rareProb5};
+			if(gemSpent >= gemsToIncProb[2])
+			probItemArray = new float[] {rareProb1-10,rareProb2-3,rareProb3-2,rareProb4+10,rareProb5+5};
 			else if(gemSpent >= gemsToIncProb[1])
 			probItemArray = new float[] {rareProb1-5,rareProb2-2,rareProb3,rareProb4+5,rareProb5+2};
-			else if(gemSpent >= gemsToIncProb[2])
-			probItemArray = new float[] {rareProb1-10,rareProb2-3,rareProb3-2,rareProb4+10,rareProb5+5};
+			else if(gemSpent >= gemsToIncProb[0])
+			probItemArray = new float[] {rareProb1-2,rareProb2,rareProb3,rareProb4+2,rareProb5};
 			break;
 		default:
 			ResetProb();

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace Fight
@@ -17,6 +18,19 @@ namespace Fight
             Do("ButtonManager.OnClickUseBeans");
             Assert.Equal(0, Config.Gold);
             Assert.Equal(logged, FirebaseAnalytics.Logged.Count);
+        }
+
+        // A saved balance above 500,000 gold with nothing spent sets IsHack at the next launch.
+        [Fact]
+        public void LaunchWithAHackedBalance_SetsIsHack()
+        {
+            string file = Path.GetTempFileName();
+            Game.Start(file);
+            Config.Gold = 600000;
+            Game.Start(file);
+            Wait(2);
+            File.Delete(file);
+            Assert.Equal(1, Config.IsHack);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Fight
         public void NewValues_ReplaceTheTuning()
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, "{\"timeToWatchSpin\": 120, \"timeToWatchFree\": 90, \"timeShopCoin\": 45, \"timeShopBean\": 45,"
+            File.WriteAllText(file, "{\"timeToWatchSpin\": 120, \"timeToWatchFree\": 90, \"timeShopCoin\": 45, \"timeShopBean\": 50,"
                 + " \"timePlay\": 30, \"multimoredame\": 2.5, \"levelmoredame\": 20, \"multiMoreHealth\": 3, \"openbroken\": 0}");
             RemoteSettings.Load(file);
             File.Delete(file);
@@ -20,7 +20,7 @@ namespace Fight
             Assert.Equal(120f, cc.timeToWatchSpin);
             Assert.Equal(90f, cc.timeToWatchFree);
             Assert.Equal(45f, cc.timeShopCoin);
-            Assert.Equal(45f, cc.timeShopBeans);
+            Assert.Equal(50f, cc.timeShopBeans);
             Assert.Equal(30f, cc.timePlay);
             Assert.Equal(2.5f, cc.multiMoreDame);
             Assert.Equal(20f, cc.levelAddMoreDame);

@@ -23,5 +23,20 @@ namespace Menu
             Assert.False(form.isPlaying);
             Assert.Equal((500 + form.lstGold[id], 10 + form.lstGems[id], form.lstBeans[id]), (Config.Gold, Config.Gem, Config.Beans));
         }
+
+        // Common rewards past the highest spend threshold (30) give the odds that lean most toward rare.
+        [Fact]
+        public void CommonRewardsPastTheHighestThresholdLeanMostTowardRare()
+        {
+            LootBoxPlugin box = Find<LootBoxPlugin>();
+            int spent = 0, id;
+            do
+            {
+                Do("LootBoxPlugin.OnMouseDown", "LootBoxPlugin.OnMouseDown", "LootBoxPlugin.OnMouseDown", "wait 3");
+                id = Array.IndexOf(box.reward, box.rewardText.text.Replace("You got : ", ""));
+                spent = (id > 2 ? 0 : spent) + 10;
+            } while (id > 2 || spent < 40);
+            Assert.Equal(new float[] { 20, 22, 18, 25, 15 }, box.probItemArray);
+        }
     }
 }
