@@ -47,6 +47,7 @@ public class FormCoins : FormBase
     public int countdowntime_Video;
     TimeSpan timeRemainingVideo;
     DateTime unbiasedTimerEnd_WatchVideo;
+    Coroutine countdownVideo;
     [Header("COUNTDOWN TIME BEANS")]
     [Space(10)]
     public int countdowntime_Video_Beans;
@@ -54,6 +55,7 @@ public class FormCoins : FormBase
     public GameObject obj_timewatchVideo_bean;
     TimeSpan timeRemainingVideo_Beans;
     DateTime unbiasedTimerEnd_WatchVideo_Beans;
+    Coroutine countdownBeans;
     [Header("REMOVE ADS")]
     [Space(10)]
     public GameObject pack_removeadsDay;
@@ -67,6 +69,7 @@ public class FormCoins : FormBase
     DateTime unbiasedTimerEndTimestamp;
     TimeSpan timeRemaining;
     public int countdownTime;
+    Coroutine countdown;
     string keytimeRemoveAds = "keytimeRemove";
     string keyTimeForever = "keytimeForever";
     public int indexOpenTab = 0;
@@ -133,7 +136,7 @@ public class FormCoins : FormBase
                 countdownTime = 0;
                 PlayerPrefs.SetString(keytimeRemoveAds, string.Empty);
             }
-            StartCoroutine(CountDownTimer());
+            countdown = RestartCountDown(countdown, CountDownTimer());
         }
         else
         {
@@ -152,7 +155,7 @@ public class FormCoins : FormBase
                 countdowntime_Video = 0;
                 PlayerPrefs.SetString("Watchedvideo_Shop", string.Empty);
             }
-            StartCoroutine(CountDownTimer_Video());
+            countdownVideo = RestartCountDown(countdownVideo, CountDownTimer_Video());
         }
         else
         {
@@ -171,7 +174,7 @@ public class FormCoins : FormBase
                 countdowntime_Video_Beans = 0;
                 PlayerPrefs.SetString("Watchedvideo_ShopBeans", string.Empty);
             }
-            StartCoroutine(CountDownTimer_VideoBeans());
+            countdownBeans = RestartCountDown(countdownBeans, CountDownTimer_VideoBeans());
         }
         else
         {
@@ -227,7 +230,7 @@ public class FormCoins : FormBase
         countdowntime_Video_Beans = (int)timeRemainingVideo_Beans.TotalSeconds;
         if (!obj_timewatchVideo_bean.activeInHierarchy)
         {
-            StartCoroutine(CountDownTimer_VideoBeans());
+            countdownBeans = RestartCountDown(countdownBeans, CountDownTimer_VideoBeans());
         }
         if (PlayerPrefs.GetString("Watchedvideo_Shop") != string.Empty)
         {
@@ -242,7 +245,7 @@ public class FormCoins : FormBase
                 countdowntime_Video = 0;
                 PlayerPrefs.SetString("Watchedvideo_Shop", string.Empty);
             }
-            StartCoroutine(CountDownTimer_Video());
+            countdownVideo = RestartCountDown(countdownVideo, CountDownTimer_Video());
         }
         else
         {
@@ -257,7 +260,7 @@ public class FormCoins : FormBase
         countdowntime_Video = (int)timeRemainingVideo.TotalSeconds;
         if (!obj_timeWatchVideo_coin.activeInHierarchy)
         {
-            StartCoroutine(CountDownTimer_Video());
+            countdownVideo = RestartCountDown(countdownVideo, CountDownTimer_Video());
         }
 
         if (PlayerPrefs.GetString("Watchedvideo_ShopBeans") != string.Empty)
@@ -273,7 +276,7 @@ public class FormCoins : FormBase
                 countdowntime_Video_Beans = 0;
                 PlayerPrefs.SetString("Watchedvideo_ShopBeans", string.Empty);
             }
-            StartCoroutine(CountDownTimer_VideoBeans());
+            countdownBeans = RestartCountDown(countdownBeans, CountDownTimer_VideoBeans());
         }
         else
         {
@@ -285,9 +288,9 @@ public class FormCoins : FormBase
     {
         if (isFocus)
         {
-            StopCoroutine(CountDownTimer());
-            StopCoroutine(CountDownTimer_Video());
-            StopCoroutine(CountDownTimer_VideoBeans());
+            StopCountDown(countdown);
+            StopCountDown(countdownVideo);
+            StopCountDown(countdownBeans);
         }
         else
         {
@@ -304,6 +307,7 @@ public class FormCoins : FormBase
                     countdowntime_Video_Beans = 0;
                     PlayerPrefs.SetString("Watchedvideo_ShopBeans", string.Empty);
                 }
+                countdownBeans = RestartCountDown(countdownBeans, CountDownTimer_VideoBeans());
             }
             else
             {
@@ -322,6 +326,7 @@ public class FormCoins : FormBase
                     countdowntime_Video = 0;
                     PlayerPrefs.SetString("Watchedvideo_Shop", string.Empty);
                 }
+                countdownVideo = RestartCountDown(countdownVideo, CountDownTimer_Video());
             }
             else
             {
@@ -341,6 +346,7 @@ public class FormCoins : FormBase
                     countdownTime = 0;
                     PlayerPrefs.SetString(keytimeRemoveAds, string.Empty);
                 }
+                countdown = RestartCountDown(countdown, CountDownTimer());
             }
             else
             {
@@ -415,6 +421,20 @@ public class FormCoins : FormBase
         }
 
         base.Close();
+    }
+    // Stops a countdown started earlier, if any.
+    void StopCountDown(Coroutine running)
+    {
+        if (running != null)
+        {
+            StopCoroutine(running);
+        }
+    }
+    // Starts routine in place of the countdown still running, so that only one ticks.
+    Coroutine RestartCountDown(Coroutine running, IEnumerator routine)
+    {
+        StopCountDown(running);
+        return StartCoroutine(routine);
     }
     public IEnumerator CountDownTimer()
     {
@@ -693,7 +713,7 @@ public class FormCoins : FormBase
                 ConfigManager.instance.Gold += 5000;
                 if (!obj_remove.activeInHierarchy)
                 {
-                    StartCoroutine(CountDownTimer());
+                    countdown = RestartCountDown(countdown, CountDownTimer());
                 }
                 break;
             case 23:
@@ -711,7 +731,7 @@ public class FormCoins : FormBase
                 ConfigManager.instance.Gold += 6000;
                 if (!obj_remove.activeInHierarchy)
                 {
-                    StartCoroutine(CountDownTimer());
+                    countdown = RestartCountDown(countdown, CountDownTimer());
                 }
                 break;
             case 24:
@@ -729,7 +749,7 @@ public class FormCoins : FormBase
                 ConfigManager.instance.Gold += 8500;
                 if (!obj_remove.activeInHierarchy)
                 {
-                    StartCoroutine(CountDownTimer());
+                    countdown = RestartCountDown(countdown, CountDownTimer());
                 }
                 break;
             case 25:

@@ -24,6 +24,7 @@ public class FormFreeCoins : FormBase
     private string strminute;
     private string strsecond;
     public GameObject obj_timeWatchVideo_coin;
+    Coroutine countdown;
     #endregion
 
     /// <summary>
@@ -81,7 +82,7 @@ public class FormFreeCoins : FormBase
                 // Once the cooldown has expired the key is cleared, which allows another video.
                 PlayerPrefs.SetString("Watchedvideo_Free", string.Empty);//Time watch video=null; Co the xem video				
             }
-            StartCoroutine(CountDownTimer());
+            StartCountDown();
         }
         else
         {
@@ -152,8 +153,18 @@ public class FormFreeCoins : FormBase
         }
         else
         {
-            StartCoroutine(CountDownTimer());
+            StartCountDown();
         }
+    }
+
+    // Stops the countdown still running, if any, so that only one ticks.
+    void StartCountDown()
+    {
+        if (countdown != null)
+        {
+            StopCoroutine(countdown);
+        }
+        countdown = StartCoroutine(CountDownTimer());
     }
     /// <summary>
     /// Ticks once per second and shows hh:mm:ss. For example, 3725 s gives 01:02:05. At zero it

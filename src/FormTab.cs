@@ -224,9 +224,9 @@ public class FormTab : FormBase
         if (uimanager != null)
         {
             uimanager.PlaySoundClick();
-            // Shop buttons are ignored while the story map is open. This makes the later check
-            // that sets tab index 5 unreachable from here.
-            if (uimanager.formStoryPlay.isOpened)
+            // Shop buttons are ignored while the story map is open or the wheel spins. This makes
+            // the later checks that set tab index 5 and stop for a spin unreachable from here.
+            if (uimanager.formStoryPlay.isOpened || (uimanager.formluckyWheel.isOpened && uimanager.formluckyWheel.isPlaying))
             {
                 return;
 
@@ -307,6 +307,10 @@ public class FormTab : FormBase
             if (!GameManager.instance.formShops.isOpened)
             {
                 GameManager.instance.formShops.indexOpenTab = id;
+                GameManager.instance.formShops.Open();
+            }
+            else
+            {
                 GameManager.instance.formShops.SelectTab(id);
             }
 
@@ -322,17 +326,15 @@ public class FormTab : FormBase
         {
             uimanager.PlaySoundClick();
 
-            // Does nothing if free coins is already showing or the story map is open.
+            // Does nothing if free coins is already showing, the story map is open or the wheel spins.
             if (uimanager.formFreeCoins.isOpened)
             {
                 return;
             }
-            if (uimanager.formStoryPlay.isOpened)
+            if (uimanager.formStoryPlay.isOpened || (uimanager.formluckyWheel.isOpened && uimanager.formluckyWheel.isPlaying))
             {
                 return;
             }
-            // The light overlay is turned on before the early-out for a spinning wheel. In that
-            // case it stays on even though free coins does not open.
             uimanager.img_light.SetActive(true);
             uimanager.formFreeCoins.currentTabIndex = 4;
             if (uimanager.formHome.isOpened)

@@ -59,6 +59,21 @@ namespace Menu
             Assert.Equal(1, MissionVIP.instance.SpentDollar);
         }
 
+        // The coin and bean video cooldowns count one second a second, however often the shop opens
+        // or a video pays.
+        [Theory]
+        [InlineData("FormCoins.WatchVideoToEarnCoins;FormTab.OnClickBack;wait 1;UIManager.OpenShopCoins;UIManager.OpenShopCoins", false, "00:04:48")]
+        [InlineData("FormCoins.WatchVideoToEarnCoins;FormCoins.WatchVideoToEarnBeans", false, "00:04:49")]
+        [InlineData("FormCoins.WatchVideoToEarnBeans;FormCoins.WatchVideoToEarnCoins", true, "00:04:49")]
+        public void ShopCooldownsCountOneSecondASecond(string taps, bool bean, string shown)
+        {
+            GoHome();
+            Do("UIManager.OpenShopCoins");
+            Do(taps.Split(';'));
+            Wait(10);
+            Assert.Equal(shown, bean ? Ui.formcoins.txt_TimeBean.text : Ui.formcoins.txt_TimeCoin.text);
+        }
+
         [Theory]
         [InlineData(true, "Completed: Restore Purchase Completed")]
         [InlineData(false, "Failed: Nothing to Restore")]

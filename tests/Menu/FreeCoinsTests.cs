@@ -19,6 +19,9 @@ namespace Menu
             Assert.Equal(700, Config.Gold);
             Assert.True(free.obj_timeWatchVideo_coin.activeSelf);
             Assert.StartsWith("00:04:5", free.txt_TimeCoin.text);
+            // Back and straight in again, before the form has faded out: still one second a second.
+            Do("FormTab.OnClickBack", "UIManager.OpenFreeCoins", "wait 10");
+            Assert.StartsWith("00:04:4", free.txt_TimeCoin.text);
             Do("FormFreeCoins.WatchVideoToEarnGem");
             Assert.Equal(11, Config.Gem);
             Assert.Equal(2, MissionVIP.instance.TimeWatchVideo);

@@ -53,6 +53,29 @@ namespace Menu
             Assert.True(Form(opens).isOpened);
         }
 
+        // A tab tapped while the wheel spins changes nothing: home stays behind the wheel.
+        [Theory]
+        [InlineData("FormTab.OpenShop 0")]
+        [InlineData("FormTab.OpenFreeCoin")]
+        public void TabBarWaitsForTheWheelSpin(string tap)
+        {
+            GoHome();
+            Do("UIManager.OpenLuckyWheel", "FormLuckyWheel.IsPlaying true", tap, "wait 1");
+            Assert.True(Ui.formHome.isOpened);
+            Assert.False(Ui.img_light.activeSelf);
+        }
+
+        // In a match the tab bar over the shop switches the shop's tabs.
+        [Fact]
+        public void TabBarInAMatchSwitchesShopTabs()
+        {
+            Config.Gold = 0;
+            Do("FormMenu.OnClickPlay", "wait 6", "ButtonManager.OnClickUseBeans", "FormTab.OpenShop 1");
+            FormCoins shop = GameManager.instance.formShops;
+            Assert.True(shop.lstScrolls[1].activeSelf);
+            Assert.False(shop.lstScrolls[2].activeSelf);
+        }
+
         // Job 17: the guide that too little gold opens leads to free coins or the shop, or closes.
         [Theory]
         [InlineData("FormGuide.GoToFreeCoins", "FormFreeCoins")]
