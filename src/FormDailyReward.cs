@@ -195,8 +195,8 @@ public class FormDailyReward : FormBase
                 }
             }
             txtValueGift.text = string.Empty + data.GiftReward;
-            // The icon picks lstSprType[0] at 100 or more and lstSprType[1] below that.
-            img_typeGift.overrideSprite = (data.GiftReward >= 100) ? lstSprType[0] : lstSprType[1];
+            // The icon picks lstSprType[0] at 50 or more and lstSprType[1] below that.
+            img_typeGift.overrideSprite = (data.GiftReward >= 50) ? lstSprType[0] : lstSprType[1];
             // A claimed task overrides the progress state above and hides both the get button and
             // the progress bar.
             if (data.IsClaim == 1)
@@ -205,6 +205,11 @@ public class FormDailyReward : FormBase
                 btnProcessObj.SetActive(false);
                 txt_Des.color = new Color32(255, 255, 255, 255);
                 btnGet.SetActive(false);
+            }
+            else
+            {
+                imgClaimed.SetActive(false);
+                btnGet.SetActive(true);
             }
 
 
@@ -258,8 +263,7 @@ public class FormDailyReward : FormBase
         }
 
         var giftReward = DailyrewardData.instance.lst[id].GiftReward;
-        // Rewards of 50 or more are paid as gold and smaller ones as gems. This threshold differs
-        // from the 100 used for the icon, so values from 50 to 99 pay gold but show lstSprType[1].
+        // Rewards of 50 or more are paid as gold and smaller ones as gems, as the icon shows.
         if (giftReward >= 50)
         {
             configManager.Gold += giftReward;

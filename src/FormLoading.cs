@@ -41,6 +41,7 @@ public class FormLoading : FormBase
                 break;
             }
             yield return new WaitForSeconds(5);
+            i++;
         }
     }
     IEnumerator loadAsync(string levelName)
@@ -56,7 +57,7 @@ public class FormLoading : FormBase
             // maps it to 0–100%.
             progress = Mathf.Clamp01(operation.progress / 0.9f);
             txtpercent.text = string.Empty + (int)(progress * 100) + "%";
-            loadingbar.fillAmount+= progress;
+            loadingbar.fillAmount = progress;
             yield return operation.isDone;
         }
     }

@@ -19,6 +19,8 @@ public class FormNotifiAchie : FormBase
 	[HideInInspector]
 	public AchievementFactory achievementFactory = new AchievementFactory ();
 
+	Coroutine closing;
+
 	private void Start ()
 	{
 		achieData = GameObject.Find ("AchievementManager").GetComponent<AchievementData> ();
@@ -29,8 +31,11 @@ public class FormNotifiAchie : FormBase
 		base.Open ();
 		obj_Effect.SetActive (true);
 		geAnim.MoveIn (eGUIMove.SelfAndChildren);
-		// Each Open starts a new timer, so two opens in a row give two Close calls.
-		StartCoroutine (IEClosePopup (4f));
+		// Each Open starts the timer again, so the latest popup stays its full 4 s.
+		if (closing != null) {
+			StopCoroutine (closing);
+		}
+		closing = StartCoroutine (IEClosePopup (4f));
 	}
 
 	IEnumerator IEClosePopup (float t)

@@ -233,7 +233,7 @@ public class FormShopHeroes : FormBase
 			DataManager.SetLevelCharacter (2, 1);
 		}
 		if (PlayerPrefs.GetInt ("tutorial_buyheroes", 0) == 1 && configManager.IndexHero == 1 && configManager.LvChar == 0) {
-			PlayerPrefs.GetInt ("tutorial_buyheroes", 2);
+			PlayerPrefs.SetInt ("tutorial_buyheroes", 2);
 		}
 
 		// During the buy tutorial, a hero 1 player below level 2 with at least 2000 gold is
@@ -423,7 +423,7 @@ public class FormShopHeroes : FormBase
 			}
 		} else if (levelTransform > (configManager.LvChar + fakeCount) && levelTransform <= 20) {
 			popUpInfor.Open ();
-			popUpInfor.strInfor = "You Need Unlock G-SSJ " + (configManager.LvChar + 2) + " First !";
+			popUpInfor.strInfor = "You Need Unlock G-SSJ " + (configManager.LvChar + fakeCount) + " First !";
 		} else if (levelTransform == 22) {
 			popUpInfor.Open ();
 			popUpInfor.strInfor = UIConstant.GlobalData.comingSoon;

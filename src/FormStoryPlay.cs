@@ -134,9 +134,9 @@ public class FormStoryPlay : FormBase
         configManager.LevelPre = PlayerPrefs.GetInt(UIConstant.GlobalData.levelPre + configManager.ChapterCurrent);
         LevelMax = PlayerPrefs.GetInt("levelmax" + configManager.IndexHero);
 
-        // Reaching a level at or beyond the saved max raises the max and saves it under the
+        // Reaching a level beyond the saved max raises the max and saves it under the
         // hero-specific key through the LevelMax setter.
-        if (configManager.LevelCurrent >= LevelMax)
+        if (configManager.LevelCurrent > LevelMax)
         {
             LevelMax = configManager.LevelCurrent;
             CC_Interface.Current.level_up(LevelMax, configManager.IndexHero);

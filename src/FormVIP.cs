@@ -86,6 +86,7 @@ public class FormVIP : FormBase
         int isClaim = PlayerPrefs.GetInt(namePrs + i, Utils.GetInt(lst_Gamedata[i]["isClaimed"].ToString()));
         int isRevealed = PlayerPrefs.GetInt(nameRevealed + i, Utils.GetInt(lst_Gamedata[i]["isRevealed"].ToString()));
         vipData.isClaim = isClaim;
+        vipData.isRevealed = isRevealed;
 
         for (int an = 0; an < lst_mission.Count; an++)
         {
@@ -206,7 +207,7 @@ public class FormVIP : FormBase
                 gift2.SetActive(true);
                 Text txtreward21 = gift1.transform.GetChild(0).GetComponent<Text>();
                 txtreward21.text = string.Empty + lst_VipClass[vipcurrent].lstRewards[0].valueGift;
-                Text txtreward22 = gift2.transform.GetChild(1).GetComponent<Text>();
+                Text txtreward22 = gift2.transform.GetChild(0).GetComponent<Text>();
                 txtreward22.text = string.Empty + lst_VipClass[vipcurrent].lstRewards[1].valueGift;
                 break;
             case 3:
@@ -327,7 +328,7 @@ public class FormVIP : FormBase
             config.Vip = vipPoint_Current;
             MissionVIP.instance.VipCurrent = config.Vip;
         }
-        else if (vipPoint_Current < 7)
+        else if (vipPoint_Current == 7)
         {
             config.Vip = 7;
             MissionVIP.instance.VipCurrent = config.Vip;

@@ -91,6 +91,8 @@ public class UIManager : MonoBehaviour
 			this._isMusic = value;
 			this.btnMusic.GetComponent<Image>().overrideSprite = (((!this.isMusic) ? this.spriMusic[0] : this.spriMusic[1]));
 			DataManager.SaveMusic(this.isMusic);
+			// A fade still running is stopped, so its end cannot undo this change.
+			this.audioMusic.DOKill();
 			if (!this.isMusic)
 			{
 				if (this.audioMusic.isPlaying)

@@ -21,6 +21,22 @@ namespace DG.Tweening
             instance.tweens.Add(tween);
         }
 
+        // DOKill's work: target's live tweens stop, and their OnComplete never runs.
+        internal static int Kill(Object target)
+        {
+            if (instance == null)
+            {
+                return 0;
+            }
+            List<Tweener> found = instance.tweens.FindAll(t => t.target == target);
+            foreach (Tweener tween in found)
+            {
+                tween.killed = true;
+                instance.tweens.Remove(tween);
+            }
+            return found.Count;
+        }
+
         void Update()
         {
             // A copy, so tweens started by an OnComplete join the list safely.

@@ -51,6 +51,12 @@ namespace DG.Tweening
             });
         }
 
+        // Stops target's tweens without completing them; how many were stopped.
+        public static int DOKill(this Component target)
+        {
+            return DOTweenRunner.Kill(target);
+        }
+
         static float Lerp(float from, float to, float p)
         {
             return p < 1f ? from + (to - from) * p : to;

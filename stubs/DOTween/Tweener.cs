@@ -5,7 +5,9 @@ namespace DG.Tweening
 {
     public class Tweener
     {
-        UnityEngine.Object target;
+        internal UnityEngine.Object target;
+        // Set by DOKill: the tween stops without completing.
+        internal bool killed;
         float duration;
         float elapsed;
         Action<float> apply;
@@ -36,7 +38,7 @@ namespace DG.Tweening
         // Advances by dt; false once finished or its target is destroyed.
         internal bool Step(float dt)
         {
-            if (target == null)
+            if (target == null || killed)
             {
                 return false;
             }

@@ -27,6 +27,10 @@ namespace Menu
             Assert.False(Row(0).GetChild(3).gameObject.activeSelf);
             Assert.True(Row(0).GetChild(5).gameObject.activeSelf);
             Assert.True(Ui.formDailyReward.popupInfor.isOpened);
+            // After the day's reset the list shows the task to claim again.
+            Do("FormDailyReward.ResetDaily", "UIManager.BackMain");
+            Assert.True(Row(0).GetChild(3).gameObject.activeSelf);
+            Assert.False(Row(0).GetChild(5).gameObject.activeSelf);
         }
 
         static string Progress(int i) => Row(i).GetChild(3).GetChild(0).GetComponent<Text>().text;

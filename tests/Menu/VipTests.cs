@@ -54,5 +54,17 @@ namespace Menu
             Assert.Equal(percent, shown.text);
             Assert.Equal(claimable, Ui.formVip.lstBtn_Claims[0].interactable);
         }
+
+        // A level of two rewards shows the second on its gift's value text.
+        [Fact]
+        public void VipLevelWithTwoRewardsShowsBothValues()
+        {
+            GoHome();
+            Do("UIManager.OpenVipPanel");
+            Ui.formVip.lst_VipClass[1].lstRewards.RemoveAt(2);
+            Do("FormVIP.RenderVipdata 1");
+            Transform beans = Ui.formVip.lstVips.transform.GetChild(1).GetChild(13);
+            Assert.Equal(("2", "beans"), (beans.GetChild(0).GetComponent<Text>().text, beans.GetChild(1).GetComponent<Text>().text));
+        }
     }
 }
