@@ -229,7 +229,7 @@ public class EnemyView : cfxNotificationIntegratedReceiver
 				}
 			}
 		}
-		else if (isHitSpecial)
+		if (isHitSpecial)
 		{
 			if (timeStun > 0)
 				timeStun -= Time.unscaledDeltaTime;

@@ -40,19 +40,26 @@ public class FormInfor : cfxNotificationIntegratedReceiver {
 	public GameObject[] lstImgVips;
 	public GameView _gameView;
 	ConfigManager configManager;
+	Coroutine healthPL, manaPL, healthEn;
 	public override void OnNotification(string notificationName) {
 		if (notificationName == "changehealth") {
-			StopCoroutine(CheckHealthPL());
-			StartCoroutine(CheckHealthPL());
+			if (healthPL != null) {
+				StopCoroutine(healthPL);
+			}
+			healthPL = StartCoroutine(CheckHealthPL());
 		}
 
 		if (notificationName == "changemana") {
-			StopCoroutine(IECheckManaPlayer());
-			StartCoroutine(IECheckManaPlayer());
+			if (manaPL != null) {
+				StopCoroutine(manaPL);
+			}
+			manaPL = StartCoroutine(IECheckManaPlayer());
 		}
 		if (notificationName == "changehealthEnemy") {
-			StopCoroutine(CheckHealthEnemy());
-			StartCoroutine(CheckHealthEnemy());
+			if (healthEn != null) {
+				StopCoroutine(healthEn);
+			}
+			healthEn = StartCoroutine(CheckHealthEnemy());
 		}
 		base.OnNotification(notificationName);
 	}

@@ -22,6 +22,7 @@ public class FormSaveMe : FormBase {
 	public bool pauseRun;
 
 	int count;
+	Coroutine saveMe;
 
 
 	protected override void Awake () {
@@ -58,7 +59,7 @@ public class FormSaveMe : FormBase {
 			goldReborn = 1;
 		}
 		txt_costCoins.text = "-" + goldReborn;
-		StartCoroutine (IESaveMe ());
+		saveMe = StartCoroutine (IESaveMe ());
 	}
 
 	/// <summary>
@@ -91,7 +92,6 @@ public class FormSaveMe : FormBase {
 					pauseRun = true;
 
 					CC_Interface.Current.ShowVideoAd (2);
-					StopCoroutine (IESaveMe ());
 				}
 			}
 		}
@@ -102,7 +102,7 @@ public class FormSaveMe : FormBase {
 		if (configManager.Gem >= goldReborn) {
 			configManager.Gem -= goldReborn;
 			CC_Interface.Current.LogEventCustom ("buyReborn_Usesgem");
-			StopCoroutine (IESaveMe ());
+			StopCoroutine (saveMe);
 			gameManager.UpdateGold();
 			gameManager.RebornHero ();
 		} else {
@@ -117,6 +117,9 @@ public class FormSaveMe : FormBase {
 		}
 	}
 	public override void Close () {
+		// A revive closes the form and ends its countdown; while the video plays, pauseRun only
+		// holds it.
+		StopCoroutine (saveMe);
 		base.Close();
 	}
 }

@@ -262,7 +262,7 @@ public class GameManager : cfxNotificationIntegratedReceiver
         {
             if (rsp != 0)
             {
-                rsp += 1;
+                rsp = (int)(gameView.HealthEnemy / _percentHp) + 1;
                 gameView.HealthEnemy = _percentHp * rsp;
             }
             else
@@ -731,7 +731,7 @@ public class GameManager : cfxNotificationIntegratedReceiver
         }
 
         formEndGame.img_chugnnhan.GetComponent<Animator>().Play("playdoublecoin");
-        StartCoroutine(IEIncCoins(goldAll * 2, (goldAll*2) -15, formEndGame.txt_GoldTotal, 0.1f));
+        StartCoroutine(IEIncCoins(goldAll * 2, Math.Max(0, (goldAll*2) -15), formEndGame.txt_GoldTotal, 0.1f));
     }
 
     public void SetNotEnoughMana()

@@ -269,9 +269,9 @@ public class HandlerEnemy : MonoBehaviour
                     enemyView.heath += healthAdd;
                     // Health is held to healthDefault. If it has reached or passed that value, it
                     // is set back to the cap.
-                    if (enemy.health >= enemyView.healthDefault)
+                    if (enemyView.heath >= enemyView.healthDefault)
                     {
-                        enemy.health = (int)enemyView.healthDefault;
+                        enemyView.heath = enemyView.healthDefault;
                     }
                     break;
                 }

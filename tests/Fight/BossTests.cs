@@ -72,6 +72,31 @@ namespace Fight
             Assert.Equal(View.MaxHealth, View.Health);
         }
 
+        [Fact]
+        public void SpecialThree_StunsTheBossForTwoSeconds()
+        {
+            FightAt(10);
+            EnemyView boss = Find<EnemyView>();
+            Do("GameView.OnClickSkill 4", "wait 1.5");
+            Assert.True(boss.isHitSpecial);
+            Assert.True(WaitUntil(() => !boss.isHitSpecial, 5f));
+            // Then it fights on.
+            float health = View.Health;
+            Assert.True(WaitUntil(() => View.Health < health, 15f));
+        }
+
+        [Fact]
+        public void RegenHealth_HealsTheBossUpToItsFullHealth()
+        {
+            FightAt(10);
+            // A boss animation that heals: skill 0's 50 on the boss's full 430.
+            EnemyView boss = Find<EnemyView>();
+            boss.skeleton.DefineAnimation("regen", 0.5f, ("to_regenhealth", 0f));
+            boss.skeleton.state.SetAnimation(0, "regen", false);
+            Wait(0.1f);
+            Assert.Equal(boss.healthDefault, boss.heath);
+        }
+
         // Counts the boss skills that reach the hero's collider.
         class BossHits : MonoBehaviour
         {

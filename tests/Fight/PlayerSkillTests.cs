@@ -34,6 +34,9 @@ namespace Fight
 
             Assert.Equal(250f - 300f * (5 * 0.01f), View.HealthEnemy, 3);
             Assert.Equal(300f, View.Mana);
+            // Rounded up to the next tenth of the boss's 250.
+            Do("GameManager.SetPercentBoss");
+            Assert.Equal(250f, View.HealthEnemy);
         }
 
         [Fact]

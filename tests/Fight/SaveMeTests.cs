@@ -26,6 +26,19 @@ namespace Fight
         }
 
         [Fact]
+        public void BuyReborn_InTheLastSecond_TheMatchGoesOn()
+        {
+            FightAt(5);
+            LoseHero();
+            // "0" shows for a second before the countdown ends the match.
+            Assert.True(WaitUntil(() => Manager.formSaveMe.txt_Count.text == "0", 12f));
+            Wait(0.6f);
+            Do("FormSaveMe.BtnBuyReborn", "wait 3");
+            Assert.False(Manager.formTitle.isOpened);
+            Assert.False(Manager.formEndGame.isOpened);
+        }
+
+        [Fact]
         public void CountdownRunsOut_MatchLost_LevelDownByTwo()
         {
             FightAt(5);
