@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 31: CC_Interface's loggers send to Firebase, and stay silent while IsHack is set.
+    // CC_Interface's loggers send to Firebase, and stay silent while IsHack is set.
     public class AnalyticsTests : FightTest
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 26: the bean button refills the hero with a bean, else with 500 gold.
+    // The bean button refills the hero with a bean, else with 500 gold.
     public class BeanTests : FightTest
     {
         [Fact]

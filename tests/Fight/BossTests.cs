@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 23: the boss AI moves between the slots and fires its skills at the hero.
+    // The boss AI moves between the slots and fires its skills at the hero.
     public class BossTests : FightTest
     {
         [Fact]

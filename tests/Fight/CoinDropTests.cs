@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 29: RandomInsCoin sends a coin across the screen 20 s into the fight, then every 40 s.
+    // RandomInsCoin sends a coin across the screen 20 s into the fight, then every 40 s.
     public class CoinDropTests : FightTest
     {
         static GameObject Coin => GameObject.Find("Coin(Clone)");

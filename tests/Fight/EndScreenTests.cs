@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 27: the end screen's gold, its doubling, its prompts and the way back to the Menu.
+    // The end screen's gold, its doubling, its prompts and the way back to the Menu.
     public class EndScreenTests : FightTest
     {
         void Win()

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 21: GameManager.Start builds the fight from datagame and leveldata.
+    // GameManager.Start builds the fight from datagame and leveldata.
     public class FightStartTests : FightTest
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 33: LevelFactory reads levels from leveldata for the map.
+    // LevelFactory reads levels from leveldata for the map.
     public class LevelDataTests : FightTest
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 24: waves and the end of a match.
+    // Waves and the end of a match.
     public class MatchEndTests : FightTest
     {
         [Fact]

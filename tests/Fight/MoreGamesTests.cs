@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 32: the end screen's cross-promotion icon changes game every 5 s until stopped; a tap opens its game.
+    // The end screen's cross-promotion icon changes game every 5 s until stopped; a tap opens its game.
     public class MoreGamesTests : FightTest
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 22: skill buttons and melee; damage is the skill's datagame percent of the hero's max mana (300).
+    // Skill buttons and melee; damage is the skill's datagame percent of the hero's max mana (300).
     public class PlayerSkillTests : FightTest
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 30: new remote settings retune CC_Interface.
+    // New remote settings retune CC_Interface.
     public class RemoteSettingsTests : GameTest
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 25: the save-me offer after the hero falls; the loss when it runs out.
+    // The save-me offer after the hero falls; the loss when it runs out.
     public class SaveMeTests : FightTest
     {
         [Fact]

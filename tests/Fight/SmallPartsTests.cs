@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 34: ProbCalculate and GameStateManager (AnimEvent: BeanTests; PetAction: BossTests).
+    // ProbCalculate and GameStateManager (AnimEvent: BeanTests; PetAction: BossTests).
     public class SmallPartsTests : FightTest
     {
         [Fact]

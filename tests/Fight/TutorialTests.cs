@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Fight
 {
-    // Job 28: the first match's tutorials, opened by a skill the hero has no mana for.
+    // The first match's tutorials, opened by a skill the hero has no mana for.
     public class TutorialTests : FightTest
     {
         [Fact]

@@ -6,7 +6,7 @@ namespace Menu
 {
     public class AchievementTests : MenuTest
     {
-        // Job 14: a reached achievement pays its gold once; one not reached pays nothing.
+        // A reached achievement pays its gold once; one not reached pays nothing.
         [Fact]
         public void ReachedAchievementPaysOnce()
         {

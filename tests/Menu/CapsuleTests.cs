@@ -5,7 +5,7 @@ namespace Menu
 {
     public class CapsuleTests : MenuTest
     {
-        // Job 19: the third tap opens the capsule; the drawn reward is paid when it has opened.
+        // The third tap opens the capsule; the drawn reward is paid when it has opened.
         [Fact]
         public void ThreeTapsOpenTheCapsuleAndPayTheReward()
         {

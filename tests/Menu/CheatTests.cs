@@ -5,7 +5,7 @@ namespace Menu
 {
     public class CheatTests : MenuTest
     {
-        // Job 18: the cheat form sets level, gold, transform, beans and hero 2, adds gems, sets the
+        // The cheat form sets level, gold, transform, beans and hero 2, adds gems, sets the
         // story level and clears the data.
         [Fact]
         public void CheatFormSetsProgress()

@@ -5,7 +5,7 @@ namespace Menu
 {
     public class CoinShopTests : MenuTest
     {
-        // Job 8: the shop opens on a tab with its sale prices; the store does not pay, so the
+        // The shop opens on a tab with its sale prices; the store does not pay, so the
         // panel closes and nothing is granted.
         [Fact]
         public void ShopShowsSalePricesAndAnUnpaidPurchaseGrantsNothing()

@@ -10,7 +10,7 @@ namespace Menu
     {
         static Transform Row(int i) => Ui.formDailyReward.lstItems.transform.GetChild(i);
 
-        // Job 12: progress per task, and a claim pays gold from 50 up, else gems, once.
+        // Progress per task, and a claim pays gold from 50 up, else gems, once.
         [Fact]
         public void DoneTasksShowGetAndPayGoldOrGems()
         {

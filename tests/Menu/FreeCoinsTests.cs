@@ -5,7 +5,7 @@ namespace Menu
 {
     public class FreeCoinsTests : MenuTest
     {
-        // Job 10: a coin video (reward 0) with its cooldown, a gem video (reward 10), rating, and
+        // A coin video (reward 0) with its cooldown, a gem video (reward 10), rating, and
         // liking the page, paid once.
         [Fact]
         public void FreeCoinsPayVideosRatingAndOneLike()

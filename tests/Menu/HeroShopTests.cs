@@ -8,7 +8,7 @@ namespace Menu
     {
         static PopupInfor Infor => Ui.formShop.GetComponentInChildren<PopupInfor>(true);
 
-        // Job 6: the next transform level is bought with gold; the first one reveals an achievement.
+        // The next transform level is bought with gold; the first one reveals an achievement.
         [Fact]
         public void BuyingTheNextTransformTakesGoldAndRaisesTheLevel()
         {
@@ -60,7 +60,7 @@ namespace Menu
             Assert.True(Ui.formHome.isOpened);
         }
 
-        // Job 7: the sale offer the fight left sells the next level at 0.8 of its cost.
+        // The sale offer the fight left sells the next level at 0.8 of its cost.
         [Fact]
         public void SaleOfferSellsTheNextLevelCheaper()
         {

@@ -7,7 +7,7 @@ namespace Menu
 {
     public class HomeTests : MenuTest
     {
-        // Job 3: home with its notice dots, hero buttons and sale banner; the settings toggles persist.
+        // Home with its notice dots, hero buttons and sale banner; the settings toggles persist.
         [Fact]
         public void HomeShowsNoticesHeroesAndSaleAndSettingsToggle()
         {

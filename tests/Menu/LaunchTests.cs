@@ -7,7 +7,7 @@ namespace Menu
 {
     public class LaunchTests : MenuTest
     {
-        // Job 1: the menu opens a second after Start with the settings, VIP data and news page.
+        // The menu opens a second after Start with the settings, VIP data and news page.
         [Fact]
         public void LaunchOpensTheMenuAndTheNewsOnce()
         {

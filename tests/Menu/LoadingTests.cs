@@ -5,7 +5,7 @@ namespace Menu
 {
     public class LoadingTests : MenuTest
     {
-        // Job 20: the level popup's Play shows the loading screen with a tip, then loads the fight.
+        // The level popup's Play shows the loading screen with a tip, then loads the fight.
         [Fact]
         public void LoadingShowsTipsAndLoadsTheFight()
         {

@@ -5,7 +5,7 @@ namespace Menu
 {
     public class LuckyWheelTests : MenuTest
     {
-        // Job 11: each video (reward 1) counts a spin, reveals the daily video tasks (first and
+        // Each video (reward 1) counts a spin, reveals the daily video tasks (first and
         // third spin) and plays a round; the wheel closes back to home.
         [Fact]
         public void VideoSpinsPlayRoundsAndRevealDailyTasks()

@@ -4,7 +4,7 @@ namespace Menu
 {
     public class NavigationTests : MenuTest
     {
-        // Job 15: the leaderboard opens over home and closes back to it once fully shown.
+        // The leaderboard opens over home and closes back to it once fully shown.
         [Fact]
         public void LeaderBoardOpensAndClosesBackHome()
         {
@@ -17,7 +17,7 @@ namespace Menu
             Assert.True(Ui.formHome.isOpened);
         }
 
-        // Job 16: the tab bar shows the player's money and opens the shop on a tab; Back returns.
+        // The tab bar shows the player's money and opens the shop on a tab; Back returns.
         [Fact]
         public void TabBarShowsMoneyOpensShopTabAndGoesBack()
         {
@@ -76,7 +76,7 @@ namespace Menu
             Assert.False(shop.lstScrolls[2].activeSelf);
         }
 
-        // Job 17: the guide that too little gold opens leads to free coins or the shop, or closes.
+        // The guide that too little gold opens leads to free coins or the shop, or closes.
         [Theory]
         [InlineData("FormGuide.GoToFreeCoins", "FormFreeCoins")]
         [InlineData("FormGuide.GoShop", "FormCoins")]

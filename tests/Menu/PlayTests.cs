@@ -5,7 +5,7 @@ namespace Menu
 {
     public class PlayTests : MenuTest
     {
-        // Job 2: the first Play ever goes through the loading screen to the fight.
+        // The first Play ever goes through the loading screen to the fight.
         [Fact]
         public void FirstPlayLoadsTheFight()
         {

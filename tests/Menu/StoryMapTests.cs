@@ -5,7 +5,7 @@ namespace Menu
 {
     public class StoryMapTests : MenuTest
     {
-        // Job 4: levels open up to the best one, the marker jumps from the last level to the
+        // Levels open up to the best one, the marker jumps from the last level to the
         // current one, then the level popup shows its bosses.
         [Fact]
         public void MapOpensLevelsJumpsTheMarkerAndShowsTheLevel()
@@ -59,7 +59,7 @@ namespace Menu
             Assert.False(Ui.formHome.popup_NotUnlock.activeSelf);
         }
 
-        // Job 5: after a lost match the map offers the lost levels back for a video (reward 3).
+        // After a lost match the map offers the lost levels back for a video (reward 3).
         [Fact]
         public void VideoAfterALostMatchPutsTheLevelBack()
         {

@@ -5,7 +5,7 @@ namespace Menu
 {
     public class VideoRewardTests : MenuTest
     {
-        // Job 9: the menu's other reward ids (9 shop gem here; 5 shop coins and 8 level popup coins
+        // The menu's other reward ids (9 shop gem here; 5 shop coins and 8 level popup coins
         // with their cooldowns below): a watched video pays. Ids 0, 10 (free coins), 1 (wheel) and 3
         // (level back) have their own jobs; 2, 4, 6, 7 are paid in a fight.
         [Fact]

@@ -14,7 +14,7 @@ namespace Menu
             MissionVIP.instance.TimeWatchVideo = 1;
         }
 
-        // Job 13: VIP 0's missions done, its claim pays gems, beans and gold and raises the VIP level.
+        // VIP 0's missions done, its claim pays gems, beans and gold and raises the VIP level.
         [Fact]
         public void ClaimingACompletedVipLevelPaysAndRaisesIt()
         {
