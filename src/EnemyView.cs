@@ -153,7 +153,7 @@ public class EnemyView : cfxNotificationIntegratedReceiver
 	private void Start()
 	{
 		GetManager();
-		randombyWeight = ((Component)gameView).gameObject.GetComponent<RandomByWeight>();
+		randombyWeight = gameView.gameObject.GetComponent<RandomByWeight>();
 		trans = transform;
 
 		if (obj_Health != null) energyBar = obj_Health.GetComponent<EnergyBar>();

@@ -37,13 +37,13 @@ public class FormCheat : FormBase
     {
         if (ip_LevelGoku.text != string.Empty && ip_LevelGoku.text != "0")
         {
-            int _lvl = Utils.GetInt(ip_LevelGoku.text.ToString());
+            int _lvl = Utils.GetInt(ip_LevelGoku.text);
             configManager.LevelCurrent = _lvl - 1;
             configManager.LevelPre = configManager.LevelCurrent - 1;
         }
         if (ip_Coins.text != string.Empty && ip_Coins.text != "0")
         {
-            int _coins = Utils.GetInt(ip_Coins.text.ToString());
+            int _coins = Utils.GetInt(ip_Coins.text);
 
             if (_coins > configManager.Gold)
             {
@@ -52,7 +52,7 @@ public class FormCheat : FormBase
         }
         if (ip_transGoku.text != string.Empty && ip_transGoku.text != "0")
         {
-            int _transGoku = Utils.GetInt(ip_transGoku.text.ToString());
+            int _transGoku = Utils.GetInt(ip_transGoku.text);
             if (_transGoku > configManager.LvChar)
             {
                 configManager.LvChar = _transGoku;
@@ -60,7 +60,7 @@ public class FormCheat : FormBase
         }
         if (ip_beans.text != string.Empty && ip_beans.text != "0")
         {
-            int beans = Utils.GetInt(ip_beans.text.ToString());
+            int beans = Utils.GetInt(ip_beans.text);
             int _beantemp = PlayerPrefs.GetInt("beans", 0);
             if (beans > _beantemp)
             {

@@ -72,7 +72,7 @@ public class FormFreeCoins : FormBase
             unbiasedTimerEnd_WatchVideo = ReadTimestamp("Watchedvideo_Free", UnbiasedTime.Instance.Now().AddSeconds(0));
             timeRemainingVideo = unbiasedTimerEnd_WatchVideo - UnbiasedTime.Instance.Now();
             Debug.Log(timeRemainingVideo.TotalSeconds);
-            if ((double)timeRemainingVideo.TotalSeconds > 0)
+            if (timeRemainingVideo.TotalSeconds > 0)
             {
                 countdownTime = (int)timeRemainingVideo.TotalSeconds;
             }
@@ -110,7 +110,7 @@ public class FormFreeCoins : FormBase
                 unbiasedTimerEnd_WatchVideo = ReadTimestamp("Watchedvideo_Free", UnbiasedTime.Instance.Now().AddSeconds(0));
                 timeRemainingVideo = unbiasedTimerEnd_WatchVideo - UnbiasedTime.Instance.Now();
                 Debug.Log(timeRemainingVideo.TotalSeconds);
-                if ((double)timeRemainingVideo.TotalSeconds > 0)
+                if (timeRemainingVideo.TotalSeconds > 0)
                 {
                     countdownTime = (int)timeRemainingVideo.TotalSeconds;
                 }

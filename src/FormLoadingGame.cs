@@ -27,8 +27,6 @@ public class FormLoadingGame : FormBase
         AsyncOperation operation = SceneManager.LoadSceneAsync(levelName);
         while (!operation.isDone)
         {
-            float progress = (int)Mathf.Clamp01(operation.progress / 0.9f);
-
             yield return operation.isDone;
         }
 

@@ -154,7 +154,7 @@ public class FormVIP : FormBase
         }
         // A level with no missions gives 0/0, which is NaN, so it is never counted as complete.
         // Example: 2 of 3 missions done gives 66.66667.
-        float complete = ((float)count / (float)lst_VipClass[vipcurrent].lstMissions.Count) * 100.0f;
+        float complete = (count / lst_VipClass[vipcurrent].lstMissions.Count) * 100.0f;
         // Exact comparison works because every mission done gives count/count, which is exactly
         // 1.0, and 1.0 times 100 is exactly 100.
         if (complete == 100 && lst_VipClass[vipcurrent].isClaim == 0)
@@ -186,7 +186,7 @@ public class FormVIP : FormBase
         GameObject gift3 = item.transform.GetChild(14).gameObject;
         if (lst_VipClass[vipcurrent].isRevealed == 1)
         {
-            lstBtn_Claims[vipcurrent].interactable = (lst_VipClass[vipcurrent].isClaim == 0 ? true : false);
+            lstBtn_Claims[vipcurrent].interactable = lst_VipClass[vipcurrent].isClaim == 0;
         }
         else
         {

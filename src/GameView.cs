@@ -275,7 +275,7 @@ public class GameView : cfxNotificationIntegratedReceiver
         // If the resource is missing, the empty string is passed to JsonMapper, and the indexing
         // below then fails.
         string json = string.Empty;
-        TextAsset txt = (TextAsset)Resources.Load("leveldata") as TextAsset;
+        TextAsset txt = Resources.Load("leveldata") as TextAsset;
         if (txt != null)
         {
             json = txt.ToString();
@@ -445,7 +445,7 @@ public class GameView : cfxNotificationIntegratedReceiver
     public void CreatePlayer(int idCharacter)
     {
         string json = string.Empty;
-        TextAsset txt = (TextAsset)Resources.Load("datagame") as TextAsset;
+        TextAsset txt = Resources.Load("datagame") as TextAsset;
         // Unlike the level data, a missing "datagame" resource is not checked here and throws at
         // this line.
         json = txt.ToString();
