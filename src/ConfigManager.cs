@@ -693,7 +693,7 @@ public class ConfigManager : MonoBehaviour
     {
         // Resources paths are given without a file extension. A missing sprite loads as null, and
         // the Image then falls back to its base sprite.
-        string str = "Background/bg_" + id + ""; // beware: no .png
+        string str = "Background/bg_" + id; // beware: no .png
         Sprite image = Resources.Load<Sprite>(str);
         bg.overrideSprite = image;
     }

@@ -452,7 +452,7 @@ public class FormCoins : FormBase
             }
             else
             {
-                strhour = string.Empty + hour + ":";
+                strhour = hour + ":";
             }
             if (minute < 10)
             {
@@ -460,7 +460,7 @@ public class FormCoins : FormBase
             }
             else
             {
-                strminute = string.Empty + minute + ":";
+                strminute = minute + ":";
             }
             if (second < 10)
             {
@@ -468,13 +468,13 @@ public class FormCoins : FormBase
             }
             else
             {
-                strsecond = string.Empty + second;
+                strsecond = second.ToString();
             }
             if (!obj_remove.activeInHierarchy)
             {
                 obj_remove.SetActive(true);
             }
-            txt_time.text = strhour + string.Empty + strminute + string.Empty + strsecond;
+            txt_time.text = strhour + strminute + strsecond;
         }
         countdownTime = 0;
         PlayerPrefs.SetString(keytimeRemoveAds, string.Empty);
@@ -497,7 +497,7 @@ public class FormCoins : FormBase
             }
             else
             {
-                strhour_video = string.Empty + hour + ":";
+                strhour_video = hour + ":";
             }
             if (minute < 10)
             {
@@ -505,7 +505,7 @@ public class FormCoins : FormBase
             }
             else
             {
-                strminute_video = string.Empty + minute + ":";
+                strminute_video = minute + ":";
             }
             if (second < 10)
             {
@@ -513,13 +513,13 @@ public class FormCoins : FormBase
             }
             else
             {
-                strsecond_video = string.Empty + second;
+                strsecond_video = second.ToString();
             }
             if (!obj_timeWatchVideo_coin.activeInHierarchy)
             {
                 obj_timeWatchVideo_coin.SetActive(true);
             }
-            txt_TimeCoin.text = strhour_video + string.Empty + strminute_video + string.Empty + strsecond_video;
+            txt_TimeCoin.text = strhour_video + strminute_video + strsecond_video;
 
         }
         countdowntime_Video = 0;
@@ -542,7 +542,7 @@ public class FormCoins : FormBase
             }
             else
             {
-                strhour_Beans = string.Empty + hour + ":";
+                strhour_Beans = hour + ":";
             }
             if (minute < 10)
             {
@@ -550,7 +550,7 @@ public class FormCoins : FormBase
             }
             else
             {
-                strminite_beans = string.Empty + minute + ":";
+                strminite_beans = minute + ":";
             }
             if (second < 10)
             {
@@ -558,13 +558,13 @@ public class FormCoins : FormBase
             }
             else
             {
-                strsecond_beans = string.Empty + second;
+                strsecond_beans = second.ToString();
             }
             if (!obj_timewatchVideo_bean.activeInHierarchy)
             {
                 obj_timewatchVideo_bean.SetActive(true);
             }
-            txt_TimeBean.text = strhour_Beans + string.Empty + strminite_beans + string.Empty + strsecond_beans;
+            txt_TimeBean.text = strhour_Beans + strminite_beans + strsecond_beans;
 
         }
         countdowntime_Video_Beans = 0;
@@ -633,7 +633,7 @@ public class FormCoins : FormBase
                 lstTextDefault[i].gameObject.SetActive(false);
                 lstTextEarning[i].gameObject.SetActive(false);
                 lstImg_Locks[i].gameObject.SetActive(false);
-                lstTextOnce[i].text = string.Empty + lstGold[i].ToString().ConvertToMoneyString();
+                lstTextOnce[i].text = lstGold[i].ToString().ConvertToMoneyString();
             }
             else
             {
@@ -642,8 +642,8 @@ public class FormCoins : FormBase
                 lstTextEarning[i].gameObject.SetActive(true);
                 lstImg_Locks[i].gameObject.SetActive(true);
                 int cost = lstGold[i] + (int)(lstGold[i] * CC_Interface.Current.propo_sale / 100f);
-                lstTextEarning[i].text = string.Empty + cost.ToString().ConvertToMoneyString();
-                lstTextDefault[i].text = string.Empty + lstGold[i].ToString().ConvertToMoneyString();
+                lstTextEarning[i].text = cost.ToString().ConvertToMoneyString();
+                lstTextDefault[i].text = lstGold[i].ToString().ConvertToMoneyString();
             }
 
         }
@@ -658,7 +658,7 @@ public class FormCoins : FormBase
                 lstTextDefault_gem[i].gameObject.SetActive(false);
                 lstTextEarn_Gem[i].gameObject.SetActive(false);
                 lstImg_LockGem[i].gameObject.SetActive(false);
-                LsTextGemOnce[i].text = string.Empty + lstGem[i].ToString().ConvertToMoneyString();
+                LsTextGemOnce[i].text = lstGem[i].ToString().ConvertToMoneyString();
             }
             else
             {
@@ -667,8 +667,8 @@ public class FormCoins : FormBase
                 lstTextEarn_Gem[i].gameObject.SetActive(true);
                 lstImg_LockGem[i].gameObject.SetActive(true);
                 int cost = lstGem[i] + (int)(lstGem[i] * CC_Interface.Current.propo_sale / 100f);
-                lstTextEarn_Gem[i].text = string.Empty + cost.ToString().ConvertToMoneyString();
-                lstTextDefault_gem[i].text = string.Empty + lstGem[i].ToString().ConvertToMoneyString();
+                lstTextEarn_Gem[i].text = cost.ToString().ConvertToMoneyString();
+                lstTextDefault_gem[i].text = lstGem[i].ToString().ConvertToMoneyString();
             }
 
         }

@@ -115,12 +115,12 @@ public class FormDailyReward : FormBase
             int matchWinprogress = 0;
             int spinwheel2progress = 0;
             int spinwheel3progress = 0;
-            txt_Des.text = string.Empty + data.StrInfor;
+            txt_Des.text = data.StrInfor;
             txt_Des.color = new Color32(156, 156, 156, 255);
             if (data.Type == 0)
             {
                 matchprogress = (configManager.CountMatch >= data.ValueMax) ? (data.ValueMax) : (configManager.CountMatch);
-                txtProgess.text = (matchprogress == data.ValueMax) ? "GET" : string.Empty + matchprogress + "/" + data.ValueMax;
+                txtProgess.text = (matchprogress == data.ValueMax) ? "GET" : matchprogress + "/" + data.ValueMax;
 
                 if (matchprogress == data.ValueMax)
                 {
@@ -142,7 +142,7 @@ public class FormDailyReward : FormBase
             else if (data.Type == 1)
             {
                 matchWinprogress = (configManager.CountMatchWin >= data.ValueMax) ? (data.ValueMax) : (configManager.CountMatchWin);
-                txtProgess.text = (matchWinprogress == data.ValueMax) ? "GET" : string.Empty + (matchWinprogress) + "/" + data.ValueMax;
+                txtProgess.text = (matchWinprogress == data.ValueMax) ? "GET" : (matchWinprogress) + "/" + data.ValueMax;
                 if ((matchWinprogress == data.ValueMax))
                 {
                     if (data.IsReveal == 0) data.IsReveal = 1;
@@ -160,7 +160,7 @@ public class FormDailyReward : FormBase
             else if (data.Type == 2)
             {
                 spinwheel2progress = (configManager.SpinWheelFree >= data.ValueMax) ? (data.ValueMax) : (configManager.SpinWheelFree);
-                txtProgess.text = (spinwheel2progress == data.ValueMax) ? "GET" : string.Empty + (spinwheel2progress) + "/" + data.ValueMax;
+                txtProgess.text = (spinwheel2progress == data.ValueMax) ? "GET" : (spinwheel2progress) + "/" + data.ValueMax;
                 if ((spinwheel2progress == data.ValueMax))
                 {
                     if (data.IsReveal == 0) data.IsReveal = 1;
@@ -179,7 +179,7 @@ public class FormDailyReward : FormBase
             {
     
                     spinwheel3progress = (configManager.SpinWheelVideo >= data.ValueMax) ? (data.ValueMax) : (configManager.SpinWheelVideo);
-                    txtProgess.text = (spinwheel3progress == data.ValueMax) ? "GET" : string.Empty + (spinwheel3progress) + "/" + data.ValueMax;
+                    txtProgess.text = (spinwheel3progress == data.ValueMax) ? "GET" : (spinwheel3progress) + "/" + data.ValueMax;
                 if ((spinwheel3progress == data.ValueMax))
                 {
                     if (data.IsReveal == 0) data.IsReveal = 1;
@@ -194,7 +194,7 @@ public class FormDailyReward : FormBase
                     btnProcessObj.SetActive(true);
                 }
             }
-            txtValueGift.text = string.Empty + data.GiftReward;
+            txtValueGift.text = data.GiftReward.ToString();
             // The icon picks lstSprType[0] at 50 or more and lstSprType[1] below that.
             img_typeGift.overrideSprite = (data.GiftReward >= 50) ? lstSprType[0] : lstSprType[1];
             // A claimed task overrides the progress state above and hides both the get button and

@@ -36,7 +36,7 @@ public class FormEndGame : FormBase
         // The sale button is shown again while the next tier's sale flag is set.
         var gameManager = GameManager.instance;
 
-        if (PlayerPrefs.GetInt("sale_trans_goku_id_" + (ConfigManager.instance.LvChar + 1) + "",0) == 1)
+        if (PlayerPrefs.GetInt("sale_trans_goku_id_" + (ConfigManager.instance.LvChar + 1),0) == 1)
         {
             gameManager.btn_SaleHeroes.gameObject.SetActive(true);
         }

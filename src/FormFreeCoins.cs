@@ -186,7 +186,7 @@ public class FormFreeCoins : FormBase
             }
             else
             {
-                strhour = string.Empty + hour + ":";
+                strhour = hour + ":";
             }
             if (minute < 10)
             {
@@ -194,7 +194,7 @@ public class FormFreeCoins : FormBase
             }
             else
             {
-                strminute = string.Empty + minute + ":";
+                strminute = minute + ":";
             }
             if (second < 10)
             {
@@ -202,14 +202,14 @@ public class FormFreeCoins : FormBase
             }
             else
             {
-                strsecond = string.Empty + second;
+                strsecond = second.ToString();
             }
 
             if (obj_timeWatchVideo_coin.activeInHierarchy == false)
             {
                 obj_timeWatchVideo_coin.SetActive(true);
             }
-            txt_TimeCoin.text = strhour + string.Empty + strminute + string.Empty + strsecond;
+            txt_TimeCoin.text = strhour + strminute + strsecond;
         }
 
         countdownTime = 0;

@@ -98,7 +98,7 @@ public class FormHome : FormBase
         if (CC_Interface.Current.saleEnable == 1)
         {
             img_SaleShop.gameObject.SetActive(true);
-            txt_Sale.text = string.Empty + CC_Interface.Current.propo_sale + "%";
+            txt_Sale.text = CC_Interface.Current.propo_sale + "%";
         }
         // IndexHero 1 selects the first hero. GetUnlockTransform(2) returning 0 means the second
         // hero is locked, and child 6 shows that lock.
@@ -143,7 +143,7 @@ public class FormHome : FormBase
         }
         // The sale button depends on a per-level pref for the next level, LvChar + 1.
         // OpenBuySaleHeroes uses the same id.
-        if (PlayerPrefs.GetInt("sale_trans_goku_id_" + (ConfigManager.instance.LvChar + 1) + string.Empty) == 1)
+        if (PlayerPrefs.GetInt("sale_trans_goku_id_" + (ConfigManager.instance.LvChar + 1)) == 1)
         {
             btnSaleHeroes.gameObject.SetActive(true);
         }

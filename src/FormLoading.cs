@@ -56,7 +56,7 @@ public class FormLoading : FormBase
             // Unity reports async load progress up to 0.9 before activation, so dividing by 0.9
             // maps it to 0–100%.
             progress = Mathf.Clamp01(operation.progress / 0.9f);
-            txtpercent.text = string.Empty + (int)(progress * 100) + "%";
+            txtpercent.text = (int)(progress * 100) + "%";
             loadingbar.fillAmount = progress;
             yield return operation.isDone;
         }

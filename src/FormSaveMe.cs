@@ -72,7 +72,7 @@ public class FormSaveMe : FormBase {
 			if (!pauseRun) {
 				count--;
 				gameManager.soundUI.PlayListSoundUi(3);
-				txt_Count.text = "" + count;
+				txt_Count.text = count.ToString();
 				yield return new WaitForSeconds (1f);
 			} else {
 				yield return null;

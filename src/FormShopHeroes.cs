@@ -104,7 +104,7 @@ public class FormShopHeroes : FormBase
 		}
 		set {
 			_power = value;
-			txt_Power.text = string.Empty + Core.Util.Utils.ConvertToMoneyString( _power.ToString ());
+			txt_Power.text = Core.Util.Utils.ConvertToMoneyString( _power.ToString ());
 		}
 	}
 
@@ -117,7 +117,7 @@ public class FormShopHeroes : FormBase
 			if (_costTransform == 0) {
 				txt_costTransform.text = "FREE";
 			} else {
-				txt_costTransform.text = string.Empty + Core.Util.Utils.ConvertToMoneyString( _costTransform.ToString ());
+				txt_costTransform.text = Core.Util.Utils.ConvertToMoneyString( _costTransform.ToString ());
 			}
 
 		}
@@ -201,7 +201,7 @@ public class FormShopHeroes : FormBase
 
 		if (CC_Interface.Current.saleEnable == 1) {
 			btnSale.gameObject.SetActive (true);
-			txt_sale.text = string.Empty + CC_Interface.Current.propo_sale + "%";
+			txt_sale.text = CC_Interface.Current.propo_sale + "%";
 		}
 
 		indexHero = configManager.IndexHero;
@@ -332,35 +332,35 @@ public class FormShopHeroes : FormBase
 					if (achieData.lst [1].IsRevaled == 0) {
 						formNotifiAchie.Open ();
 						achievementFactory.SaveReveal (1, achieData.lst);
-						formNotifiAchie.txt_des.text = string.Empty + achieData.lst [1].StrInfor;
+						formNotifiAchie.txt_des.text = achieData.lst [1].StrInfor;
 					}
 					switch (levelTransform) {
 					case 5:
 						if (achieData.lst [2].IsRevaled == 0) {
 							formNotifiAchie.Open ();
 							formNotifiAchie.achievementFactory.SaveReveal (2, achieData.lst);
-							formNotifiAchie.txt_des.text = string.Empty + achieData.lst [2].StrInfor;
+							formNotifiAchie.txt_des.text = achieData.lst [2].StrInfor;
 						}
 						break;
 					case 10:
 						if (achieData.lst [3].IsRevaled == 0) {
 							formNotifiAchie.Open ();
 							formNotifiAchie.achievementFactory.SaveReveal (3, achieData.lst);
-							formNotifiAchie.txt_des.text = string.Empty + achieData.lst [3].StrInfor;
+							formNotifiAchie.txt_des.text = achieData.lst [3].StrInfor;
 						}
 						break;
 					case 15:
 						if (achieData.lst [4].IsRevaled == 0) {
 							formNotifiAchie.Open ();
 							formNotifiAchie.achievementFactory.SaveReveal (4, achieData.lst);
-							formNotifiAchie.txt_des.text = string.Empty + achieData.lst [4].StrInfor;
+							formNotifiAchie.txt_des.text = achieData.lst [4].StrInfor;
 						}
 						break;
 					case 20:
 						if (achieData.lst [5].IsRevaled == 0) {
 							formNotifiAchie.Open ();
 							formNotifiAchie.achievementFactory.SaveReveal (5, achieData.lst);
-							formNotifiAchie.txt_des.text = string.Empty + achieData.lst [5].StrInfor;
+							formNotifiAchie.txt_des.text = achieData.lst [5].StrInfor;
 						}
 						break;
 					}
@@ -369,35 +369,35 @@ public class FormShopHeroes : FormBase
 					if (achieData.lst [6].IsRevaled == 0) {
 						formNotifiAchie.Open ();
 						achievementFactory.SaveReveal (6, achieData.lst);
-						formNotifiAchie.txt_des.text = string.Empty + achieData.lst [6].StrInfor;
+						formNotifiAchie.txt_des.text = achieData.lst [6].StrInfor;
 					}
 					switch (levelTransform) {
 					case 5:
 						if (achieData.lst [7].IsRevaled == 0) {
 							formNotifiAchie.Open ();
 							formNotifiAchie.achievementFactory.SaveReveal (7, achieData.lst);
-							formNotifiAchie.txt_des.text = string.Empty + achieData.lst [7].StrInfor;
+							formNotifiAchie.txt_des.text = achieData.lst [7].StrInfor;
 						}
 						break;
 					case 10:
 						if (achieData.lst [8].IsRevaled == 0) {
 							formNotifiAchie.Open ();
 							formNotifiAchie.achievementFactory.SaveReveal (8, achieData.lst);
-							formNotifiAchie.txt_des.text = string.Empty + achieData.lst [8].StrInfor;
+							formNotifiAchie.txt_des.text = achieData.lst [8].StrInfor;
 						}
 						break;
 					case 15:
 						if (achieData.lst [9].IsRevaled == 0) {
 							formNotifiAchie.Open ();
 							formNotifiAchie.achievementFactory.SaveReveal (9, achieData.lst);
-							formNotifiAchie.txt_des.text = string.Empty + achieData.lst [9].StrInfor;
+							formNotifiAchie.txt_des.text = achieData.lst [9].StrInfor;
 						}
 						break;
 					case 20:
 						if (achieData.lst [10].IsRevaled == 0) {
 							formNotifiAchie.Open ();
 							formNotifiAchie.achievementFactory.SaveReveal (10, achieData.lst);
-							formNotifiAchie.txt_des.text = string.Empty + achieData.lst [10].StrInfor;
+							formNotifiAchie.txt_des.text = achieData.lst [10].StrInfor;
 						}
 						break;
 					}

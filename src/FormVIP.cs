@@ -200,26 +200,26 @@ public class FormVIP : FormBase
             case 1:
                 gift1.SetActive(true);
                 Text txtreward1 = gift1.transform.GetChild(0).GetComponent<Text>();
-                txtreward1.text = string.Empty + lst_VipClass[vipcurrent].lstRewards[0].valueGift;
+                txtreward1.text = lst_VipClass[vipcurrent].lstRewards[0].valueGift.ToString();
                 break;
             case 2:
                 gift1.SetActive(true);
                 gift2.SetActive(true);
                 Text txtreward21 = gift1.transform.GetChild(0).GetComponent<Text>();
-                txtreward21.text = string.Empty + lst_VipClass[vipcurrent].lstRewards[0].valueGift;
+                txtreward21.text = lst_VipClass[vipcurrent].lstRewards[0].valueGift.ToString();
                 Text txtreward22 = gift2.transform.GetChild(0).GetComponent<Text>();
-                txtreward22.text = string.Empty + lst_VipClass[vipcurrent].lstRewards[1].valueGift;
+                txtreward22.text = lst_VipClass[vipcurrent].lstRewards[1].valueGift.ToString();
                 break;
             case 3:
                 gift1.SetActive(true);
                 gift2.SetActive(true);
                 gift3.SetActive(true);
                 Text txtreward31 = gift1.transform.GetChild(0).GetComponent<Text>();
-                txtreward31.text = string.Empty + lst_VipClass[vipcurrent].lstRewards[0].valueGift;
+                txtreward31.text = lst_VipClass[vipcurrent].lstRewards[0].valueGift.ToString();
                 Text txtreward32 = gift2.transform.GetChild(0).GetComponent<Text>();
-                txtreward32.text = string.Empty + lst_VipClass[vipcurrent].lstRewards[1].valueGift;
+                txtreward32.text = lst_VipClass[vipcurrent].lstRewards[1].valueGift.ToString();
                 Text txtreward33 = gift3.transform.GetChild(0).GetComponent<Text>();
-                txtreward33.text = string.Empty + lst_VipClass[vipcurrent].lstRewards[2].valueGift;
+                txtreward33.text = lst_VipClass[vipcurrent].lstRewards[2].valueGift.ToString();
                 break;
         }
         GameObject img_Complete = item.transform.GetChild(3).gameObject;
@@ -230,7 +230,7 @@ public class FormVIP : FormBase
         {
             img_Complete.SetActive(true);
             Text txt = img_Complete.transform.GetChild(0).GetComponent<Text>();
-            txt.text = string.Empty + complete + "%";
+            txt.text = complete + "%";
         }
     }
     public override void Open()

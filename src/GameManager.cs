@@ -91,7 +91,7 @@ public class GameManager : cfxNotificationIntegratedReceiver
         {
         	_countBeans = value;
             PlayerPrefs.SetInt("beans", _countBeans);
-        	txt_Beans.text = _countBeans + "";
+        	txt_Beans.text = _countBeans.ToString();
         }
     }
 
@@ -212,7 +212,7 @@ public class GameManager : cfxNotificationIntegratedReceiver
     
     public void UpdateGold()
     {
-        txt_Gold.text = "" + Utils.ConvertToMoneyString(configManager.Gold.ToString());
+        txt_Gold.text = Utils.ConvertToMoneyString(configManager.Gold.ToString());
     }
 
     public void UpdateMana()
@@ -346,7 +346,7 @@ public class GameManager : cfxNotificationIntegratedReceiver
                 formInfor.nameChar.text = " " + level;
                 break;
             case 2:
-                formInfor.nameChar.text = "" + level;
+                formInfor.nameChar.text = level.ToString();
                 break;
             case 3:
                 break;
@@ -637,16 +637,16 @@ public class GameManager : cfxNotificationIntegratedReceiver
             int goldBonusWin = (goldEarns + goldLevel) - 10;
             // The first-clear gem bonus is keyed by hero and the level after this win's increment,
             // so each level pays once.
-            var val = PlayerPrefs.GetInt("firstMatchBonus_" + configManager.IndexHero + "_level_" + configManager.LevelCurrent + "",0);
+            var val = PlayerPrefs.GetInt("firstMatchBonus_" + configManager.IndexHero + "_level_" + configManager.LevelCurrent,0);
             
             if (val == 0)
             {
                 lstBonus[0].gameObject.SetActive(true);
                 lstBonus[1].gameObject.SetActive(true);
                 lstBonus[2].gameObject.SetActive(true);
-                lstBonus[1].GetComponent<Text>().text = "" + gameView.firstBonusMatch;
+                lstBonus[1].GetComponent<Text>().text = gameView.firstBonusMatch.ToString();
                 configManager.Gem += gameView.firstBonusMatch;
-                PlayerPrefs.SetInt("firstMatchBonus_" + configManager.IndexHero + "_level_" + configManager.LevelCurrent + "", 1);
+                PlayerPrefs.SetInt("firstMatchBonus_" + configManager.IndexHero + "_level_" + configManager.LevelCurrent, 1);
             }
 
             coinBonus = goldBonusWin;
@@ -675,9 +675,9 @@ public class GameManager : cfxNotificationIntegratedReceiver
         MissionVIP.instance.CoinEarn += goldEarns + goldLevel;
 
         CheckSaleTransforms();
-        formEndGame.txt_GoldEarns.text = "" + goldEarns;
-        formEndGame.txt_GoldLevel.text = "" + goldLevel;
-        formEndGame.txt_Level.text = "" + (configManager.LevelPre + 1);
+        formEndGame.txt_GoldEarns.text = goldEarns.ToString();
+        formEndGame.txt_GoldLevel.text = goldLevel.ToString();
+        formEndGame.txt_Level.text = (configManager.LevelPre + 1).ToString();
         formEndGame.Open();
 
         // The total counts up from coinBonus, which is 10 below the sum when the sum is at least
@@ -695,7 +695,7 @@ public class GameManager : cfxNotificationIntegratedReceiver
         // lstCostGoku[LvChar + 1].
         if ((configManager.IndexHero == 1) && (configManager.LvChar >= 2) && (configManager.LvChar < 19))
         {
-            if ((PlayerPrefs.GetInt("sale_trans_goku_id_" + (configManager.LvChar + 1) + "", 0)) == 0 )
+            if ((PlayerPrefs.GetInt("sale_trans_goku_id_" + (configManager.LvChar + 1), 0)) == 0 )
             {
                 var _lower = (int)(lstCostGoku[configManager.LvChar + 1] * 0.3f);
                 var _highLimit = (int)(lstCostGoku[configManager.LvChar + 1] * 0.5f);
@@ -704,12 +704,12 @@ public class GameManager : cfxNotificationIntegratedReceiver
                 if ((configManager.Gold >= _lower) && (configManager.Gold <= _highLimit))
                 {
                     var _newCost = (int)(lstCostGoku[configManager.LvChar + 1] * 0.8f);
-                    PlayerPrefs.SetInt("sale_trans_goku_id_" + (configManager.LvChar + 1) + "", 1);
+                    PlayerPrefs.SetInt("sale_trans_goku_id_" + (configManager.LvChar + 1), 1);
                     TimerManager.current.ResetTime();
                     formEndGame.OnClickBuyHereosSale();
                 }
             }
-            else if ((PlayerPrefs.GetInt("sale_trans_goku_id_" + (configManager.LvChar + 1) + "", 0)) == 1)
+            else if ((PlayerPrefs.GetInt("sale_trans_goku_id_" + (configManager.LvChar + 1), 0)) == 1)
             {
                 btn_SaleHeroes.gameObject.SetActive(true);
             }

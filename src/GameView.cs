@@ -74,7 +74,7 @@ public class GameView : cfxNotificationIntegratedReceiver
                     gameManager.formInfor.obj_hitCombo.SetActive(false);
                 }
             }
-            gameManager.formInfor.txt_countHitCombo.text = string.Empty + _countCombo;
+            gameManager.formInfor.txt_countHitCombo.text = _countCombo.ToString();
         }
     }
     public Image img_Vegeta;
@@ -293,7 +293,7 @@ public class GameView : cfxNotificationIntegratedReceiver
         MaxWave = levelData.maxWave;
         soBoss = levelData.soBoss;
         firstBonusMatch = levelData.firstMatchBonus;
-        gameManager.formInfor.countBoss.text = string.Empty + soBoss;
+        gameManager.formInfor.countBoss.text = soBoss.ToString();
         // The wave and boss totals are accumulated with +=, so they must start at zero. If this
         // runs again without resetting HealthEnemyManager and these fields, the totals double.
         for (int i = 0; i < valLevel["idBoss"].Count; i++)
@@ -311,7 +311,7 @@ public class GameView : cfxNotificationIntegratedReceiver
             ene.PercentSkill = valLevel["idBoss"][i]["percentSkill"].ToString();
             levelData.lstEnemy.Add(ene);
 
-            GameObject objEnemy = Utils.CreateObjectFromResource("Pre_Enemy/" + ene.name + string.Empty, gameManager.PosStartEnemy);
+            GameObject objEnemy = Utils.CreateObjectFromResource("Pre_Enemy/" + ene.name, gameManager.PosStartEnemy);
             Utils.SetParent(objEnemy, obj_LstEnemy);
             EnemyView enemyView = objEnemy.GetComponent<EnemyView>();
             enemyView.enemy = ene;
@@ -489,7 +489,7 @@ public class GameView : cfxNotificationIntegratedReceiver
 
             // On the first run the level comes from the JSON and is saved; after that the saved
             // level takes priority over the JSON.
-            bool isCheckKey = Core.Model.DataManager.CheckHasKeyObject("characterlevel" + idCharacter + string.Empty);
+            bool isCheckKey = Core.Model.DataManager.CheckHasKeyObject("characterlevel" + idCharacter);
             if (isCheckKey == false)
             {
                 character.level = Utils.GetInt(idPlayer["level"].ToString());

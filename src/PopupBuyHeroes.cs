@@ -23,7 +23,7 @@ public class PopupBuyHeroes : PopupBase {
 		} else if(ConfigManager.instance.IndexHero == 2) {
 			imgTrans.overrideSprite = ssCell.lstSpriVegeta [formShopheroes.levelTransform - 1];
 		}
-		txt_Transform.text = "" + formShopheroes.levelTransform;
+		txt_Transform.text = formShopheroes.levelTransform.ToString();
 		for(int i=0; i<LstGeAnims.Count; i++) {
 			LstGeAnims [i].MoveIn (eGUIMove.SelfAndChildren);
 		}
