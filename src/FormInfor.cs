@@ -122,7 +122,7 @@ public class FormInfor : cfxNotificationIntegratedReceiver {
 	/// Moves the mana bar 0.015 per step toward Mana / MaxManaPL and stops on the first step that
 	/// reaches or passes it, so it can overshoot by up to one step.
 	/// </summary>
-	System.Collections.IEnumerator IECheckManaPlayer() {
+	IEnumerator IECheckManaPlayer() {
 		if (img_ManaPL.fillAmount < (_gameView.Mana / _gameView.MaxManaPL)) {
 			while (img_ManaPL.fillAmount < (_gameView.Mana / _gameView.MaxManaPL)) {
 				img_ManaPL.fillAmount += 0.015f;
@@ -137,7 +137,7 @@ public class FormInfor : cfxNotificationIntegratedReceiver {
 		}
 	}
 
-	System.Collections.IEnumerator CheckHealthPL() {
+	IEnumerator CheckHealthPL() {
 		if (img_HealthPL.fillAmount > (_gameView.Health / _gameView.MaxHealth)) {
 			while (img_HealthPL.fillAmount > ((_gameView.Health * 0.01f) / (_gameView.MaxHealth * 0.01f))) {
 				// This guard stops the bar from being lowered below zero.
@@ -156,7 +156,7 @@ public class FormInfor : cfxNotificationIntegratedReceiver {
 		}
 	}
 
-	System.Collections.IEnumerator CheckHealthEnemy() {
+	IEnumerator CheckHealthEnemy() {
 		if (img_HealthEn.fillAmount > (_gameView.HealthEnemy / _gameView.MaxHealthEnemy)) {
 			while (img_HealthEn.fillAmount > (_gameView.HealthEnemy / _gameView.MaxHealthEnemy)) {
 				if (img_HealthEn.fillAmount > 0) {

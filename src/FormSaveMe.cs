@@ -66,7 +66,7 @@ public class FormSaveMe : FormBase {
 	/// Ticks once per second while pauseRun is false. While paused it waits a frame and holds the
 	/// count. At zero it calls EndGame, then Close.
 	/// </summary>
-	System.Collections.IEnumerator IESaveMe () {
+	IEnumerator IESaveMe () {
 		count = 10;
 		while (count > 0) {
 			if (!pauseRun) {

@@ -31,7 +31,7 @@ public class FormTutorial : FormBase {
 		StartCoroutine (IEDelayShowBtnSkip ());
 	}
 
-	System.Collections.IEnumerator IEDelayShowBtnSkip() {
+	IEnumerator IEDelayShowBtnSkip() {
 		yield return new WaitForSeconds (2f);
 		btnSkip.gameObject.SetActive (true);
 	}

@@ -290,11 +290,11 @@ public class GameManager : cfxNotificationIntegratedReceiver
         for (int i = start; i < coins; i++)
         {
             start++;
-            txt.text = Core.Util.Utils.ConvertToMoneyString(start.ToString());
+            txt.text = Utils.ConvertToMoneyString(start.ToString());
             yield return new WaitForSeconds(time);
         }
 
-        txt.text = Core.Util.Utils.ConvertToMoneyString(start.ToString());
+        txt.text = Utils.ConvertToMoneyString(start.ToString());
     }
 
     /// <summary>
@@ -411,11 +411,11 @@ public class GameManager : cfxNotificationIntegratedReceiver
         formTitle.Open();
         if (isWin)
         {
-            Core.Model.Singleton<ListSound>.Instance.playSound(Core.Model.Singleton<ListSound>.Instance.soundUI[3]);
+            Singleton<ListSound>.Instance.playSound(Singleton<ListSound>.Instance.soundUI[3]);
         }
         else
         {
-            Core.Model.Singleton<ListSound>.Instance.playSound(Core.Model.Singleton<ListSound>.Instance.soundUI[4]);
+            Singleton<ListSound>.Instance.playSound(Singleton<ListSound>.Instance.soundUI[4]);
         }
 
         yield return new WaitForSeconds(1.5f);
@@ -425,11 +425,11 @@ public class GameManager : cfxNotificationIntegratedReceiver
 
         if (isWin)
         {
-            Core.Model.Singleton<ListSound>.Instance.playSound(Core.Model.Singleton<ListSound>.Instance.soundUI[1]);
+            Singleton<ListSound>.Instance.playSound(Singleton<ListSound>.Instance.soundUI[1]);
         }
         else
         {
-            Core.Model.Singleton<ListSound>.Instance.playSound(Core.Model.Singleton<ListSound>.Instance.soundUI[2]);
+            Singleton<ListSound>.Instance.playSound(Singleton<ListSound>.Instance.soundUI[2]);
         }
     }
 
@@ -453,7 +453,7 @@ public class GameManager : cfxNotificationIntegratedReceiver
         gameView.eventAnimator.OnCompleteEff();
 
         //Sound
-        Core.Model.Singleton<ListSound>.Instance.playSound(Core.Model.Singleton<ListSound>.Instance.soundUI[5]);
+        Singleton<ListSound>.Instance.playSound(Singleton<ListSound>.Instance.soundUI[5]);
 
         if (gameView.playerView.isTransform && (gameView.playerView.levelTransform > 0))
         {

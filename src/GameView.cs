@@ -489,15 +489,15 @@ public class GameView : cfxNotificationIntegratedReceiver
 
             // On the first run the level comes from the JSON and is saved; after that the saved
             // level takes priority over the JSON.
-            bool isCheckKey = Core.Model.DataManager.CheckHasKeyObject("characterlevel" + idCharacter);
+            bool isCheckKey = DataManager.CheckHasKeyObject("characterlevel" + idCharacter);
             if (isCheckKey == false)
             {
                 character.level = Utils.GetInt(idPlayer["level"].ToString());
-                Core.Model.DataManager.SetLevelCharacter(idCharacter, character.level);
+                DataManager.SetLevelCharacter(idCharacter, character.level);
             }
             else
             {
-                character.level = Core.Model.DataManager.GetLevelCharacter(idCharacter);
+                character.level = DataManager.GetLevelCharacter(idCharacter);
             }
             // The branch is chosen by whether Start has already run. Before Start, the hero walks
             // in to its position. Afterwards, it gets a protective shield that lasts two seconds.
