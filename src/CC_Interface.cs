@@ -132,7 +132,7 @@ public class CC_Interface : MonoBehaviour
             isSuccessWatchVideo = false;
             switch (RewardId)
             {
-                case 0:
+                case TypeWatchAds.FreeCoin:
                     ConfigManager.instance.RewardSuccessVideo(RewardId);
                     break;
 
@@ -210,7 +210,7 @@ public class CC_Interface : MonoBehaviour
                 case 9:
                     ConfigManager.instance.RewardSuccessVideo(RewardId);
                     break;
-                case 10:
+                case TypeWatchAds.FreeGem:
                     ConfigManager.instance.RewardSuccessVideo(RewardId);
                     break;
             }
@@ -238,7 +238,7 @@ public class CC_Interface : MonoBehaviour
         // Only reward 2 needs cleanup on failure. It clears pauseRun on the save-me form.
         switch (RewardId)
         {
-            case 0:
+            case TypeWatchAds.FreeCoin:
                 break;
             case 1:
                 break;

@@ -514,7 +514,7 @@ public class ConfigManager : MonoBehaviour
     //video ads
     public void RewardSuccessVideo(int id)
     {
-        if (id == 0)
+        if (id == CC_Interface.TypeWatchAds.FreeCoin)
         {
             Gold += 200;
             // The video watch counter in MissionVIP stops at 10.
@@ -622,7 +622,7 @@ public class ConfigManager : MonoBehaviour
                 GameManager.instance.formShops.popInfor.Open();
             }
         }
-        else if (id == 10)
+        else if (id == CC_Interface.TypeWatchAds.FreeGem)
         {
             Gem++;
             if (MissionVIP.instance.TimeWatchVideo < 10)

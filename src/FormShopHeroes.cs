@@ -285,7 +285,7 @@ public class FormShopHeroes : FormBase
 			}
 		} else {
 			popUpInfor.Open ();
-			popUpInfor.strInfor = "COMING SOON !!!";
+			popUpInfor.strInfor = UIConstant.GlobalData.comingSoon;
 		}
 	}
 
