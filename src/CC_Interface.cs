@@ -137,17 +137,17 @@ public class CC_Interface : MonoBehaviour
                     break;
 
                 case 1:
-                    DailyrewardFactory ss = new DailyrewardFactory();
+                    DailyrewardFactory dailyFactory = new DailyrewardFactory();
                     ConfigManager.instance.SpinWheelVideo++;
                     // Reveal 7 is saved on the first spin-wheel video and reveal 8 on the third.
                     // Every other count only validates the round.
                     if (ConfigManager.instance.SpinWheelVideo == 1)
                     {
-                        ss.SaveReveal(7, UIManager.instance.timeDailyGift.dailyData.lst);
+                        dailyFactory.SaveReveal(7, UIManager.instance.timeDailyGift.dailyData.lst);
                     }
                     if (ConfigManager.instance.SpinWheelVideo == 3)
                     {
-                        ss.SaveReveal(8, UIManager.instance.timeDailyGift.dailyData.lst);
+                        dailyFactory.SaveReveal(8, UIManager.instance.timeDailyGift.dailyData.lst);
                     }
                     UIManager.instance.miniController.ValidateRound();
                     break;
@@ -488,9 +488,9 @@ public class CC_Interface : MonoBehaviour
         // linkApp and linkIcon are parallel lists read at the same index, so linkIcon must be at
         // least as long as linkApp. With an empty linkApp, Range(0, 0) returns 0 and the indexing
         // throws.
-        int randow = UnityEngine.Random.Range(0, linkApp.Count);
-        UrlMoreGame = linkApp[randow];
-        UrlIconMoreGame = linkIcon[randow];
+        int index = UnityEngine.Random.Range(0, linkApp.Count);
+        UrlMoreGame = linkApp[index];
+        UrlIconMoreGame = linkIcon[index];
 
     }
 

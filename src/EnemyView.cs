@@ -327,10 +327,10 @@ public class EnemyView : cfxNotificationIntegratedReceiver
 			energyBar.valueCurrent = (int)((heath / healthDefault) * 100.0f);
 			// Random.Range with ints excludes the upper bound, so the shown number is damage times
 			// 180 to 199. The health change is not scaled.
-			int rid = UnityEngine.Random.Range(180, 200);
+			int displayScale = UnityEngine.Random.Range(180, 200);
 
 			// Only the displayed number is scaled; the health pools above use the unscaled damage.
-			txtrenderUGUI.InstanceObject((int)(dame * rid), pointtxtdameTrans);
+			txtrenderUGUI.InstanceObject((int)(dame * displayScale), pointtxtdameTrans);
 
 			gameView.CountCombo++;
 			if (heath < 0) heath = 0;
@@ -432,12 +432,12 @@ public class EnemyView : cfxNotificationIntegratedReceiver
 		}
 	}
 
-	IEnumerator IEDestroyEffHit(GameObject a)
+	IEnumerator IEDestroyEffHit(GameObject effHit)
 	{
 		yield return new WaitForSeconds(1);
 		if (gameObject != null)
 		{
-			a.Recycle();
+			effHit.Recycle();
 		}
 	}
 	#endregion
@@ -498,10 +498,10 @@ public class EnemyView : cfxNotificationIntegratedReceiver
 		switch (coll.gameObject.tag)
 		{
 			case "player_skillMuti":
-				InforDameSkill ids = coll.collider.GetComponent<InforDameSkill>();
-				if (ids != null)
+				InforDameSkill inforMulti = coll.collider.GetComponent<InforDameSkill>();
+				if (inforMulti != null)
 				{
-					dame = ids.damage;
+					dame = inforMulti.damage;
 				}
 				// If the skill has no InforDameSkill, the damage from the previous hit stored in
 				// dame is reused.
@@ -511,17 +511,17 @@ public class EnemyView : cfxNotificationIntegratedReceiver
 				break;
 
 			case "player_skillsingle":
-				InforDameSkill idsi = coll.collider.GetComponent<InforDameSkill>();
-				if (idsi != null)
+				InforDameSkill inforSingle = coll.collider.GetComponent<InforDameSkill>();
+				if (inforSingle != null)
 				{
-					dame = idsi.damage;
+					dame = inforSingle.damage;
 				}
 				else
 				{
 					// This falls back to the parent's InforDameSkill; it assumes the parent exists
 					// and has one.
-					InforDameSkill id2 = coll.transform.parent.GetComponent<InforDameSkill>();
-					dame = id2.damage;
+					InforDameSkill inforParent = coll.transform.parent.GetComponent<InforDameSkill>();
+					dame = inforParent.damage;
 				}
 
 				TakeDamage((int)dame, coll.contacts[0].point, false, false);

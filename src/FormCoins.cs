@@ -443,9 +443,9 @@ public class FormCoins : FormBase
             yield return new WaitForSeconds(1.0f);
             countdownTime--;
             int hour = countdownTime / 3600;
-            var temp2 = (countdownTime - hour * 3600);
-            var minute = temp2 / 60;
-            var second = temp2 - minute * 60;
+            var secondsPastHour = (countdownTime - hour * 3600);
+            var minute = secondsPastHour / 60;
+            var second = secondsPastHour - minute * 60;
             if (hour < 10)
             {
                 strhour = "0" + hour + ":";
@@ -488,9 +488,9 @@ public class FormCoins : FormBase
             yield return new WaitForSeconds(1.0f);
             countdowntime_Video--;
             int hour = countdowntime_Video / 3600;
-            var temp2 = (countdowntime_Video - hour * 3600);
-            var minute = temp2 / 60;
-            var second = temp2 - minute * 60;
+            var secondsPastHour = (countdowntime_Video - hour * 3600);
+            var minute = secondsPastHour / 60;
+            var second = secondsPastHour - minute * 60;
             if (hour < 10)
             {
                 strhour_video = "0" + hour + ":";
@@ -533,9 +533,9 @@ public class FormCoins : FormBase
             yield return new WaitForSeconds(1.0f);
             countdowntime_Video_Beans--;
             int hour = countdowntime_Video_Beans / 3600;
-            var temp2 = (countdowntime_Video_Beans - hour * 3600);
-            var minute = temp2 / 60;
-            var second = temp2 - minute * 60;
+            var secondsPastHour = (countdowntime_Video_Beans - hour * 3600);
+            var minute = secondsPastHour / 60;
+            var second = secondsPastHour - minute * 60;
             if (hour < 10)
             {
                 strhour_Beans = "0" + hour + ":";
@@ -798,12 +798,12 @@ public class FormCoins : FormBase
     }
     DateTime ReadTimestamp(string key, DateTime defaultValue)
     {
-        long l = Convert.ToInt64(PlayerPrefs.GetString(key, "0"));
-        if (l == 0)
+        long binary = Convert.ToInt64(PlayerPrefs.GetString(key, "0"));
+        if (binary == 0)
         {
             return defaultValue;
         }
-        return DateTime.FromBinary(l);
+        return DateTime.FromBinary(binary);
     }
 
     void WriteTimestamp(string key, DateTime time)

@@ -276,10 +276,10 @@ public class FormDailyReward : FormBase
             .transform
             .GetChild(3)
             .gameObject;
-        var dailyReward = new DailyrewardFactory();
+        var dailyFactory = new DailyrewardFactory();
         // The claim is saved before the in-memory flag is set, and IsClaim is set after SaveClaim
         // receives the list.
-        dailyReward.SaveClaim(id, DailyrewardData.instance.lst);
+        dailyFactory.SaveClaim(id, DailyrewardData.instance.lst);
         DailyrewardData.instance.lst[id].IsClaim = 1;
         btnGet.SetActive(false);
         Item(id).transform.GetChild(5).gameObject.SetActive(true);
@@ -299,9 +299,9 @@ public class FormDailyReward : FormBase
         if (dailyrewardData == null) dailyrewardData = DailyrewardData.instance;
         for (int i = 0; i < dailyrewardData.lst.Count; i++)
         {
-            var itemWeek = dailyrewardData.lst[i];
-            if (itemWeek.IsReveal == 1) itemWeek.IsReveal = 0;
-            if (itemWeek.IsClaim == 1) itemWeek.IsClaim = 0;
+            var item = dailyrewardData.lst[i];
+            if (item.IsReveal == 1) item.IsReveal = 0;
+            if (item.IsClaim == 1) item.IsClaim = 0;
         }
 
         configManager.CountMatch = 0;

@@ -177,9 +177,9 @@ public class FormFreeCoins : FormBase
             yield return new WaitForSeconds(1);//1f
             countdownTime--;
             int hour = countdownTime / 3600;
-            int giaytru1gio = countdownTime - (hour * 3600);
-            int minute = giaytru1gio / 60;
-            int second = giaytru1gio - (minute * 60);
+            int secondsPastHour = countdownTime - (hour * 3600);
+            int minute = secondsPastHour / 60;
+            int second = secondsPastHour - (minute * 60);
             if (hour < 10)
             {
                 strhour = "0" + hour + ":";
@@ -284,13 +284,13 @@ public class FormFreeCoins : FormBase
     /// </summary>
     DateTime ReadTimestamp(string key, DateTime defaultValue)
     {
-        long temp = Convert.ToInt64(PlayerPrefs.GetString(key, "0"));
-        if (temp == 0)
+        long binary = Convert.ToInt64(PlayerPrefs.GetString(key, "0"));
+        if (binary == 0)
         {
             return defaultValue;
         }
 
-        return DateTime.FromBinary(temp);
+        return DateTime.FromBinary(binary);
     }
 
     void WriteTimestamp(string key, DateTime time)

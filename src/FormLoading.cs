@@ -33,8 +33,8 @@ public class FormLoading : FormBase
         {
             if(this.gameObject!=null)
             {
-                int count = Random.Range(0, lstString.Length);
-                txt_Tips.text = "Tips: " + lstString[count];
+                int index = Random.Range(0, lstString.Length);
+                txt_Tips.text = "Tips: " + lstString[index];
             }
             else
             {

@@ -17,7 +17,7 @@ public class FormSaveMe : FormBase {
 	public Text txt_GemYouHave;
 	public GameObject txt_NotEnoughCoins;
 	public int countSave;
-	int goldReborn;
+	int gemsReborn;
 	public int gold_Add;
 	public bool pauseRun;
 
@@ -54,11 +54,11 @@ public class FormSaveMe : FormBase {
 		}
 		txt_GemYouHave.text = "You have " + configManager.Gem;
 		if (countSave > 2) {
-			goldReborn = goldReborn + gold_Add;
+			gemsReborn = gemsReborn + gold_Add;
 		} else {
-			goldReborn = 1;
+			gemsReborn = 1;
 		}
-		txt_costCoins.text = "-" + goldReborn;
+		txt_costCoins.text = "-" + gemsReborn;
 		saveMe = StartCoroutine (IESaveMe ());
 	}
 
@@ -99,8 +99,8 @@ public class FormSaveMe : FormBase {
 
 	public void BtnBuyReborn() {
 		GameManager.instance.soundUI.PlayListSoundUi(2);
-		if (configManager.Gem >= goldReborn) {
-			configManager.Gem -= goldReborn;
+		if (configManager.Gem >= gemsReborn) {
+			configManager.Gem -= gemsReborn;
 			CC_Interface.Current.LogEventCustom ("buyReborn_Usesgem");
 			StopCoroutine (saveMe);
 			gameManager.UpdateGold();

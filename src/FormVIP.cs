@@ -71,39 +71,39 @@ public class FormVIP : FormBase
     /// </summary>
     private void LoadVipData(int i, bool isLoaded)
     {
-        JsonData ojbectGame = JsonMapper.ToObject(jsonString);
-        JsonData lst_Gamedata = ojbectGame["vip"];
+        JsonData objectVip = JsonMapper.ToObject(jsonString);
+        JsonData lst_VipData = objectVip["vip"];
 
-        string namePrs = "vip_claim";
+        string nameClaim = "vip_claim";
         string nameRevealed = "vip_revealed";
 
-        JsonData lst_mission = lst_Gamedata[i]["mission"];
+        JsonData lst_mission = lst_VipData[i]["mission"];
 
         VIP vipData = new VIP();
         vipData.VipCurrent = config.Vip;
         // A saved PlayerPrefs value wins over the file default, so a claim persists across
         // sessions.
-        int isClaim = PlayerPrefs.GetInt(namePrs + i, Utils.GetInt(lst_Gamedata[i]["isClaimed"].ToString()));
-        int isRevealed = PlayerPrefs.GetInt(nameRevealed + i, Utils.GetInt(lst_Gamedata[i]["isRevealed"].ToString()));
+        int isClaim = PlayerPrefs.GetInt(nameClaim + i, Utils.GetInt(lst_VipData[i]["isClaimed"].ToString()));
+        int isRevealed = PlayerPrefs.GetInt(nameRevealed + i, Utils.GetInt(lst_VipData[i]["isRevealed"].ToString()));
         vipData.isClaim = isClaim;
         vipData.isRevealed = isRevealed;
 
-        for (int an = 0; an < lst_mission.Count; an++)
+        for (int j = 0; j < lst_mission.Count; j++)
         {
             VipMission vipmission = new VipMission();
-            vipmission = typeMission.CreateMission(i, an, file);
+            vipmission = typeMission.CreateMission(i, j, file);
             vipData.lstMissions.Add(vipmission);
         }
-        for (int an = 0; an < lst_Gamedata[i]["benefit"].Count; an++)
+        for (int j = 0; j < lst_VipData[i]["benefit"].Count; j++)
         {
             VipBenefit benefit = new VipBenefit();
-            benefit = typebenefit.CreateBenefit(i, an, file);
+            benefit = typebenefit.CreateBenefit(i, j, file);
             vipData.lstBenefits.Add(benefit);
         }
-        for (int an = 0; an < lst_Gamedata[i]["reward"].Count; an++)
+        for (int j = 0; j < lst_VipData[i]["reward"].Count; j++)
         {
             VipReward reward = new VipReward();
-            reward = typeReward.CreateReward(i, an, file);
+            reward = typeReward.CreateReward(i, j, file);
             vipData.lstRewards.Add(reward);
         }
         // true appends at the end, so calls with true must come in order 0, 1, 2 for index i to

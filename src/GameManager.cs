@@ -238,12 +238,12 @@ public class GameManager : cfxNotificationIntegratedReceiver
 
     public void AddCoin(int coins)
     {
-        var cache = configManager.Gold;
+        var goldBefore = configManager.Gold;
         configManager.Gold += coins;
 
         // The stored gold is raised at once; only the label counts up from the old value to the
         // new one.
-        StartCoroutine(IEIncCoins(cache + coins, cache, txt_Gold, 0.1f));
+        StartCoroutine(IEIncCoins(goldBefore + coins, goldBefore, txt_Gold, 0.1f));
     }
 
     /// <summary>
@@ -568,9 +568,9 @@ public class GameManager : cfxNotificationIntegratedReceiver
             MissionVIP.instance.MatchWin += 1;
             if (configManager.LevelCurrent != configManager.LevelPre)
             {
-                var _chen = configManager.LevelPre - configManager.LevelCurrent;
+                var _levelsLost = configManager.LevelPre - configManager.LevelCurrent;
                 // Cuts 50 gold for each level lost since LevelPre, up to a 150 cut.
-                _change = (_chen < 3) ? (_change - (_chen * 50)) : (_change - 150);
+                _change = (_levelsLost < 3) ? (_change - (_levelsLost * 50)) : (_change - 150);
             }
 
             // The first qualifying win gives fixed gold of 1000 + 1000 and opens the buy-heroes
@@ -620,11 +620,11 @@ public class GameManager : cfxNotificationIntegratedReceiver
 
             configManager.CountMatchWin++;
 
-            AchievementFactory _factor = new AchievementFactory();
+            AchievementFactory achievementFactory = new AchievementFactory();
 
             if (configManager.CountMatchWin >= 1)
             {
-                _factor.SaveReveal(0, AchievementData.instance.lst);
+                achievementFactory.SaveReveal(0, AchievementData.instance.lst);
             }
 
             if ((configManager.LevelCurrent >= 7) && (DataManager.GetUnlockTransform(2) != 1))
@@ -637,9 +637,9 @@ public class GameManager : cfxNotificationIntegratedReceiver
             int goldBonusWin = (goldEarns + goldLevel) - 10;
             // The first-clear gem bonus is keyed by hero and the level after this win's increment,
             // so each level pays once.
-            var val = PlayerPrefs.GetInt("firstMatchBonus_" + configManager.IndexHero + "_level_" + configManager.LevelCurrent,0);
+            var firstBonusTaken = PlayerPrefs.GetInt("firstMatchBonus_" + configManager.IndexHero + "_level_" + configManager.LevelCurrent,0);
             
-            if (val == 0)
+            if (firstBonusTaken == 0)
             {
                 lstBonus[0].gameObject.SetActive(true);
                 lstBonus[1].gameObject.SetActive(true);

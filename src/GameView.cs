@@ -226,20 +226,20 @@ public class GameView : cfxNotificationIntegratedReceiver
         gameManager.formTitle.Open();
         gameManager.isEndGame = true;
     }
-    public void NextWave(int w)
+    public void NextWave(int wave)
     {
         // Only wave 2 is matched directly. Any other value falls through to the wave-3 totals, so
         // a fourth wave would reuse them.
-        HealthEnemy = w == 2 ? _headHealthEnemyManager.HealthWave2 : _headHealthEnemyManager.HealthWave3;
-        MaxHealthEnemy = w == 2 ? _headHealthEnemyManager.HealthWave2 : _headHealthEnemyManager.HealthWave3;
-        ManaEnemy = w == 2 ? _headHealthEnemyManager.ManaWave2 : _headHealthEnemyManager.ManaWave3;
-        maxManaEnemy = w == 2 ? _headHealthEnemyManager.ManaWave2 : _headHealthEnemyManager.ManaWave3;
+        HealthEnemy = wave == 2 ? _headHealthEnemyManager.HealthWave2 : _headHealthEnemyManager.HealthWave3;
+        MaxHealthEnemy = wave == 2 ? _headHealthEnemyManager.HealthWave2 : _headHealthEnemyManager.HealthWave3;
+        ManaEnemy = wave == 2 ? _headHealthEnemyManager.ManaWave2 : _headHealthEnemyManager.ManaWave3;
+        maxManaEnemy = wave == 2 ? _headHealthEnemyManager.ManaWave2 : _headHealthEnemyManager.ManaWave3;
         sendNotification("changehealthEnemy");
         for (int i = 0; i < obj_LstEnemy.transform.childCount; i++)
         {
 
             EnemyView ene = obj_LstEnemy.transform.GetChild(i).GetComponent<EnemyView>();
-            if (ene.Wave == w)
+            if (ene.Wave == wave)
             {
                 ene.enabled = true;
                 // The collider is turned on two seconds after the boss is enabled, so it cannot be
@@ -451,12 +451,12 @@ public class GameView : cfxNotificationIntegratedReceiver
         json = txt.ToString();
         jsonvale = JsonMapper.ToObject(json);
 
-        JsonData idPlayer = jsonvale["character"][idCharacter];
+        JsonData valuePlayer = jsonvale["character"][idCharacter];
 
         character.id = idCharacter;
-        character.name = idPlayer["name"].ToString();
+        character.name = valuePlayer["name"].ToString();
 
-        character.health = Utils.GetInt(idPlayer["health"].ToString());
+        character.health = Utils.GetInt(valuePlayer["health"].ToString());
         // At VIP 7 a bonus of 10% of base health is added to both health and mana. For example,
         // 1000 health and 500 mana become 1100 and 600. The *Default fields keep the values
         // without the bonus.
@@ -469,7 +469,7 @@ public class GameView : cfxNotificationIntegratedReceiver
         MaxHealth = character.health + vipBonus;
         HealthDefault = character.health;
 
-        character.mana = Utils.GetInt(idPlayer["mana"].ToString());
+        character.mana = Utils.GetInt(valuePlayer["mana"].ToString());
         Mana = character.mana + vipBonus;
         MaxManaPL = character.mana + vipBonus;
         ManaDefault = character.mana;
@@ -477,12 +477,12 @@ public class GameView : cfxNotificationIntegratedReceiver
         // stay in the same order as CharacterEnum.
         thePlayer = lstHeroes_Pre[idCharacter].Spawn(obj_LstPlayer.transform, gameManager.posStartPlayer);
         playerView = thePlayer.GetComponent<PlayerView>();
-        character.block = Utils.GetInt(idPlayer["block"].ToString());
+        character.block = Utils.GetInt(valuePlayer["block"].ToString());
 
         character.lstSkill.Clear();
-        for (int i = 0; i < idPlayer["skill"].Count; i++)
+        for (int i = 0; i < valuePlayer["skill"].Count; i++)
         {
-            Skill skill = typesSkill.CreateSkill(character.id, Utils.GetInt(idPlayer["skill"][i]["id"].ToString()));
+            Skill skill = typesSkill.CreateSkill(character.id, Utils.GetInt(valuePlayer["skill"][i]["id"].ToString()));
             character.lstSkill.Add(skill);
         }
 
@@ -492,7 +492,7 @@ public class GameView : cfxNotificationIntegratedReceiver
             bool isCheckKey = DataManager.CheckHasKeyObject("characterlevel" + idCharacter);
             if (isCheckKey == false)
             {
-                character.level = Utils.GetInt(idPlayer["level"].ToString());
+                character.level = Utils.GetInt(valuePlayer["level"].ToString());
                 DataManager.SetLevelCharacter(idCharacter, character.level);
             }
             else

@@ -60,17 +60,17 @@ public class PetAction : MonoBehaviour {
 
 	}
 	public void StartSkill() {
-		GameObject g = null;
+		GameObject objSkill = null;
 		Core.Model.SoundManager.PlaySound (audioSource);
-		g = Instantiate (gameView.actionSkill.lstSkillEnemy1 [idSkill]);
-		g.transform.position = posStart_Skill.transform.position;
-		IGetDamages dameSkill = g.GetComponent<IGetDamages> ();
+		objSkill = Instantiate (gameView.actionSkill.lstSkillEnemy1 [idSkill]);
+		objSkill.transform.position = posStart_Skill.transform.position;
+		IGetDamages dameSkill = objSkill.GetComponent<IGetDamages> ();
 		// Damage is EN_dameSkill3 percent of maxManaEnemy, e.g. 20 and 500 give 100.
 		float dame = gameView.EN_dameSkill3 * 0.01f * gameView.maxManaEnemy;
 		if (dameSkill != null) {
 			dameSkill.GetDame (dame);
 		}
-		Destroy (g,_timeDestroySkill);
+		Destroy (objSkill,_timeDestroySkill);
 	}
 
 	void FixedUpdate() {

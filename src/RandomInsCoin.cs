@@ -13,7 +13,7 @@ public class RandomInsCoin : MonoBehaviour {
 	void DropCoin() {
 		Vector3 posInit = new Vector3 (pos.transform.position.x, pos.transform.position.y + Utils.Random (-3, 3), 0);
 
-		GameObject gift = Instantiate (obj_Coin, posInit, Quaternion.identity);
+		GameObject coin = Instantiate (obj_Coin, posInit, Quaternion.identity);
 
 		// The target is 4 units past the camera's left edge, so the coin leaves the view before it
 		// is destroyed.
@@ -25,8 +25,8 @@ public class RandomInsCoin : MonoBehaviour {
 
 		// 0.03 seconds per unit of distance, e.g. 20 units take 0.6 seconds.
 		float timeMove = distance * 0.03f;
-		gift.transform.DOMove (posFinish, timeMove).SetEase(Ease.Linear).OnComplete (() => {
-			Destroy(gift, 0.6f);
+		coin.transform.DOMove (posFinish, timeMove).SetEase(Ease.Linear).OnComplete (() => {
+			Destroy(coin, 0.6f);
 		});
 	}
 

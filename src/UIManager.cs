@@ -137,12 +137,12 @@ public class UIManager : MonoBehaviour
 	{
 		this.formLoadingGame.Close();
 		// With no LoadSceneManager, case 3 applies and only the plain menu opens.
-		int num = 3;
+		int indexLoad = 3;
 		if (LoadSceneManager.current != null)
 		{
-			num = LoadSceneManager.current.indexLoad;
+			indexLoad = LoadSceneManager.current.indexLoad;
 		}
-		switch (num)
+		switch (indexLoad)
 		{
 		case 0:
 			this.formTab.Open();
@@ -395,20 +395,20 @@ public class UIManager : MonoBehaviour
 	public void OpenStoryMode()
 	{
 		this.PlaySoundClick();
-		ConfigManager instance = ConfigManager.instance;
+		ConfigManager configManager = ConfigManager.instance;
 		// Chapter is zero-based: hero 1 maps to chapter 0, hero 2 to chapter 1.
-		instance.ChapterCurrent = instance.IndexHero - 1;
-		instance.LevelCurrent = PlayerPrefs.GetInt(UIConstant.GlobalData.levelCurrent + instance.ChapterCurrent, 0);
-		instance.LevelPre = PlayerPrefs.GetInt(UIConstant.GlobalData.levelPre + instance.ChapterCurrent, 0);
+		configManager.ChapterCurrent = configManager.IndexHero - 1;
+		configManager.LevelCurrent = PlayerPrefs.GetInt(UIConstant.GlobalData.levelCurrent + configManager.ChapterCurrent, 0);
+		configManager.LevelPre = PlayerPrefs.GetInt(UIConstant.GlobalData.levelPre + configManager.ChapterCurrent, 0);
 		// Hero 2 without UnlockTransform equal to 1 falls back to hero 1, reloading its data and
 		// its chapter's saved levels.
-		if (instance.IndexHero == 2 && instance.UnlockTransform != 1)
+		if (configManager.IndexHero == 2 && configManager.UnlockTransform != 1)
 		{
-			instance.IndexHero = 1;
-			instance.ChapterCurrent = instance.IndexHero - 1;
-			instance.GetDataChar();
-			instance.LevelCurrent = PlayerPrefs.GetInt(UIConstant.GlobalData.levelCurrent + instance.ChapterCurrent, 0);
-			instance.LevelPre = PlayerPrefs.GetInt(UIConstant.GlobalData.levelPre + instance.ChapterCurrent, 0);
+			configManager.IndexHero = 1;
+			configManager.ChapterCurrent = configManager.IndexHero - 1;
+			configManager.GetDataChar();
+			configManager.LevelCurrent = PlayerPrefs.GetInt(UIConstant.GlobalData.levelCurrent + configManager.ChapterCurrent, 0);
+			configManager.LevelPre = PlayerPrefs.GetInt(UIConstant.GlobalData.levelPre + configManager.ChapterCurrent, 0);
 		}
 		this.formStoryPlay.Open();
 		if (this.formHome.isOpened)
@@ -419,16 +419,16 @@ public class UIManager : MonoBehaviour
 
 	public void OpenStorySingle(int id)
 	{
-		ConfigManager instance = ConfigManager.instance;
+		ConfigManager configManager = ConfigManager.instance;
 		if (id == 1)
 		{
-			instance.IndexHero = 1;
-			instance.ChapterCurrent = 0;
+			configManager.IndexHero = 1;
+			configManager.ChapterCurrent = 0;
 			// Home input is blocked until DelayOpenblockform restores it 0.7 seconds later, which
 			// stops double taps while story mode opens.
 			this.formHome.cgForm.blocksRaycasts = false;
-			instance.UnlockTransform = DataManager.GetUnlockTransform(1);
-			instance.LvChar = DataManager.GetLevelCharacter(1);
+			configManager.UnlockTransform = DataManager.GetUnlockTransform(1);
+			configManager.LvChar = DataManager.GetLevelCharacter(1);
 			// Child indexes 0, 1, 3 and 6 refer to fixed positions in the button prefab;
 			// reordering its children breaks these lines.
 			this.formHome.btn_Goku.transform.GetChild(0).GetComponent<Image>().overrideSprite = this.formHome.lst_ImgSelectGoku[1];
@@ -459,15 +459,15 @@ public class UIManager : MonoBehaviour
 			int unlockTransform2 = DataManager.GetUnlockTransform(2);
 			if (unlockTransform2 == 1)
 			{
-				instance.IndexHero = 2;
+				configManager.IndexHero = 2;
 				this.formHome.cgForm.blocksRaycasts = false;
-				instance.ChapterCurrent = 1;
+				configManager.ChapterCurrent = 1;
 				this.formHome.btn_Vegeta.transform.GetChild(1).gameObject.SetActive(true);
 				this.formHome.btn_Vegeta.transform.GetChild(3).gameObject.SetActive(true);
 				this.formHome.btn_Vegeta.transform.GetChild(0).GetComponent<Image>().overrideSprite = this.formHome.lst_ImgSelectVegeta[1];
 				this.formHome.btn_Goku.transform.GetChild(0).GetComponent<Image>().overrideSprite = this.formHome.lst_ImgSelectGoku[0];
-				instance.UnlockTransform = unlockTransform2;
-				instance.LvChar = DataManager.GetLevelCharacter(2);
+				configManager.UnlockTransform = unlockTransform2;
+				configManager.LvChar = DataManager.GetLevelCharacter(2);
 				if (this.formHome.isOpened)
 				{
 					this.formHome.Close();
