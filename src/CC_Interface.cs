@@ -403,8 +403,7 @@ public class CC_Interface : MonoBehaviour
         // nothing.
         if (ItemId <= 7)// Gold
         {
-            string analysic = "Success_BuyCoin_Id_" + ItemId;
-            LogEventCustom(analysic);
+            LogEventCustom("Success_BuyCoin_Id_" + ItemId);
             ConfigManager.instance.PurchaseSuccessCoin(ItemId);
             
         }
@@ -412,21 +411,18 @@ public class CC_Interface : MonoBehaviour
 
         else if (ItemId > 7 && ItemId < 14)// Beans
         {
-            string analysic = "Success_BuyBeans_Id_" + ItemId;
-			LogEventCustom(analysic);
+            LogEventCustom("Success_BuyBeans_Id_" + ItemId);
             ConfigManager.instance.PurchaseSuccessBeans(ItemId);
         
         }
         else if (ItemId > 13 && ItemId < 22)// Gems
         {
-            string analysic = "Success_BuyGems_Id_" + ItemId;
-            LogEventCustom(analysic);
+            LogEventCustom("Success_BuyGems_Id_" + ItemId);
             ConfigManager.instance.PurchaseSuccessGems(ItemId);
         }
         else if (ItemId > 21 && ItemId < 26)// RemoveAds
         {
-            string analysic = "Success_BuyRemoveAds_Id_" + ItemId;
-            LogEventCustom(analysic);
+            LogEventCustom("Success_BuyRemoveAds_Id_" + ItemId);
             if (UIManager.instance != null)
             {
                 UIManager.instance.formcoins.PurchaseSuccessRemoveAds(ItemId);

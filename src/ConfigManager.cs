@@ -331,11 +331,9 @@ public class ConfigManager : MonoBehaviour
         // every later launch the saved hero is read back instead.
         if (PlayerPrefs.GetInt("isFirstLoad", 0) == 0)
         {
-            string datajson = string.Empty;
-
             TextAsset textAsset = Resources.Load("datagame") as TextAsset;
 
-            datajson = textAsset.ToString();
+            string datajson = textAsset.ToString();
 
             jsonvale = JsonMapper.ToObject(datajson);
             //- cac buye mo khoi dau game

@@ -302,7 +302,6 @@ public class EnemyView : cfxNotificationIntegratedReceiver
 	{
 		if (!gameView.gameManager.isEndGame && !gameView.isChangeMap)
 		{
-			GameObject effHit = null;
 			// Capping at the remaining health keeps the shared pool and the damage number from
 			// counting more than this enemy had left.
 			if (dame >= heath) dame = heath;
@@ -388,7 +387,7 @@ public class EnemyView : cfxNotificationIntegratedReceiver
 				// Destroy is deferred to the end of the frame, so the component is still found
 				// here and can be disabled at once.
 				GetComponent<CapsuleCollider2D>().enabled = false;
-				effHit = Instantiate(lstEffHit[2], point, Quaternion.identity);
+				Instantiate(lstEffHit[2], point, Quaternion.identity);
 
 				gameManager.InstanceCoins(gameView.actionSkill.eff_coins, point, 0.5f, 1.5f);
 
@@ -411,20 +410,20 @@ public class EnemyView : cfxNotificationIntegratedReceiver
 			{
 				if (isSpecial)
 				{
-					effHit = lstEffHit[1].Spawn(point);
+					lstEffHit[1].Spawn(point);
 					camShake.ShakeCamera(6, 0.5f);
 					gameView.gameManager.soundEffectEnemy.PlaySound(5);
 					gameView.gameManager.voiceEnemy.PlaySound(3);
 				}
 				else if (isAtkMelee)
 				{
-					effHit = lstEffHit[3].Spawn(point);
+					lstEffHit[3].Spawn(point);
 					gameView.gameManager.soundEffectEnemy.PlaySound(8);
 					gameView.gameManager.voiceEnemy.PlaySound(3);
 				}
 				else
 				{
-					effHit = lstEffHit[0].Spawn(point);
+					lstEffHit[0].Spawn(point);
 					gameView.gameManager.soundEffectEnemy.PlaySound(5);
 					gameView.gameManager.voiceEnemy.PlaySound(3);
 				}

@@ -37,8 +37,7 @@ public class FormCheat : FormBase
     {
         if (ip_LevelGoku.text != string.Empty && ip_LevelGoku.text != "0")
         {
-            int _lvl = Utils.GetInt(ip_LevelGoku.text);
-            configManager.LevelCurrent = _lvl - 1;
+            configManager.LevelCurrent = Utils.GetInt(ip_LevelGoku.text) - 1;
             configManager.LevelPre = configManager.LevelCurrent - 1;
         }
         if (ip_Coins.text != string.Empty && ip_Coins.text != "0")
@@ -64,8 +63,7 @@ public class FormCheat : FormBase
             int _beantemp = PlayerPrefs.GetInt("beans", 0);
             if (beans > _beantemp)
             {
-                _beantemp = beans;
-                PlayerPrefs.SetInt("beans", _beantemp);
+                PlayerPrefs.SetInt("beans", beans);
             }
         }
         if (ip_OpenVegeta.text != string.Empty)

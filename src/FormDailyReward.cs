@@ -39,8 +39,7 @@ public class FormDailyReward : FormBase
     /// </summary>
     GameObject Item(int index)
     {
-        var item = lstItems.transform.GetChild(index).gameObject;
-        return item;
+        return lstItems.transform.GetChild(index).gameObject;
     }
 
     /// <summary>

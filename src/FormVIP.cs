@@ -90,20 +90,17 @@ public class FormVIP : FormBase
 
         for (int j = 0; j < lst_mission.Count; j++)
         {
-            VipMission vipmission = new VipMission();
-            vipmission = typeMission.CreateMission(i, j, file);
+            VipMission vipmission = typeMission.CreateMission(i, j, file);
             vipData.lstMissions.Add(vipmission);
         }
         for (int j = 0; j < lst_VipData[i]["benefit"].Count; j++)
         {
-            VipBenefit benefit = new VipBenefit();
-            benefit = typebenefit.CreateBenefit(i, j, file);
+            VipBenefit benefit = typebenefit.CreateBenefit(i, j, file);
             vipData.lstBenefits.Add(benefit);
         }
         for (int j = 0; j < lst_VipData[i]["reward"].Count; j++)
         {
-            VipReward reward = new VipReward();
-            reward = typeReward.CreateReward(i, j, file);
+            VipReward reward = typeReward.CreateReward(i, j, file);
             vipData.lstRewards.Add(reward);
         }
         // true appends at the end, so calls with true must come in order 0, 1, 2 for index i to
@@ -363,8 +360,7 @@ public class FormVIP : FormBase
 
     private GameObject Item(int index)
     {
-        GameObject item = lstVips.transform.GetChild(index).gameObject;
-        return item;
+        return lstVips.transform.GetChild(index).gameObject;
     }
     /// <summary>
     /// The current level is reloaded before closing so its mission progress is fresh on the next

@@ -552,14 +552,12 @@ public class GameManager : cfxNotificationIntegratedReceiver
                 configManager.LevelCurrent = 0;
             }
 
-            var goldBonusWin = 0;
             // The loss bonus is shown counting up from (earned + level gold) - 10 while the
             // counter is at least 10; goldLevel was set to 0 above.
             if ((goldEarns + goldLevel) >= 10)
             {
-                goldBonusWin = goldEarns + goldLevel - 10;
+                coinBonus = goldEarns + goldLevel - 10;
             }
-            coinBonus = goldBonusWin;
         }
         else
         {
@@ -634,7 +632,7 @@ public class GameManager : cfxNotificationIntegratedReceiver
                 formUnlockVegeta.Open();
             }
 
-            int goldBonusWin = (goldEarns + goldLevel) - 10;
+            coinBonus = (goldEarns + goldLevel) - 10;
             // The first-clear gem bonus is keyed by hero and the level after this win's increment,
             // so each level pays once.
             var firstBonusTaken = PlayerPrefs.GetInt("firstMatchBonus_" + configManager.IndexHero + "_level_" + configManager.LevelCurrent,0);
@@ -649,7 +647,6 @@ public class GameManager : cfxNotificationIntegratedReceiver
                 PlayerPrefs.SetInt("firstMatchBonus_" + configManager.IndexHero + "_level_" + configManager.LevelCurrent, 1);
             }
 
-            coinBonus = goldBonusWin;
         }
         if ((!formEndGame.btn_VideoCoin.gameObject.activeInHierarchy) && (PlayerPrefs.GetInt("iap_double",0) != 1))
         {
@@ -703,7 +700,6 @@ public class GameManager : cfxNotificationIntegratedReceiver
                 // cost means 300-500 gold.
                 if ((configManager.Gold >= _lower) && (configManager.Gold <= _highLimit))
                 {
-                    var _newCost = (int)(lstCostGoku[configManager.LvChar + 1] * 0.8f);
                     PlayerPrefs.SetInt("sale_trans_goku_id_" + (configManager.LvChar + 1), 1);
                     TimerManager.current.ResetTime();
                     formEndGame.OnClickBuyHereosSale();

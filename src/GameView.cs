@@ -444,11 +444,10 @@ public class GameView : cfxNotificationIntegratedReceiver
     /// </summary>
     public void CreatePlayer(int idCharacter)
     {
-        string json = string.Empty;
         TextAsset txt = Resources.Load("datagame") as TextAsset;
         // Unlike the level data, a missing "datagame" resource is not checked here and throws at
         // this line.
-        json = txt.ToString();
+        string json = txt.ToString();
         jsonvale = JsonMapper.ToObject(json);
 
         JsonData valuePlayer = jsonvale["character"][idCharacter];

@@ -60,9 +60,8 @@ public class PetAction : MonoBehaviour {
 
 	}
 	public void StartSkill() {
-		GameObject objSkill = null;
 		Core.Model.SoundManager.PlaySound (audioSource);
-		objSkill = Instantiate (gameView.actionSkill.lstSkillEnemy1 [idSkill]);
+		GameObject objSkill = Instantiate (gameView.actionSkill.lstSkillEnemy1 [idSkill]);
 		objSkill.transform.position = posStart_Skill.transform.position;
 		IGetDamages dameSkill = objSkill.GetComponent<IGetDamages> ();
 		// Damage is EN_dameSkill3 percent of maxManaEnemy, e.g. 20 and 500 give 100.
